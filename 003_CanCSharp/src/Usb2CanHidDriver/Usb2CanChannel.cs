@@ -1,0 +1,469 @@
+using Busframes;
+using CanCSharp;
+using CanFrameParsing;
+using DeviceIdentity;
+using DeviceStatus;
+using DriverTypes;
+using FirmwareInfo;
+using Microsoft.Win32.SafeHandles;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Usb2CanDevices;
+
+namespace Usb2CanHidDriver
+{
+    /// <summary>
+    /// Owns one opened adapter: the HID file handle, the stream over it, and the shared send buffer
+    /// used by Open, SendFrames and WriteSendBuffer.
+    /// </summary>
+    internal class Usb2CanChannel
+    {
+        /// <summary>
+        /// One HID report: byte 0 is the report ID, always written as 0, and bytes 1 to 64 carry
+        /// the payload.
+        /// </summary>
+        private const int ReportLength = 65;
+
+        private Mutex receiveMutex;
+
+        private Mutex errorMutex;
+
+        private Usb2CanCollection.DeviceInfo deviceInfo;
+
+        private IntPtr deviceHandle;
+
+        private FileStream deviceStream;
+
+        private byte[] sendBuffer;
+
+        private byte[] receiveBuffer;
+
+        private bool isOpen;
+
+        private DateTime baseTime;
+
+        private AutoResetEvent heartbeatEvent;
+
+        private OnReceivceEventHandler onReceive;
+
+        private OnErrorEventHandler onError;
+
+        private short inputReportLength;
+
+        private FrameParser frameParser;
+
+        private DeviceStatusState deviceStatus;
+
+        private DeviceIdState deviceId;
+
+        private FirmwareVersionState firmwareVersion;
+
+        [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
+        protected internal static extern IntPtr CreateFile([MarshalAs(UnmanagedType.LPStr)] string p0, uint p1, uint p2, IntPtr p3, uint p4, uint p5, IntPtr p6);
+
+        [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+        protected internal static extern bool CloseHandle(IntPtr p0);
+
+        [DllImport("hid.dll", EntryPoint = "HidP_GetCaps", SetLastError = true)]
+        protected internal static extern int HidP_GetCaps(IntPtr p0, out HidCapabilities p1);
+
+        [DllImport("hid.dll", EntryPoint = "HidD_GetPreparsedData", SetLastError = true)]
+        protected internal static extern bool HidD_GetPreparsedData(IntPtr p0, out IntPtr p1);
+
+        [DllImport("hid.dll", EntryPoint = "HidD_SetNumInputBuffers", SetLastError = true)]
+        protected internal static extern bool HidD_SetNumInputBuffers(IntPtr p0, uint p1);
+
+        public event ChannelEventHandler ErrorOccurred;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetDeviceId(out uint o)
+        {
+            // Set to 0 up front, so a caller gets a defined value even when the error code is
+            // returned.
+            o = 0U;
+            // Received is set only when the parser sees a device ID reply, so this fails until
+            // Open has had that reply.
+            if (this.deviceId.Received)
+            {
+                o = this.deviceId.Value;
+            }
+            else
+            {
+                return 251658243;
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int Open(Baudrate o, OnReceivceEventHandler @as, OnErrorEventHandler ba)
+        {
+            bool flag = this.isOpen;
+            int result;
+            if (flag)
+            {
+                result = 251658250;
+            }
+            else
+            {
+                bool flag2 = this.deviceHandle == Usb2CanCollection.InvalidHandleValue;
+                if (flag2)
+                {
+                    result = 251658247;
+                }
+                else
+                {
+                    // Firmware below 104 is refused; the same limit is
+                    // CAN_MIN_SUPPORTED_FIRMWARE_VERSION in Usb2Can.
+                    bool flag3 = !this.firmwareVersion.Received || this.firmwareVersion.Value < 104U;
+                    if (flag3)
+                    {
+                        result = 251658249;
+                    }
+                    else
+                    {
+                        bool flag4 = this.deviceStream == null;
+                        if (flag4)
+                        {
+                            // Opens the device for read and write, with read and write sharing and
+                            // overlapped I/O, so the FileStream below can read asynchronously.
+                            this.deviceHandle = Usb2CanChannel.CreateFile(this.deviceInfo.DevicePath, 3221225472U, 3U, IntPtr.Zero, 3U, 1073741824U, IntPtr.Zero);
+                            // Asks the HID driver to queue up to 256 input reports, so reports
+                            // arriving between reads are not dropped.
+                            Usb2CanChannel.HidD_SetNumInputBuffers(this.deviceHandle, 256U);
+                            bool flag5 = this.deviceHandle != Usb2CanCollection.InvalidHandleValue;
+                            if (flag5)
+                            {
+                                // Both flags are cleared so the loop below waits for fresh replies
+                                // on this handle, not for values left from discovery.
+                                this.deviceId.Received = false;
+                                this.firmwareVersion.Received = false;
+                                // The ID seen before reopening is kept, so the code can check that
+                                // the same path still leads to the same adapter.
+                                uint previousDeviceId = this.deviceId.Value;
+                                this.deviceStream = new FileStream(new SafeFileHandle(this.deviceHandle, true), FileAccess.ReadWrite, (int)this.inputReportLength, true);
+                                this.sendBuffer[0] = 0;
+                                // Command 9 asks for the device ID and command 7 for the firmware
+                                // version, and 0xFF ends the command list.
+                                this.sendBuffer[1] = 9;
+                                this.sendBuffer[2] = 0;
+                                this.sendBuffer[3] = 7;
+                                this.sendBuffer[4] = byte.MaxValue;
+                                this.deviceStream.Write(this.sendBuffer, 0, Usb2CanChannel.ReportLength);
+                                // This blocks until both replies arrive and has no timeout, so a
+                                // device that never answers hangs Open here.
+                                while (!this.deviceId.Received || !this.firmwareVersion.Received)
+                                {
+                                    this.deviceStream.Read(this.receiveBuffer, 0, Usb2CanChannel.ReportLength);
+                                    // The parser sets deviceId and firmwareVersion through the
+                                    // shared state objects, which is what ends this loop.
+                                    this.frameParser.ParseFrames(this.receiveBuffer, DriverType.Hid);
+                                }
+                                // A different ID means another adapter now sits on this path, so
+                                // the channel is closed and the open fails.
+                                bool flag6 = previousDeviceId != this.deviceId.Value;
+                                if (flag6)
+                                {
+                                    this.Close();
+                                    result = 251658247;
+                                    return result;
+                                }
+                            }
+                            else
+                            {
+                                result = 251658247;
+                                return result;
+                            }
+                        }
+                        // onReceive and onError are set before the first async read starts, so the
+                        // first report already reaches the callbacks.
+                        this.isOpen = true;
+                        this.onReceive = @as;
+                        this.onError = ba;
+                        this.sendBuffer.Initialize();
+                        // Command 3 sets the bit rate, and the Baudrate value is sent as a single
+                        // byte.
+                        this.sendBuffer[1] = 3;
+                        this.sendBuffer[2] = (byte)o;
+                        this.sendBuffer[3] = byte.MaxValue;
+                        try
+                        {
+                            this.deviceStream.Write(this.sendBuffer, 0, Usb2CanChannel.ReportLength);
+                            this.BeginAsyncRead();
+                        }
+                        catch (Exception)
+                        {
+                            result = 251658247;
+                            return result;
+                        }
+                        result = 0;
+                    }
+                }
+            }
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void BeginAsyncRead()
+        {
+            byte[] buffer = new byte[Usb2CanChannel.ReportLength];
+            if (this.deviceStream != null)
+            {
+                // Each read gets its own buffer, passed as the async state, so the next read
+                // cannot overwrite a report that is still being parsed.
+                this.deviceStream.BeginRead(buffer, 0, Usb2CanChannel.ReportLength, new AsyncCallback(this.OnReadCompleted), buffer);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void OnReadCompleted(IAsyncResult o)
+        {
+            byte[] buffer = (byte[])o.AsyncState;
+            try
+            {
+                if (this.deviceStream != null)
+                {
+                    this.deviceStream.EndRead(o);
+                }
+                else
+                {
+                    return;
+                }
+                // The next read is queued before parsing, so there is no gap in reading while the
+                // callbacks run.
+                this.BeginAsyncRead();
+                List<CANFrame> frames = this.frameParser.ParseFrames(buffer, DriverType.Hid);
+                if (frames.Count > 0 && this.onReceive != null)
+                {
+                    this.receiveMutex.WaitOne();
+                    // Frames are delivered with BeginInvoke, so a slow handler does not hold up
+                    // the read loop. The mutex only serialises the start of each call.
+                    this.onReceive.BeginInvoke(this.deviceId.Value, frames, null, null);
+                    this.receiveMutex.ReleaseMutex();
+                }
+            }
+            catch (Exception)
+            {
+                // A read failure goes to both onError and ErrorOccurred and then closes the
+                // channel. No further reads are queued after that.
+                this.RaiseError(251658272);
+                if (this.ErrorOccurred != null)
+                {
+                    this.ErrorOccurred(this.deviceId.Value, 251658272);
+                }
+                this.Close();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RaiseError(int error)
+        {
+            if (this.onError != null)
+            {
+                this.errorMutex.WaitOne();
+                this.onError(this.deviceId.Value, error);
+                this.errorMutex.ReleaseMutex();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int Close()
+        {
+            try
+            {
+                if (this.deviceHandle == Usb2CanCollection.InvalidHandleValue)
+                {
+                    return 251658251;
+                }
+                this.isOpen = false;
+                // The FileStream owns the handle through SafeFileHandle, so disposing the stream
+                // already releases it before CloseHandle runs.
+                this.deviceStream.Close();
+                this.deviceStream.Dispose();
+                this.deviceStream = null;
+                Usb2CanChannel.CloseHandle(this.deviceHandle);
+            }
+            catch (Exception)
+            {
+                return 251658251;
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int SendFrames(CANFrame[] o)
+        {
+            try
+            {
+                this.sendBuffer.Initialize();
+                // Index 0 is the report ID, so frames are packed from byte 1 onward.
+                uint index = 1U;
+                for (uint frameIndex = 0U; frameIndex < o.Length; frameIndex++)
+                {
+                    // Tag 0 marks a CAN frame record, the same tag the parser reads as case 0.
+                    this.sendBuffer[index++] = 0;
+                    if (o[frameIndex].ExtendedId)
+                    {
+                        // Extended ID layout: byte 1 holds ID bits 28 to 21. Byte 2 holds bits 20
+                        // to 18 in its top three bits, the extended flag 0x08, and bits 17 to 16
+                        // in its low two bits. Bytes 3 and 4 hold bits 15 to 0.
+                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 21 & 255);
+                        this.sendBuffer[index] = Convert.ToByte(o[frameIndex].Id >> 13 & 224);
+                        this.sendBuffer[index] += 8;
+                        this.sendBuffer[index++] += Convert.ToByte(o[frameIndex].Id >> 16 & 3);
+                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 8 & 255);
+                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id & 255);
+                    }
+                    else
+                    {
+                        // Standard ID layout: ID bits 10 to 3 go in byte 1 and bits 2 to 0 in the
+                        // top of byte 2. For example, 0x123 gives 0x24 and 0x60.
+                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 3 & 255);
+                        this.sendBuffer[index++] = Convert.ToByte((o[frameIndex].Id & 7) << 5);
+                    }
+                    this.sendBuffer[index++] = o[frameIndex].Dlc;
+                    for (uint dataIndex = 0U; dataIndex < o[frameIndex].Dlc; dataIndex++)
+                    {
+                        this.sendBuffer[index++] = o[frameIndex].Data[dataIndex];
+                    }
+                    // One byte is kept back for the 0xFF end marker. For example, after one
+                    // standard frame with 8 data bytes, index is 13 and 65 - 13 - 1 leaves 51
+                    // free.
+                    uint freeBytes = (uint)Usb2CanChannel.ReportLength - index - 1U;
+                    if (frameIndex + 1U < o.Length)
+                    {
+                        // A frame needs a tag, two ID bytes and the DLC, which is 4 bytes, plus 2
+                        // more for an extended ID, plus its data.
+                        uint neededBytes = 4U;
+                        if (o[frameIndex + 1U].ExtendedId)
+                        {
+                            neededBytes += 2U;
+                        }
+                        neededBytes += o[frameIndex + 1U].Dlc;
+                        if (freeBytes < neededBytes)
+                        {
+                            // If the next frame will not fit, this report is ended and sent, and
+                            // packing starts again in a fresh report, so frames go out in array
+                            // order.
+                            this.sendBuffer[index] = byte.MaxValue;
+                            int writeResult = this.WriteSendBuffer();
+                            if (writeResult == 0)
+                            {
+                                this.sendBuffer.Initialize();
+                                index = 1U;
+                            }
+                        }
+                    }
+                }
+                this.sendBuffer[index] = byte.MaxValue;
+                return this.WriteSendBuffer();
+            }
+            catch (Exception)
+            {
+                return 251658253;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int WriteSendBuffer()
+        {
+            if (this.deviceHandle == Usb2CanCollection.InvalidHandleValue)
+            {
+                return 251658253;
+            }
+            int result = 0;
+            this.deviceStream.Write(this.sendBuffer, 0, Usb2CanChannel.ReportLength);
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetFirmwareVersion(out uint o)
+        {
+            o = 0U;
+            if (this.firmwareVersion.Received)
+            {
+                o = this.firmwareVersion.Value;
+            }
+            else
+            {
+                return 251658252;
+            }
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetSerialNumber(out string o)
+        {
+            o = "";
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int Heartbeat()
+        {
+            // Heartbeat uses its own buffer, so it does not disturb the shared sendBuffer.
+            byte[] buffer = new byte[Usb2CanChannel.ReportLength];
+            buffer[0] = 0;
+            buffer[1] = 6;
+            buffer[2] = byte.MaxValue;
+            try
+            {
+                this.deviceStream.Write(buffer, 0, Usb2CanChannel.ReportLength);
+                // The parser sets heartbeatEvent when it sees a reply with tag 6. No reply within
+                // 2.5 seconds counts as a failed heartbeat.
+                bool answered = this.heartbeatEvent.WaitOne(2500);
+                this.heartbeatEvent.Reset();
+                if (!answered)
+                {
+                    return 251658254;
+                }
+            }
+            catch (Exception)
+            {
+                return 251658254;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Pack = 1 with 17 reserved shorts matches the byte layout of the native HIDP_CAPS
+        /// structure.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        protected internal struct HidCapabilities
+        {
+            public short Usage;
+            public short UsagePage;
+            public short InputReportByteLength;
+            public short OutputReportByteLength;
+            public short FeatureReportByteLength;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 17)]
+            public short[] Reserved;
+            public short NumberLinkCollectionNodes;
+            public short NumberInputButtonCaps;
+            public short NumberInputValueCaps;
+            public short NumberInputDataIndices;
+            public short NumberOutputButtonCaps;
+            public short NumberOutputValueCaps;
+            public short NumberOutputDataIndices;
+            public short NumberFeatureButtonCaps;
+            public short NumberFeatureValueCaps;
+            public short NumberFeatureDataIndices;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        protected internal struct HidDeviceAttributes
+        {
+            public uint Size;
+            public uint VendorId;
+            public uint ProductId;
+            public uint VersionNumber;
+            public IntPtr Reserved;
+        }
+
+        public delegate void ChannelEventHandler(uint device, int error);
+    }
+}
