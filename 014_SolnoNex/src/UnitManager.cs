@@ -38,7 +38,7 @@ namespace SolnoNex
       Items.Add(new Unit("Iv", "cd", 1.0, 0.0));
       Items.Add(new Unit("T", "K", 1.0, 0.0));
       Items.Add(new Unit("T", "°C", 1.0, -273.15));
-      Items.Add(new Unit("T", "°F", 1.0, -45.67));
+      Items.Add(new Unit("T", "°F", 1.8, -459.67));
       Items.Add(new Unit("ƞ", "mol", 1.0, 0.0));
       Items.Add(new Unit("C", "F", 1.0, 0.0));
       Items.Add(new Unit("C", "mF", 1000.0, 0.0));
