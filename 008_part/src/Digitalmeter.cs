@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Diagnostics;
 using System.Threading;
-using AlarmHandler;
 
 #endregion
 

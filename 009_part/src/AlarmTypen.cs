@@ -5,5 +5,7 @@ public enum AlarmTypen
 {
     Up,
     Down,
-    All
+    All,
+    Overflow,
+    Underflow
 }

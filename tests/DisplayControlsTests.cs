@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using HTOnOffDisplay;
+using Xunit;
+
+/// <summary>
+/// The display controls of the online display: alarms raised by values past a limit, the
+/// Digitalmeter's alarm colour on screen (it paints through CreateGraphics, so it is read back
+/// from the Xvfb screen), HTOnOff's LEDs switching and the Analogmeter's alarm and file format.
+/// </summary>
+public class DisplayControlsTests
+{
+    static int CountPixels(Bitmap bmp, Func<Color, bool> match)
+    {
+        int n = 0;
+        for (int y = 0; y < bmp.Height; y++)
+            for (int x = 0; x < bmp.Width; x++)
+                if (match(bmp.GetPixel(x, y))) n++;
+        return n;
+    }
+
+    static bool IsRed(Color c) { return c.R > 200 && c.G < 60 && c.B < 60; }
+    static bool IsGold(Color c) { return c.R > 200 && c.G > 170 && c.B < 60; }
+
+    [Fact]
+    public void BarGraphRaisesUpAndDownAlarmsOnlyPastItsLimits()
+    {
+        var bar = new BarGraph.BarGraph();
+        bar.BarUpValue = 80;
+        bar.BarDownValue = 20;
+        bar.BarAlarmEvent = true;
+        var seen = new List<AlarmTypen>();
+        bar.BarAlarm += (s, e) => seen.Add(e.AlarmTyp);
+
+        bar.BarValue = 50;
+        Assert.Empty(seen);
+        // Past the top of the scale the value is clamped to 200 and still raises Up.
+        bar.BarValue = 500;
+        bar.BarValue = 10;
+        Assert.Equal("Up,Down", string.Join(",", seen));
+    }
+
+    [Fact]
+    public void DigitalmeterShowsValueBelowAlarmMinimumInAlarmColour()
+    {
+        var form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(900, 700), ClientSize = new Size(220, 120), FormBorderStyle = FormBorderStyle.None, TopMost = true };
+        var meter = new Digitalmeter { Dock = DockStyle.Fill };
+        meter.DigitShowTitle = false;
+        meter.DigitAlarmMinValue = 10;
+        meter.DigitAlarmEvent = true;
+        var seen = new List<AlarmTypen>();
+        meter.DigitAlarm += (s, e) => seen.Add(e.AlarmTyp);
+        form.Controls.Add(meter);
+        try
+        {
+            form.Show();
+            meter.DigitValue = 5;
+            Bitmap alarm = Capture(form);
+            meter.DigitValue = 50;
+            Bitmap normal = Capture(form);
+
+            Assert.Equal("Underflow", string.Join(",", seen));
+            Assert.True(CountPixels(alarm, IsRed) > 50);
+            Assert.Equal(0, CountPixels(alarm, IsGold));
+            Assert.True(CountPixels(normal, IsGold) > 50);
+            Assert.Equal(0, CountPixels(normal, IsRed));
+        }
+        finally
+        {
+            form.Close();
+        }
+    }
+
+    static Bitmap Capture(Form form)
+    {
+        form.Refresh();
+        for (int i = 0; i < 10; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(30);
+        }
+        var bmp = new Bitmap(form.ClientSize.Width, form.ClientSize.Height);
+        using (Graphics g = Graphics.FromImage(bmp))
+            g.CopyFromScreen(form.PointToScreen(Point.Empty), Point.Empty, form.ClientSize);
+        return bmp;
+    }
+
+    [Fact]
+    public void HTOnOffSwitchesOnForNonZeroValueAndOffForZero()
+    {
+        var onOff = new HTOnOff();
+        onOff.NoMultiChannels = 1;
+
+        onOff.Value = 3.5;
+        Assert.Equal(1u, onOff.LongValue);
+
+        onOff.Value = 0;
+        Assert.Equal(0u, onOff.LongValue);
+    }
+
+    static Bitmap Draw(Control c)
+    {
+        var bmp = new Bitmap(c.Width, c.Height);
+        c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+        return bmp;
+    }
+
+    [Fact]
+    public void AnalogmeterRaisesAlarmOutsideItsBandAndDrawsReadoutInAlarmColour()
+    {
+        var meter = new Analogmeter();
+        meter.AlarmMinValue = 10;
+        meter.AlarmMaxValue = 90;
+        meter.AlarmColor = Color.Blue;
+        var seen = new List<AlarmTypen>();
+        meter.SendAlarm += (s, e) => seen.Add(e.AlarmTyp);
+        Func<Color, bool> blue = c => c.B > 200 && c.R < 60 && c.G < 60;
+
+        meter.Value = 95;
+        Assert.Empty(seen); // ShowAlarm is off
+        Assert.True(CountPixels(Draw(meter), blue) > 20);
+
+        meter.ShowAlarm = true;
+        meter.Value = 50;
+        Assert.Equal(0, CountPixels(Draw(meter), blue));
+        meter.Value = 95;
+        meter.Value = 5;
+        Assert.Equal("Up,Down", string.Join(",", seen));
+    }
+
+    [Fact]
+    public void AnalogmeterSettingsSurviveSaveAndLoad()
+    {
+        var meter = new Analogmeter();
+        meter.Type = 1;
+        meter.NeedleColor1 = Analogmeter.NeedleColorEnum.Blue;
+        meter.RangesStartValue[2] = 70;
+        meter.CapText = "Q (l/min)";
+        meter.DigitAutoPosition = Analogmeter.CapAutoPositions.BottomLeft;
+        var sw = new StringWriter();
+        using (var xw = new XmlTextWriter(sw))
+            meter.Save(xw);
+
+        var loaded = new Analogmeter();
+        loaded.LoadFromXmlReader(XmlReader.Create(new StringReader(sw.ToString())));
+
+        Assert.Equal(1, loaded.Type);
+        Assert.Equal(Analogmeter.NeedleColorEnum.Blue, loaded.NeedleColor1);
+        Assert.Equal(70, loaded.RangesStartValue[2]);
+        Assert.Equal("Q (l/min)", loaded.CapText);
+        Assert.Equal(Analogmeter.CapAutoPositions.BottomLeft, loaded.DigitAutoPosition);
+    }
+}
