@@ -1,6 +1,4 @@
 using System;
-using cTcp = CHTTcpLib.CHTTcpLib;
-using cTcpInt = CHTTcpIntLib.CHTTcpIntLib;
 
 /****************************************************************************/
 /* This file represents the CHTComLib library                               */

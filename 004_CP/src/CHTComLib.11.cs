@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using CHTTcpLib;
-using CHTTcpIntLib;
 using System.Threading;
 using System.Runtime.CompilerServices;
 
@@ -9,7 +7,7 @@ using System.Runtime.CompilerServices;
 /// Shared enums, structs and timeout values for the instrument interfaces. Each enum's numbers come
 /// from the instrument, so existing values must not be renumbered.
 /// </summary>
-public class CHTComLib
+public partial class CHTComLib
 {
     /// <summary>
     /// USERDEFINED is 99, apart from the running 1 to 22 range, so code that loops over languages

@@ -1,3 +1,4 @@
+using System;
 public partial class CHTComLib
 {
 	/******************************************************************

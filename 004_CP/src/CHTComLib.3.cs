@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using ElroVio;
-using CHTTcpLib;
-using CHTTcpIntLib;
 
 public partial class CHTComLib
 {

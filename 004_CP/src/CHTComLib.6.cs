@@ -809,7 +809,7 @@ public partial class CHTComLib
     {
         // The checks run in order: no device array, an index past the array length, then an index
         // not yet permitted by the device counter. Zero means all checks passed.
-        ulong uiRes = 0;
+        int uiRes = 0;
         if (_Device == null)
         {
             uiRes = HT_ERROR_NoControllerPresent;

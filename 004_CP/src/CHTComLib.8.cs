@@ -1,6 +1,4 @@
 using System;
-using CHTTcpLib;
-using CHTTcpIntLib;
 
  //-----------------------------------------------------------------------------
  

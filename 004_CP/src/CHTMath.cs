@@ -59,7 +59,7 @@ public class CHTMath
 
         foreach (string path in DLL_Path)
         {
-            IntPtr nativeLibrary = ElroVio.NativeLibrary.LoadLibrary(path);
+            IntPtr nativeLibrary = NativeLibraryTools.NativeLibraryTool.LoadLibrary(path);
             if (nativeLibrary == IntPtr.Zero)
             {
                 // Failing here stops construction, so no later P/Invoke runs against a library

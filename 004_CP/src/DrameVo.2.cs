@@ -3,7 +3,7 @@ using ElroVio;
 
 using System.Text;
 
-public partial class DrameVo
+public partial class CHTComLib
 {
     //=============================================================================
     // Public methods
@@ -221,7 +221,7 @@ public partial class DrameVo
             // The error code goes through uint before reaching int. The conversion is unchecked,
             // so a code with its top bit set comes out as a negative int rather than raising an
             // error.
-            uint error = (uint)ERRCODE.ERR_LRC_LANGUAGE;
+            uint error = (uint)HTCLCodes.ERR_LANGUAGE;
             retValue = (int)error;
         }
 

@@ -1,6 +1,6 @@
 using System;
 
-public partial class DrameVo
+public partial class CHTComLib
 {
 	/// <summary>
 	/// Maps a result code of the communication library to a German message for the user. Every

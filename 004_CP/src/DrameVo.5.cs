@@ -1,6 +1,6 @@
 using System;
 
-public partial class DrameVo {
+public partial class CHTComLib {
     /// <summary>
     /// Maps a library return code to its English message text. The input is read as an unsigned
     /// 32-bit value, so a negative int such as -536870911 is matched as 0xE0000001 ("Buffer Size").

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-public partial class DrameVo
+public partial class CHTComLib
 {
 ///////////////////////// DrameVo functions //////////////////////////////////////////
     public int GetMemoryChannelIndRateFactor(short DevIdx, short ChnIdx)
@@ -12,7 +12,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -28,7 +28,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -49,7 +49,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -64,7 +64,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -79,7 +79,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -94,7 +94,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -109,7 +109,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -124,7 +124,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -140,7 +140,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -166,7 +166,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -181,7 +181,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -196,7 +196,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -211,7 +211,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -226,7 +226,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -241,7 +241,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -256,7 +256,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -271,7 +271,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -286,7 +286,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -301,7 +301,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -316,7 +316,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -337,7 +337,7 @@ public partial class DrameVo
 
     if (DevIdx >= _DeviceCounter)
     {
-        result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+        result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
         _LastError = result;
         return result;
     }
@@ -360,7 +360,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -378,7 +378,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -418,7 +418,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -433,7 +433,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -448,7 +448,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -463,7 +463,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -478,7 +478,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -499,7 +499,7 @@ public partial class DrameVo
     
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             // On a rejected index an empty string is returned and the error is in _LastError.
             return "";
@@ -527,7 +527,7 @@ public partial class DrameVo
 
         if (DevIdx >= _DeviceCounter)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return "";
         }
@@ -1109,7 +1109,7 @@ public partial class DrameVo
         return result;
     }
 
-    public int ResetDeviceStruct(short DevIdx, ref DrameVo.DEVICE_PAR Dev)
+    public int ResetDeviceStruct(short DevIdx, ref DEVICE_PAR Dev)
     {
         int result = 0;
 
@@ -1117,7 +1117,7 @@ public partial class DrameVo
         // for a device that is not connected.
         if (DevIdx >= 6)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_NO_DEVICE_IDX;
+            result = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE_IDX;
             _LastError = result;
             return result;
         }
@@ -1161,7 +1161,7 @@ public partial class DrameVo
         // license test
         if (!_LicenseFlag)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_MISSING_LICENSE;
+            result = (int)CHTCL_ERR.HTCL_ERR_MISSING_LICENSE;
             _LastError = result;
             return result;
         }
@@ -1183,14 +1183,14 @@ public partial class DrameVo
     }
 
 
-	public int ReadDeviceParameter(short DevIdx, ref DrameVo.DEVICE_PAR Dev)
+	public int ReadDeviceParameter(short DevIdx, ref DEVICE_PAR Dev)
 	{
 	int result = 0;
 	
         // license test
         if (!_LicenseFlag)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_MISSING_LICENSE;
+            result = (int)CHTCL_ERR.HTCL_ERR_MISSING_LICENSE;
             _LastError = result;
             return result;
         }
@@ -1209,7 +1209,7 @@ public partial class DrameVo
     /// first negative code from the checked getters, otherwise 0. Language, the on/off flags,
     /// company name and Ethernet fields are stored without checking for an error code.
     /// </summary>
-    public int FillDeviceStructWithParameter(short DevIdx, ref DrameVo.DEVICE_PAR Dev)
+    public int FillDeviceStructWithParameter(short DevIdx, ref DEVICE_PAR Dev)
     {
     int result = 0;
 
@@ -1350,7 +1350,7 @@ public partial class DrameVo
         // license test
         if (!_LicenseFlag)
         {
-            result = (int)DrameVo_Error.HTCL_ERR_MISSING_LICENSE;
+            result = (int)CHTCL_ERR.HTCL_ERR_MISSING_LICENSE;
             _LastError = result;
             return result;
         }

@@ -952,7 +952,7 @@ public class CHTTcpLib
                   Diese Stelle wird aus der Adresses entfernt -------*/
         sIPadr = sIPadr.Replace(".00", ".");
         sIPadr = sIPadr.Replace(".0", ".");
-        sIPadr = sIPadr.Replace("..", ".0.");
+        sIPadr = System.Text.RegularExpressions.Regex.Replace(sIPadr, @"\.(?=\.|$)", ".0");
 
         System.Net.IPAddress ipAddress;
         System.Net.IPEndPoint remoteEP;

@@ -1,14 +1,12 @@
 using System;
 
-namespace CP.HTCL4.DotNetLib
 //***********************************************************************
 //
 //                       CP.CHTCL4.DotNetLib                             
 //                        =================                             
 //
 //***********************************************************************
-{
-    public partial class DrameVo
+    public partial class CHTComLib
     {
         /// <summary>
         /// The type is ulong, but every code here fits in 32 bits. All errors lie at or above ERROR
@@ -1011,7 +1009,7 @@ namespace CP.HTCL4.DotNetLib
         #region struct device, HTCL_CAN_SPEC, HTCL_CAN_FILTER, HTCL_DEVICE_AUTO_FLAG
 
         [Flags]
-        public enum SpecialFunction : uint
+        public enum SpecialFunction32 : uint
         {
             /// <summary>
             /// The low eight bits form one value rather than separate flags, so read it as
@@ -1342,4 +1340,3 @@ namespace CP.HTCL4.DotNetLib
 
         private static int _Language = 2;
     }
-}
