@@ -23,6 +23,23 @@ namespace HTClassification
 			MeanValueSpread,
 			FromTo
 		};
+		/// <summary>
+		/// Class-width rule of a class-count (.MWC) file, codes 1..3 there.
+		/// </summary>
+		public enum CLASSWIDTH
+		{
+			SQRT,
+			Fixed,
+			ISO
+		};
+		/// <summary>
+		/// Spacing of the class limits of a class-count (.MWC) file, codes 1..2 there.
+		/// </summary>
+		public enum CLASSSCALE
+		{
+			Arithmetic,
+			Geometrical
+		};
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>

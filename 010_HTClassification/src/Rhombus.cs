@@ -29,7 +29,7 @@ namespace HTClassification
             set { isHFading = value; }
         }
 
-        public HTClassification.Fading HFading
+        public Fading HFading
         {
             get { return hFading; }
             set { hFading = value; }
