@@ -18,7 +18,8 @@ namespace CanCSharp {
         CAN_BAUDRATE_500K,
         CAN_BAUDRATE_666K = 9,
         CAN_BAUDRATE_800K = 7,
-        CAN_BAUDRATE_1000K
+        CAN_BAUDRATE_1000K,
+        CAN_BAUDRATE_83K = 10
     };
     
     public delegate void OnErrorEventHandler(uint device, int errorCode);

@@ -20,7 +20,7 @@ namespace Usb2CanHidDriver
     /// Owns one opened adapter: the HID file handle, the stream over it, and the shared send buffer
     /// used by Open, SendFrames and WriteSendBuffer.
     /// </summary>
-    internal class Usb2CanChannel
+    public class Usb2CanChannel
     {
         /// <summary>
         /// One HID report: byte 0 is the report ID, always written as 0, and bytes 1 to 64 carry
@@ -61,6 +61,28 @@ namespace Usb2CanHidDriver
         private DeviceIdState deviceId;
 
         private FirmwareVersionState firmwareVersion;
+
+        /// <summary>
+        /// Takes an adapter that Usb2CanCollection has already opened and identified: the stream
+        /// stays open, so Open only sets the bit rate and starts reading.
+        /// </summary>
+        internal Usb2CanChannel(Usb2CanCollection.DeviceInfo deviceInfo, FileStream deviceStream, DeviceIdState deviceId, FirmwareVersionState firmwareVersion)
+        {
+            this.deviceInfo = deviceInfo;
+            this.deviceStream = deviceStream;
+            this.deviceHandle = deviceStream.SafeFileHandle.DangerousGetHandle();
+            this.inputReportLength = Usb2CanChannel.ReportLength;
+            this.sendBuffer = new byte[Usb2CanChannel.ReportLength];
+            this.receiveBuffer = new byte[Usb2CanChannel.ReportLength];
+            this.receiveMutex = new Mutex();
+            this.errorMutex = new Mutex();
+            this.baseTime = DateTime.Now;
+            this.heartbeatEvent = new AutoResetEvent(false);
+            this.deviceStatus = new DeviceStatusState();
+            this.deviceId = deviceId;
+            this.firmwareVersion = firmwareVersion;
+            this.frameParser = new FrameParser((uint)Usb2CanChannel.ReportLength, this.baseTime, this.RaiseError, this.deviceStatus, this.deviceId, this.firmwareVersion, this.heartbeatEvent);
+        }
 
         [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
         protected internal static extern IntPtr CreateFile([MarshalAs(UnmanagedType.LPStr)] string p0, uint p1, uint p2, IntPtr p3, uint p4, uint p5, IntPtr p6);

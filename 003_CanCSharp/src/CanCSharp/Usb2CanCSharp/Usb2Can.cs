@@ -3,6 +3,7 @@ using Microsoft.Win32.SafeHandles;
 using System.Runtime.CompilerServices;
 using System.Runtime;
 using Usb2CanDevices;
+using Usb2CanHidDriver;
 
 namespace CanCSharp.Usb2CanCSharp
 {
@@ -168,7 +169,7 @@ namespace CanCSharp.Usb2CanCSharp
         /// </summary>
         /// <param name="device">This is a parameter</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static public CW_101 GetDeviceInstace(uint device)
+        static public Usb2CanChannel GetDeviceInstace(uint device)
         {
             if (usb2CanCollection == null)
             {

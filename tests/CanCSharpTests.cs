@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Busframes;
+using CanFrameParsing;
+using DeviceIdentity;
+using DeviceStatus;
+using DriverTypes;
+using FirmwareInfo;
+using Usb2CanDevices;
+using Usb2CanHidDriver;
+using Xunit;
+
+namespace Hydrocom6.Tests
+{
+    public class CanCSharpTests
+    {
+        [Fact]
+        public void ParseFrames_Report_GivesFramesAndStates()
+        {
+            DeviceIdState id = new DeviceIdState();
+            FirmwareVersionState fw = new FirmwareVersionState();
+            AutoResetEvent heartbeat = new AutoResetEvent(false);
+            int error = 0;
+            FrameParser parser = new FrameParser(65, DateTime.Now, e => error = e, new DeviceStatusState(), id, fw, heartbeat);
+            byte[] report = new byte[65];
+            byte[] records = {
+                0, 0xE0, 0xA0, 2, 0x11, 0x22,   // standard ID 0x705, DLC 2
+                9, 0x78, 0x56, 0x34, 0x12,      // device ID 0x12345678
+                7, 0x68, 0x00,                  // firmware 104
+                6,                              // heartbeat
+                2, 0x05,                        // device error 5
+                0xFF, 0, 0x11, 0x11, 1, 0x99 }; // end: the rest is padding
+            Array.Copy(records, 0, report, 1, records.Length);
+
+            List<CANFrame> frames = parser.ParseFrames(report, DriverType.Hid);
+
+            CANFrame frame = Assert.Single(frames);
+            Assert.Equal(0x705, frame.Id);
+            Assert.False(frame.ExtendedId);
+            Assert.Equal(new byte[] { 0x11, 0x22 }, frame.Data);
+            Assert.True(id.Received);
+            Assert.Equal(0x12345678U, id.Value);
+            Assert.Equal(104U, fw.Value);
+            Assert.True(heartbeat.WaitOne(0));
+            Assert.Equal(0xF000000 + 256 + 5, error);
+        }
+
+        [Fact]
+        public void SendFrames_ReportsParseBackToTheSameFrames()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                CANFrame[] sent = new CANFrame[8];
+                for (int i = 0; i < sent.Length; i++)
+                {
+                    sent[i] = new CANFrame(0x600 + i, new byte[] { 0x40, (byte)i, 0x10, 0, 1, 2, 3, 4 });
+                }
+                sent[3].Id = 0x1ABCDEF5;
+                sent[3].ExtendedId = true;
+                using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    Usb2CanChannel channel = new Usb2CanChannel(new Usb2CanCollection.DeviceInfo(), stream, new DeviceIdState(), new FirmwareVersionState());
+                    Assert.Equal(0, channel.SendFrames(sent));
+                }
+
+                // 8 frames of 12-14 bytes do not fit one 65-byte report, so SendFrames writes two.
+                byte[] written = File.ReadAllBytes(path);
+                Assert.Equal(130, written.Length);
+                FrameParser parser = new FrameParser(65, DateTime.Now, null, new DeviceStatusState(), new DeviceIdState(), new FirmwareVersionState(), new AutoResetEvent(false));
+                List<CANFrame> received = new List<CANFrame>();
+                for (int offset = 0; offset < written.Length; offset += 65)
+                {
+                    byte[] report = new byte[65];
+                    Array.Copy(written, offset, report, 0, 65);
+                    received.AddRange(parser.ParseFrames(report, DriverType.Hid));
+                }
+
+                Assert.Equal(sent.Length, received.Count);
+                for (int i = 0; i < sent.Length; i++)
+                {
+                    Assert.Equal(sent[i].Id, received[i].Id);
+                    Assert.Equal(sent[i].ExtendedId, received[i].ExtendedId);
+                    Assert.Equal(sent[i].Data, received[i].Data);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
