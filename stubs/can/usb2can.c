@@ -273,7 +273,7 @@ static void sdo_request(const frame_t *f)
         case 0x101802: value = 0x0A; break;         /* product code */
         case 0x101803: value = 0x00010002; break;   /* revision */
         case 0x101804: value = serial_no; break;
-        case 0x100A00: value = '1' | '.' << 8 | '0' << 16 | (uint32_t)'7' << 24; break;
+        case 0x100A00: value = '7' | '0' << 8 | '.' << 16 | (uint32_t)'1' << 24; break; /* "1.07", last character first as the program reads it */
         case 0x203001: value = sample_time; break;
         case 0x203002: value = delay_time; break;
         case 0x210002: value = history_count; break;
