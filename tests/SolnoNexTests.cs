@@ -6,7 +6,7 @@ public class SolnoNexTests
     [Fact]
     public void UnitOfFormulaOverPressureAndFlowIsPower()
     {
-        var interpreter = new Interpreter();
+        var interpreter = new SolnoNex.Interpreter();
         interpreter.VariableItems.Add("p1", UnitManager.Find("bar"));
         interpreter.VariableItems.Add("Q1", UnitManager.Find("l/min"));
         Unit u = interpreter.Calculate("p1*Q1");

@@ -934,7 +934,7 @@ public partial class CHTComLib
 		{
 			// The file name is copied to a char array with no terminator appended, unlike the
 			// format setters above.
-			_FileName = FileName.ToCharArray(0, FileName.Length);
+			_FileName = (FileName + "\0").ToCharArray();
 			unsafe
 			{
 				fixed (char* pFilename = _FileName)
@@ -977,7 +977,7 @@ public partial class CHTComLib
 			iRet = (Int32)cTcpInt.MultiSeriesToMwf(DevIdx, ref MemIdx, FileName);
 		else
 		{
-			_FileName = FileName.ToCharArray(0, FileName.Length);
+			_FileName = (FileName + "\0").ToCharArray();
 			unsafe
 			{
 				fixed (char* pFilename = _FileName)

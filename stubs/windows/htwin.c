@@ -9,6 +9,13 @@
  *                      the assemblies), as Windows looks in the program's folder first.
  *   GetProcAddress  -> dlsym
  *   FreeLibrary     -> dlclose
+ *   GlobalMemoryStatus   -> this machine's memory from /proc/meminfo (MEMORYSTATUS with 32-bit
+ *                           fields, as UndoStack declares it; values above 4 GiB read 0xFFFFFFFF,
+ *                           as Windows reports an overflow)
+ *   GetVolumeInformation -> the file system holding the given root (a "X:\" drive suffix, as the
+ *                           caller builds it from a DriveInfo name, is cut off): serial number from
+ *                           its statvfs f_fsid (derived from the file system's UUID), or from
+ *                           /etc/machine-id where the file system has none; type from /proc/mounts
  *
  * Strings come as UTF-8 (Mono marshals an Ansi string as UTF-8).
  */
@@ -19,6 +26,9 @@
 #include <string.h>
 #include <unistd.h>
 #include <limits.h>
+#include <stdint.h>
+#include <mntent.h>
+#include <sys/statvfs.h>
 
 /* Folder of the entry assembly: the first argument after mono's own options on the command line. */
 static int program_folder(char *dir, size_t size)
@@ -89,4 +99,108 @@ void *GetProcAddress(void *module, const char *procName)
 int FreeLibrary(void *module)
 {
     return module && dlclose(module) == 0;
+}
+
+/* MEMORYSTATUS as the caller declares it: eight 32-bit fields. */
+typedef struct {
+    uint32_t dwLength, dwMemoryLoad, dwTotalPhys, dwAvailPhys,
+             dwTotalPageFile, dwAvailPageFile, dwTotalVirtual, dwAvailVirtual;
+} MEMORYSTATUS;
+
+static uint32_t clamp32(unsigned long long v) { return v > 0xFFFFFFFFull ? 0xFFFFFFFFu : (uint32_t)v; }
+
+void GlobalMemoryStatus(MEMORYSTATUS *m)
+{
+    unsigned long long total = 0, avail = 0, free_ = 0, swapTotal = 0, swapFree = 0, vmSize = 0, v;
+    char line[256];
+    FILE *f = fopen("/proc/meminfo", "r");
+    if (f) {
+        while (fgets(line, sizeof(line), f)) {
+            if (sscanf(line, "MemTotal: %llu", &v) == 1) total = v * 1024;
+            else if (sscanf(line, "MemAvailable: %llu", &v) == 1) avail = v * 1024;
+            else if (sscanf(line, "MemFree: %llu", &v) == 1) free_ = v * 1024;
+            else if (sscanf(line, "SwapTotal: %llu", &v) == 1) swapTotal = v * 1024;
+            else if (sscanf(line, "SwapFree: %llu", &v) == 1) swapFree = v * 1024;
+        }
+        fclose(f);
+    }
+    if (!avail) avail = free_;
+    f = fopen("/proc/self/status", "r");
+    if (f) {
+        while (fgets(line, sizeof(line), f))
+            if (sscanf(line, "VmSize: %llu", &v) == 1) vmSize = v * 1024;
+        fclose(f);
+    }
+    /* user address space of a 64-bit process: 128 TiB */
+    unsigned long long space = 1ull << 47;
+    m->dwLength = sizeof(MEMORYSTATUS);
+    m->dwMemoryLoad = total ? (uint32_t)((total - avail) * 100 / total) : 0;
+    m->dwTotalPhys = clamp32(total);
+    m->dwAvailPhys = clamp32(avail);
+    m->dwTotalPageFile = clamp32(total + swapTotal);
+    m->dwAvailPageFile = clamp32(avail + swapFree);
+    m->dwTotalVirtual = clamp32(space);
+    m->dwAvailVirtual = clamp32(space - vmSize);
+}
+
+static void put_string(char *buf, uint32_t size, const char *s)
+{
+    if (buf && size) snprintf(buf, size, "%s", s);
+}
+
+long GetVolumeInformationA(const char *rootPathName, char *volumeNameBuffer, uint32_t volumeNameSize,
+                           uint32_t *volumeSerialNumber, uint32_t *maximumComponentLength,
+                           uint32_t *fileSystemFlags, char *fileSystemNameBuffer, uint32_t fileSystemNameSize)
+{
+    char path[PATH_MAX];
+    snprintf(path, sizeof(path), "%s", rootPathName ? rootPathName : ".");
+    for (char *p = path; *p; p++)
+        if (*p == '\\') *p = '/';
+    char *colon = strrchr(path, ':');               /* "/:/" -> "/" */
+    if (colon && (colon[1] == 0 || (colon[1] == '/' && colon[2] == 0))) *colon = 0;
+    if (!path[0]) strcpy(path, "/");
+
+    struct statvfs st;
+    if (statvfs(path, &st) != 0) return 0;
+
+    uint32_t serial = (uint32_t)st.f_fsid ^ (uint32_t)((unsigned long long)st.f_fsid >> 32);
+    if (!serial) {
+        FILE *f = fopen("/etc/machine-id", "r");
+        if (f) {
+            if (fscanf(f, "%8x", &serial) != 1) serial = 0;
+            fclose(f);
+        }
+    }
+    if (volumeSerialNumber) *volumeSerialNumber = serial;
+    if (maximumComponentLength) *maximumComponentLength = (uint32_t)st.f_namemax;
+    /* FILE_CASE_SENSITIVE_SEARCH | FILE_CASE_PRESERVED_NAMES, FILE_READ_ONLY_VOLUME */
+    if (fileSystemFlags) *fileSystemFlags = 0x3 | ((st.f_flag & ST_RDONLY) ? 0x80000 : 0);
+    put_string(volumeNameBuffer, volumeNameSize, "");
+
+    /* type of the mount that holds the path: the longest mount point that is a prefix of it */
+    char real[PATH_MAX], type[64] = "";
+    size_t best = 0;
+    if (!realpath(path, real)) snprintf(real, sizeof(real), "%s", path);
+    FILE *mounts = setmntent("/proc/mounts", "r");
+    if (mounts) {
+        struct mntent *me;
+        while ((me = getmntent(mounts))) {
+            size_t n = strlen(me->mnt_dir);
+            if (strncmp(real, me->mnt_dir, n) == 0 && (n == 1 || real[n] == '/' || real[n] == 0) && n >= best) {
+                best = n;
+                snprintf(type, sizeof(type), "%s", me->mnt_type);
+            }
+        }
+        endmntent(mounts);
+    }
+    put_string(fileSystemNameBuffer, fileSystemNameSize, type);
+    return 1;
+}
+
+long GetVolumeInformation(const char *rootPathName, char *volumeNameBuffer, uint32_t volumeNameSize,
+                          uint32_t *volumeSerialNumber, uint32_t *maximumComponentLength,
+                          uint32_t *fileSystemFlags, char *fileSystemNameBuffer, uint32_t fileSystemNameSize)
+{
+    return GetVolumeInformationA(rootPathName, volumeNameBuffer, volumeNameSize, volumeSerialNumber,
+                                 maximumComponentLength, fileSystemFlags, fileSystemNameBuffer, fileSystemNameSize);
 }

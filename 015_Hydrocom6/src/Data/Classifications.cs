@@ -2,13 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using CHTComLib;
 using System.Xml.Serialization;
 using System.Xml;
 using System.IO;
 using HTClassification;
 using System.Drawing;
-using HTClassification.Bar;
 
 namespace Hydrocom6.Data
 {
@@ -22,8 +20,10 @@ namespace Hydrocom6.Data
         private bool isDemo = false;
         private bool disableRefresh = false;
 
-        private HTClassification.HTClassification.MVS_CALC mvsCalculation = HTClassification.HTClassification.MVS_CALC.MEAN;
-        private HTClassification.HTClassification.CLASSMETHOD method = HTClassification.HTClassification.CLASSMETHOD.HISTOGRAM;
+        private HTClassification.HTClassification.MVS_CALC mvsCalculation = HTClassification.HTClassification.MVS_CALC.Value;
+        private HTClassification.HTClassification.CLASSMETHOD method = HTClassification.HTClassification.CLASSMETHOD.Histogramm3D;
+        private HTClassification.HTClassification.CLASSWIDTH classWidth = HTClassification.HTClassification.CLASSWIDTH.SQRT;
+        private HTClassification.HTClassification.CLASSSCALE classScale = HTClassification.HTClassification.CLASSSCALE.Arithmetic;
         private string methodName = Hydrocom6.Resources.RMeasurement.Histogram3D;
         private bool standardisation = false;
         private int xNumberClass = 5;
@@ -56,7 +56,7 @@ namespace Hydrocom6.Data
         
 
         private int zNumberClass = 5;
-        private HTClassification.HTClassification.Z_VALUE_TYPE zValueType = HTClassification.HTClassification.Z_VALUE_TYPE.SECONDS;
+        private HTClassification.HTClassification.Z_VALUE_TYPE zValueType = HTClassification.HTClassification.Z_VALUE_TYPE.Count;
         private float zStartvalue = 0;
         private float zEndvalue = 100;
         private bool zScaleAuto = true;
@@ -75,7 +75,7 @@ namespace Hydrocom6.Data
         private string instrument = " ";
         private string serialNumber = " ";
         private string mwcFile = " ";
-        private BarStyles barStyles = BarStyles.Colored;
+        private BarMatrix.MatrixStyles barStyles = BarMatrix.MatrixStyles.Standard;
         private HTClassificationBars bar = new HTClassificationBars();
 
         private HTClassificationPanels rearPanel = new HTClassificationPanels();
@@ -356,6 +356,8 @@ namespace Hydrocom6.Data
             // for the three known values.
             to.Method = from.Method;
             to.mvsCalculation = from.MVSCalculation;
+            to.classWidth = from.ClassWidth;
+            to.classScale = from.ClassScale;
             to.Standardisation = from.Standardisation;
             to.xNumberClass = from.XNumberClass;
             to.xEndvalue = from.XEndvalue;
@@ -489,7 +491,7 @@ namespace Hydrocom6.Data
                 bar = value;
             }
         }
-        public BarStyles BarStyles
+        public BarMatrix.MatrixStyles BarStyles
         {
             get
             {
@@ -921,13 +923,13 @@ namespace Hydrocom6.Data
                 method = value;
                 switch (method)
                 {
-                    case HTClassification.HTClassification.CLASSMETHOD.FROMTO:
+                    case HTClassification.HTClassification.CLASSMETHOD.FromTo:
                         methodName = Hydrocom6.Resources.RMeasurement.FromTo;
                         break;
-                    case HTClassification.HTClassification.CLASSMETHOD.HISTOGRAM:
+                    case HTClassification.HTClassification.CLASSMETHOD.Histogramm3D:
                         methodName = Hydrocom6.Resources.RMeasurement.Histogram3D;
                         break;
-                    case HTClassification.HTClassification.CLASSMETHOD.MEANVAL:
+                    case HTClassification.HTClassification.CLASSMETHOD.MeanValueSpread:
                         methodName = Hydrocom6.Resources.RMeasurement.MeanValueSpread;
                         break;
                 }
@@ -944,6 +946,33 @@ namespace Hydrocom6.Data
             set
             {
                 mvsCalculation = value;
+            }
+        }
+
+        /// <summary>
+        /// Class-width rule and class scale of a class-count (.MWC) file, kept for MWCReader.
+        /// </summary>
+        public HTClassification.HTClassification.CLASSWIDTH ClassWidth
+        {
+            get
+            {
+                return classWidth;
+            }
+            set
+            {
+                classWidth = value;
+            }
+        }
+
+        public HTClassification.HTClassification.CLASSSCALE ClassScale
+        {
+            get
+            {
+                return classScale;
+            }
+            set
+            {
+                classScale = value;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using HTClassification;
-using HTUnitLib;
 using MWCLibrary;
 using System.Xml;
 using Hydrocom6.Intern;
@@ -94,15 +93,15 @@ namespace Hydrocom6.Data
 
                 // Enum-to-file codes must match Load: SQRT 1, Fixed 2, ISO 3; an unmatched value
                 // keeps the previous intVal.
-                switch (definition.Method)
+                switch (definition.ClassWidth)
                 {
-                    case HTClassification.HTClassification.CLASSMETHOD.SQRT:
+                    case HTClassification.HTClassification.CLASSWIDTH.SQRT:
                         intVal = 1;
                         break;
-                    case HTClassification.HTClassification.CLASSMETHOD.Fixed:
+                    case HTClassification.HTClassification.CLASSWIDTH.Fixed:
                         intVal = 2;
                         break;
-                    case HTClassification.HTClassification.CLASSMETHOD.ISO:
+                    case HTClassification.HTClassification.CLASSWIDTH.ISO:
                         intVal = 3;
                         break;
                 }
@@ -110,12 +109,12 @@ namespace Hydrocom6.Data
                     throw new Exception(wrapper.LastError);
 
                 // Arithmetic 1, Geometrical 2, mirrored by Load.
-                switch (definition.MVSCalculation)
+                switch (definition.ClassScale)
                 {
-                    case HTClassification.HTClassification.MVS_CALC.Arithmetic:
+                    case HTClassification.HTClassification.CLASSSCALE.Arithmetic:
                         intVal = 1;
                         break;
-                    case HTClassification.HTClassification.MVS_CALC.Geometrical:
+                    case HTClassification.HTClassification.CLASSSCALE.Geometrical:
                         intVal = 2;
                         break;
                 }
@@ -314,13 +313,13 @@ namespace Hydrocom6.Data
                 switch (intVal)
                 {
                     case 1:
-                        definition.Method = HTClassification.HTClassification.CLASSMETHOD.SQRT;
+                        definition.ClassWidth = HTClassification.HTClassification.CLASSWIDTH.SQRT;
                         break;
                     case 2:
-                        definition.Method = HTClassification.HTClassification.CLASSMETHOD.Fixed;
+                        definition.ClassWidth = HTClassification.HTClassification.CLASSWIDTH.Fixed;
                         break;
                     case 3:
-                        definition.Method = HTClassification.HTClassification.CLASSMETHOD.ISO;
+                        definition.ClassWidth = HTClassification.HTClassification.CLASSWIDTH.ISO;
                         break;
                 }
 
@@ -341,10 +340,10 @@ namespace Hydrocom6.Data
                 switch (intVal)
                 {
                     case 1:
-                        definition.MVSCalculation = HTClassification.HTClassification.MVS_CALC.Arithmetic;
+                        definition.ClassScale = HTClassification.HTClassification.CLASSSCALE.Arithmetic;
                         break;
                     case 2:
-                        definition.MVSCalculation = HTClassification.HTClassification.MVS_CALC.Geometrical;
+                        definition.ClassScale = HTClassification.HTClassification.CLASSSCALE.Geometrical;
                         break;
                 }
 

@@ -1020,6 +1020,114 @@ namespace Hydrocom6.Data
 		}
 		
 		/// <summary>
+		/// Saves the measurement as csv in the layout LoadCSV reads: a header "t;variable(unit);"
+		/// with the time channel first, then one line per record. Every field is followed by ';';
+		/// a channel with fewer records gets empty fields.
+		/// </summary>
+		/// <param name="filename"></param>
+		private void SaveAsCSV(string filename)
+		{
+			StreamWriter sw = null;
+			byte procentOld = 101;
+			try
+			{
+				sw = new StreamWriter(filename, false);
+				StringBuilder line = new StringBuilder("t;");
+				for (int i = 1; i < channels.Count; i++)
+					line.Append(channels[i].Variable + "(" + channels[i].Unit + ");");
+				sw.WriteLine(line.ToString());
+				for (int x = 0; x < noRecords; x++)
+				{
+					SetProcent(x, noRecords, ref procentOld, true);
+					line.Length = 0;
+					for (int y = 0; y < channels.Count; y++)
+					{
+						if (x < channels[y].NoRecords)
+							line.Append(channels[y].YValues[x].ToString());
+						line.Append(';');
+					}
+					sw.WriteLine(line.ToString());
+				}
+				sw.Flush();
+				if (OnProgressChanged != null)
+					OnProgressChanged(100);
+			}
+			catch (Exception ex)
+			{
+				HTErrorHandler.Show(ex);
+			}
+			finally { if (sw != null) sw.Close(); }
+		}
+
+		/// <summary>
+		/// Saves the measurement in X-Format: the Header element and one Channel element per
+		/// channel with its points, in the attribute order LoadXML reads.
+		/// </summary>
+		/// <param name="filename"></param>
+		private void SaveAsXML(string filename)
+		{
+			XmlTextWriter xw = null;
+			byte procentOld = 101;
+			try
+			{
+				xw = new XmlTextWriter(filename, Encoding.Unicode);
+				xw.WriteStartDocument();
+				xw.WriteStartElement("Measurement");
+				WriteHeaderXML(xw, (int)noRecords);
+				for (int i = 0; i < channels.Count; i++)
+				{
+					Channel c = channels[i];
+					xw.WriteStartElement("Channel");
+					xw.WriteAttributeString("Number", Utils.TextToXML(c.Number));
+					xw.WriteAttributeString("Variable", Utils.TextToXML(c.Variable));
+					xw.WriteAttributeString("Description", Utils.TextToXML(c.Description));
+					xw.WriteAttributeString("Unit", Utils.TextToXML(c.Unit));
+					xw.WriteAttributeString("Isds", c.Isds.ToString());
+					xw.WriteAttributeString("IndScanrate", Utils.TextToXML(c.IndScanrate));
+					xw.WriteAttributeString("Signal", Utils.TextToXML(c.Signal));
+					xw.WriteAttributeString("Range", Utils.TextToXML(c.Range));
+					xw.WriteAttributeString("Zerocalibration", Utils.TextToXML(c.Zerocalibration));
+					xw.WriteAttributeString("Filteradjustement", Utils.TextToXML(c.Filteradjustement));
+					xw.WriteAttributeString("Linearisation", c.Linearisation.ToString());
+					xw.WriteAttributeString("Linearisationtable", Utils.TextToXML(c.Linearisationtable));
+					xw.WriteAttributeString("IsTimechannel", c.IsTimechannel.ToString());
+					xw.WriteAttributeString("Max", c.Max.ToString());
+					xw.WriteAttributeString("Min", c.Min.ToString());
+					xw.WriteAttributeString("SquareMeans", c.SquareMeans.ToString());
+					xw.WriteAttributeString("ArithMeans", c.ArithMeans.ToString());
+					xw.WriteAttributeString("StandardDeviation", c.StandardDeviation.ToString());
+					xw.WriteAttributeString("Color", c.Color.Name);
+					xw.WriteAttributeString("Symbol", c.Symbol.ToString());
+					xw.WriteAttributeString("Style", c.Style.ToString());
+					xw.WriteAttributeString("Visible", c.Visible.ToString());
+					xw.WriteAttributeString("Width", c.Width.ToString());
+					xw.WriteAttributeString("IsFx", c.IsFx.ToString());
+					xw.WriteAttributeString("IsSmooth", c.IsSmooth.ToString());
+					xw.WriteAttributeString("SlideValue", c.SlideValue.ToString());
+					xw.WriteAttributeString("SortedX", c.SortedX.ToString());
+					for (int j = 0; j < c.NoRecords; j++)
+					{
+						PointPair p = c.Measurepoints != null ? c.Measurepoints[j] : new PointPair(c.XValues[j], c.YValues[j]);
+						xw.WriteStartElement("Point");
+						xw.WriteAttributeString("X", p.X.ToString());
+						xw.WriteAttributeString("Y", p.Y.ToString());
+						xw.WriteAttributeString("Z", p.Z.ToString());
+						xw.WriteEndElement();
+					}
+					xw.WriteEndElement();
+					SetProcent(i + 1, channels.Count, ref procentOld, true);
+				}
+				xw.WriteEndElement();
+				xw.WriteEndDocument();
+			}
+			catch (Exception ex)
+			{
+				HTErrorHandler.Show(ex);
+			}
+			finally { if (xw != null) xw.Close(); }
+		}
+
+		/// <summary>
 		/// Saves the measurement as txt.
 		/// </summary>
 		/// <param name="filename"></param>
@@ -1348,7 +1456,7 @@ namespace Hydrocom6.Data
 					}
                     if (xChannel.Attributes.Count > 25)
                     {
-                        channel.SlideValue = Convert.ToDouble(xChannel.Attributes[25].Value.Replace('.', ','));
+                        channel.SlideValue = Convert.ToDouble(xChannel.Attributes[25].Value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                         // A positive slide value marks the measurement as edited.
                         if (channel.SlideValue > 0)
                             isOriginal = false;
@@ -1375,9 +1483,9 @@ namespace Hydrocom6.Data
 			        double maxValue = double.MinValue;
 					foreach (XmlNode xPoint in xChannel.ChildNodes)
 					{
-						x = Convert.ToDouble(xPoint.Attributes[0].Value.Replace('.', ','));
-						y = Convert.ToDouble(xPoint.Attributes[1].Value.Replace('.', ','));
-						yy = Convert.ToDouble(xPoint.Attributes[2].Value.Replace('.', ','));
+						x = Convert.ToDouble(xPoint.Attributes[0].Value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+						y = Convert.ToDouble(xPoint.Attributes[1].Value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+						yy = Convert.ToDouble(xPoint.Attributes[2].Value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 						if (x > maxValue)
 							maxValue = x;
 						if (x < minValue)
@@ -1762,10 +1870,10 @@ namespace Hydrocom6.Data
                         {
                             c = channels[j];
                             nx = sb[j];
-                            nx = nx.Replace(de.Decimalpoint, ',');
+                            nx = nx.Replace(de.Decimalpoint.ToString(), CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                             double yval = Convert.ToDouble(nx);
                             nx = sb[0];
-                            nx = nx.Replace(de.Decimalpoint, ',');
+                            nx = nx.Replace(de.Decimalpoint.ToString(), CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                             double xval = Convert.ToDouble(nx);
                             c.XValues[x] = xval;
                             c.YValues[x] = yval;

@@ -6,7 +6,6 @@ using System.Xml;
 
 using HTClassification;
 using ElroVio;
-using CHTComLib;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using CHTComLib;
+using static CHTComLib;
 using Hydrocom6.Data;
 using Hydrocom6.Intern;
 using System;

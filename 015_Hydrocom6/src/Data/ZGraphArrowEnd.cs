@@ -147,6 +147,27 @@ namespace Hydrocom6.Data
         }
 
         /// <summary>
+        /// Setzt dieses Pfeilende auf toPoint (Skalenwerte); das andere Ende des Pfeils bleibt stehen.
+        /// </summary>
+        public void Move(PointD toPoint)
+        {
+            if (isHead)
+            {
+                parent.Location.Width = toPoint.X - parent.Location.X;
+                parent.Location.Height = toPoint.Y - parent.Location.Y;
+            }
+            else
+            {
+                double x2 = parent.Location.X2;
+                double y2 = parent.Location.Y2;
+                parent.Location.X = toPoint.X;
+                parent.Location.Y = toPoint.Y;
+                parent.Location.Width = x2 - toPoint.X;
+                parent.Location.Height = y2 - toPoint.Y;
+            }
+            Refresh();
+        }
+        /// <summary>
         /// Setzt das Pfeilende an den Anfang bzw. das Ende des Pfeils und passt die Größe an die Achsenskalierung an
         /// </summary>
         public void Refresh()

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Xml;
 using System.Windows.Forms;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.General;
+using static Hydrocom6.Intern.General;
 using Hydrocom6.Resources;
 using ZedGraph;
 

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
-using CHTComLib.Utils;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
 using ZedGraph;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using Hydrocom6.Intern;
 using static Hydrocom6.Intern.General;
-using Hydrocom6.Intern.Channelfunctions;
 using Hydrocom6.Resources;
 using ZedGraph;
 

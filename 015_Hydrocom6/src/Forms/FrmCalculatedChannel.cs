@@ -7,14 +7,14 @@ using System.Windows.Forms;
 using Hydrocom6.Data;
 using ZedGraph;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.General;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.General;
+using static Hydrocom6.Intern.Viewer;
 using Hydrocom6.Resources;
-using Hydrocom6.Intern.Database;
 using SolnoNex;
 
 namespace Hydrocom6.Forms
 {
+  using Interpreter = SolnoNex.Interpreter;
   public partial class FrmCalculatedChannel : Form
   {
     //Define Eventhandler for Progresschanged
@@ -301,11 +301,11 @@ namespace Hydrocom6.Forms
     {
       // Falls back to the default help file when no file exists for the current language.
       if (!File.Exists(Application.StartupPath + "\\Help\\Hydrocom6" +
-                              Mainoptions.Language + ".chm"))
+                              General.Language + ".chm"))
         Help.ShowHelp(this, "Help\\Hydrocom6.chm", HelpNavigator.TopicId,
                       "10089");
       else
-        Help.ShowHelp(this, "Help\\Hydrocom6" + Mainoptions.Language + ".chm",
+        Help.ShowHelp(this, "Help\\Hydrocom6" + General.Language + ".chm",
                       HelpNavigator.TopicId, "10089");
     }
 
@@ -378,7 +378,7 @@ namespace Hydrocom6.Forms
           {
             Utils.SetErrorprovider(errCalculate, txtFormula, "", butOK);
             Unit value = interpreter.Calculate(txtFormula.Text);
-            if ((value != null) && (value.Typ != UnitPhysSize.Empty))
+            if ((value != null) && (value.Typ != Unit.UnitType.None))
             {
               txtUnit.Text = value.Name;
               comboBoxUnitItems.Visible = true;

@@ -247,7 +247,7 @@ namespace Hydrocom6.Forms
 					cobYChannel.Text = m.Channels[0].ToString();
 
 					// For MVS the Y range follows the full range of the first channel.
-					if (definition.Method == CLASSMETHOD.MVS)
+					if (definition.Method == CLASSMETHOD.MeanValueSpread)
 					{
 						definition.YEndvalue = Convert.ToSingle(m.Channels[0].Max);
 						definition.YStartvalue = Convert.ToSingle(m.Channels[0].Min);
@@ -272,13 +272,13 @@ namespace Hydrocom6.Forms
 			// outside this set leaves nothing selected, and SelectedItem.ToString throws.
 			switch (definition.Method)
 			{
-				case CLASSMETHOD.BC:
+				case CLASSMETHOD.Histogramm3D:
 					cobMethod.SelectedIndex = 0;
 					break;
-				case CLASSMETHOD.MVS:
+				case CLASSMETHOD.MeanValueSpread:
 					cobMethod.SelectedIndex = 1;
 					break;
-				case CLASSMETHOD.MWC:
+				case CLASSMETHOD.FromTo:
 					cobMethod.SelectedIndex = 2;
 					break;
 			}
@@ -291,10 +291,10 @@ namespace Hydrocom6.Forms
 			// Index 0 is MEAN and 1 is SINGLE_POINTS, matching SaveValues.
 			switch (definition.MVSCalculation)
 			{
-				case MVS_CALC.MEAN:
+				case MVS_CALC.Value:
 					cobMVS_Calc.SelectedIndex = 0;
 					break;
-				case MVS_CALC.SINGLE_POINTS:
+				case MVS_CALC.Percent:
 					cobMVS_Calc.SelectedIndex = 1;
 					break;
 			}
@@ -332,10 +332,10 @@ namespace Hydrocom6.Forms
 			// Index 0 is ABSOLUT and 1 is INTERVALL, matching SaveValues.
 			switch (definition.ZValueType)
 			{
-				case Z_VALUE_TYPE.ABSOLUT:
+				case Z_VALUE_TYPE.Count:
 					cobZValuetype.SelectedIndex = 0;
 					break;
-				case Z_VALUE_TYPE.INTERVALL:
+				case Z_VALUE_TYPE.MeanValue:
 					cobZValuetype.SelectedIndex = 1;
 					break;
 			}
@@ -359,16 +359,16 @@ namespace Hydrocom6.Forms
 			// Block styles
 			switch (definition.BarStyles)
 			{
-				case Bar.BarStyles.NarrowBars:
+				case BarMatrix.MatrixStyles.NarrowBars:
 					cobBarStyles.SelectedIndex = 0;
 					break;
-				case Bar.BarStyles.NoSpaces:
+				case BarMatrix.MatrixStyles.NoSpaces:
 					cobBarStyles.SelectedIndex = 1;
 					break;
-				case Bar.BarStyles.Standard:
+				case BarMatrix.MatrixStyles.Standard:
 					cobBarStyles.SelectedIndex = 2;
 					break;
-				case Bar.BarStyles.Transparent:
+				case BarMatrix.MatrixStyles.Transparent:
 					cobBarStyles.SelectedIndex = 3;
 					break;
 			}
@@ -394,22 +394,22 @@ namespace Hydrocom6.Forms
 			switch (cobMethod.SelectedIndex)
 			{
 				case 0:
-					definition.Method = CLASSMETHOD.BC;
+					definition.Method = CLASSMETHOD.Histogramm3D;
 					break;
 				case 1:
-					definition.Method = CLASSMETHOD.MVS;
+					definition.Method = CLASSMETHOD.MeanValueSpread;
 					break;
 				case 2:
-					definition.Method = CLASSMETHOD.MWC;
+					definition.Method = CLASSMETHOD.FromTo;
 					break;
 			}
 			switch (cobMVS_Calc.SelectedIndex)
 			{
 				case 0:
-					definition.MVSCalculation = MVS_CALC.MEAN;
+					definition.MVSCalculation = MVS_CALC.Value;
 					break;
 				case 1:
-					definition.MVSCalculation = MVS_CALC.SINGLE_POINTS;
+					definition.MVSCalculation = MVS_CALC.Percent;
 					break;
 			}
 			definition.Standardisation = radZStandardisation.Checked;
@@ -450,10 +450,10 @@ namespace Hydrocom6.Forms
 			switch (cobZValuetype.SelectedIndex)
 			{
 				case 0:
-					definition.ZValueType = Z_VALUE_TYPE.ABSOLUT;
+					definition.ZValueType = Z_VALUE_TYPE.Count;
 					break;
 				case 1:
-					definition.ZValueType = Z_VALUE_TYPE.INTERVALL;
+					definition.ZValueType = Z_VALUE_TYPE.MeanValue;
 					break;
 			}
 
@@ -466,16 +466,16 @@ namespace Hydrocom6.Forms
 			switch (cobBarStyles.SelectedIndex)
 			{
 				case 0:
-					definition.BarStyles = Bar.BarStyles.NarrowBars;
+					definition.BarStyles = BarMatrix.MatrixStyles.NarrowBars;
 					break;
 				case 1:
-					definition.BarStyles = Bar.BarStyles.NoSpaces;
+					definition.BarStyles = BarMatrix.MatrixStyles.NoSpaces;
 					break;
 				case 2:
-					definition.BarStyles = Bar.BarStyles.Standard;
+					definition.BarStyles = BarMatrix.MatrixStyles.Standard;
 					break;
 				case 3:
-					definition.BarStyles = Bar.BarStyles.Transparent;
+					definition.BarStyles = BarMatrix.MatrixStyles.Transparent;
 					break;
 			}
 

@@ -999,7 +999,7 @@ namespace Hydrocom6.Forms
                         string licenkekey = license.LicenseKey;
                         // The file system is case-insensitive, so this is the same file whose
                         // absence marks a Professional trial in LoadValues.
-                        string filePath = Hydrocom6.Intern.General.SettingsFolder + "HTlicense.xml";
+                        string filePath = Hydrocom6.Intern.General.SettingsFolder + "HTLicense.xml";
                         // Any existing licence is deleted first so the new one replaces it.
                         if (File.Exists(filePath)) File.Delete(filePath);
                         bool saveok = license.SaveAsLicenseFile(filePath,"","",parameter.ToString(),"");
@@ -1095,8 +1095,8 @@ namespace Hydrocom6.Forms
 				page = document.AddPage();
 				page.TrimMargins.All = (XUnit)x;
 				XGraphics gfx = XGraphics.FromPdfPage(page);
-				XFont font12 = new XFont("Times New Roman", 12, XFontStyle.Regular);
-				XFont font14 = new XFont("Times New Roman", 14, XFontStyle.Regular);
+				XFont font12 = new XFont("Times New Roman", 12, XFontStyleEx.Regular);
+				XFont font14 = new XFont("Times New Roman", 14, XFontStyleEx.Regular);
 
 				y = x;
 				gfx.DrawString(Hydrocom6.Resources.RMain.YourContactData + " : ", font14, XBrushes.Black, 0, y);
@@ -1139,9 +1139,9 @@ namespace Hydrocom6.Forms
 				y = y + 12;
 				gfx.DrawString(Hydrocom6.Resources.RMain.EMail + " : ", font12, XBrushes.Black, 0, y);
 				gfx.DrawString(@"license@quarovan.example", font12, XBrushes.Black, (double)posvalue, (double)y);
-				XFont font1 = new XFont("Times New Roman", 30, XFontStyle.Bold);
+				XFont font1 = new XFont("Times New Roman", 30, XFontStyleEx.Bold);
 				XGraphicsPath xpath = new XGraphicsPath();
-				xpath.AddString("H Y D R O C O M", font1.FontFamily, XFontStyle.Bold, 30, new XPoint(220, 40), XStringFormats.Center);
+				xpath.AddString("H Y D R O C O M", font1.FontFamily, XFontStyleEx.Bold, 30, new XPoint(220, 40), XStringFormats.Center);
 				XPen pen = new XPen(XColor.FromArgb(120, 211, 211, 211));
 				// The rotation comes after all text is drawn, so only the watermark is tilted. An
 				// alpha of 120 of 255 keeps it translucent.

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using Hydrocom6.InternControls;
 using Hydrocom6.Resources;
 using Hydrocom6.Intern;
-using Hydrocom6.Common;
+using Solvalia.Common;
 
 
 

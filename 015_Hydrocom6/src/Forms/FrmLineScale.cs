@@ -144,7 +144,7 @@ namespace Hydrocom6.Forms
                     db = chan.Description;
                 // A line with an axis in this pane shows that axis's current scale; otherwise the
                 // channel's stored scale is shown.
-                YAxis ax = item.GetYAxis(gPane);
+                Axis ax = item.GetYAxis(gPane);
                 if (ax == null)
                     dagScale.Rows.Add(new object[] { chan.Variable, db, chan.Min, 
                         chan.Max, chan.MinScale, chan.MaxScale });

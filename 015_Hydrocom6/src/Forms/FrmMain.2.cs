@@ -15,7 +15,6 @@ using Hydrocom6.Data;
 using Hydrocom6.Forms;
 using Hydrocom6.Intern;
 using Hydrocom6.Intern.Instrument;
-using Hydrocom6.Intern.Instrument.Abstract;
 using Hydrocom6.Report;
 using Hydrocom6.Resources;
 using Microsoft.Win32;
@@ -458,7 +457,7 @@ namespace Hydrocom6.Forms
                     else
                     {
                         foreach (string s in args)
-                            startFile = startFile + " " + s;
+                            startFile = startFile == "" ? s : startFile + " " + s;
                         HTErrorHandler.Writeln("Application starts with :" + startFile);
                         if (!File.Exists(startFile))
                         {

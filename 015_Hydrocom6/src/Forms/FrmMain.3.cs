@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Cursor = System.Windows.Forms.Cursor;
 
-using Anydoc = Hydrocom6.Intern.Document;
 using Anyviewer = Hydrocom6.Intern.Viewer;
 using Anygeneral = Hydrocom6.Intern.General;
 using Anytracer = Hydrocom6.Intern.HTTracer;
@@ -16,11 +15,9 @@ using Anyerrorhandler = Hydrocom6.Intern.HTErrorHandler;
 using Anyinstrument = Hydrocom6.Intern.Instrument.Instrument;
 
 using Hydrocom6.Data;
-using Hydrocom6.Windows;
 using Hydrocom6.Resources;
 using Hydrocom6.Intern;
 using Hydrocom6.Intern.Instrument;
-using HTClassificationLib;
 using Newtonsoft.Json;
 
 namespace Hydrocom6.Forms
@@ -64,7 +61,7 @@ namespace Hydrocom6.Forms
                 {
                     // With the Basedemo license the save prompt is never shown, so changes in the
                     // viewer are dropped on close.
-                    if (viewer.IsChanged && Anygeneral.Licenstype != Anygeneral.LicenseType.Basedemo)
+                    if (viewer.IsChanged && Anygeneral.Licenstype != HTLicense.VersionType.Basedemo)
                     {
                         DialogResult ret = MessageBox.Show(RMain.SavePresentation, "HYDROcom", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (ret == DialogResult.Yes)
@@ -390,7 +387,7 @@ namespace Hydrocom6.Forms
                         {
                             if (instrument.AutoUSB && AllowClose)
                             {
-                                if (instrument.InterfaceTyp == CHTComLib.HTCL_TYP_INTERFACE.htctUSB)
+                                if (instrument.InterfaceTyp == CHTComLib.HTCL_TYP_INTERFACE.USB)
                                 {
 
                                     if (instrument.IsConnected)

@@ -14,8 +14,6 @@ using HTOnOffDisplay;
 using Hydrocom6.Data;
 using Hydrocom6.Forms.Extras;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Reporting;
-using Hydrocom6.Intern.Shematic;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using ZedGraph;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 using System.Drawing;
-using Hydrocom6.Control;
 using Hydrocom6.Intern.Instrument;
 using Hydrocom6.Properties;
 using Hydrocom6.Intern;
@@ -19,8 +18,7 @@ using Hydrocom6.Data;
 
 
 
-using HTUnitLib.Units;
-using CHTComLib;
+using static CHTComLib;
 
 namespace Hydrocom6.Forms
 {
@@ -38,16 +36,16 @@ namespace Hydrocom6.Forms
         {
             switch (instrument.InterfaceTyp)
             {
-                case HTCL_TYP_INTERFACE.HTCL_SERIAL_RS232:
+                case HTCL_TYP_INTERFACE.RS232:
                     tbuConnect.ToolTipText = mitConnect.Text = RMain.Connect + " (RS 232)";
                     break;
-                case HTCL_TYP_INTERFACE.HTCL_SERIAL_RS485:
+                case HTCL_TYP_INTERFACE.RS485:
                     tbuConnect.ToolTipText = mitConnect.Text = RMain.Connect + " (RS 485)";
                     break;
-                case HTCL_TYP_INTERFACE.HTCL_TCPIP:
+                case HTCL_TYP_INTERFACE.TCP:
                     tbuConnect.ToolTipText = mitConnect.Text = RMain.Connect + " (TCP/IP)";
                     break;
-                case HTCL_TYP_INTERFACE.HTCL_MUSB:
+                case HTCL_TYP_INTERFACE.USB:
                     tbuConnect.ToolTipText = mitConnect.Text = RMain.Connect + " (USB)";
                     break;
             }
@@ -194,7 +192,9 @@ namespace Hydrocom6.Forms
                                 imgIndex = 0;
                                 break;
                         }
-                        string driveName = drive.Name;
+                        // A root that ends in '/' ("/" under Mono) gets a ".", so that its node path joined
+                        // with '\' stays a path there and has the two characters read below.
+                        string driveName = drive.Name.EndsWith("/") ? drive.Name + "." : drive.Name;
                         // Drive A: gets its own image, and it is never counted, given a tooltip or
                         // scanned. This avoids touching a drive that may have no media.
                         if (driveName.Substring(0, 2) == "A:")

@@ -10,7 +10,6 @@ using Hydrocom6;
 using Hydrocom6.Resources;
 using static Hydrocom6.Intern.General;
 using Hydrocom6.Intern;
-using Hydrocom6.Data.Interface;
 using Hydrocom6.Data;
 using SylaRix;
 

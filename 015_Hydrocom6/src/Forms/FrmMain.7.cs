@@ -7,7 +7,6 @@ using Hydrocom6.Intern;
 using static Hydrocom6.Intern.General;
 using Hydrocom6.Resources;
 using Hydrocom6.Data;
-using Hydrocom6.Forms.Data;
 
 
 namespace Hydrocom6.Forms

@@ -6,12 +6,9 @@ using System.Management;
 using ZedGraph;
 using Hydrocom6.Intern;
 using Hydrocom6.Data;
-using Hydrocom6.Data.IO;
 using CanCSharp;
 using System.Net.NetworkInformation;
-using Hydrocom6.Intern.Licens;
 using Hydrocom6.Resources;
-using CHTClassification;
 
 namespace Hydrocom6.Forms
 {
@@ -330,7 +327,7 @@ namespace Hydrocom6.Forms
                 // ZapLok is a pseudo-status. It turns into a line diagram flagged IsZapLok, and
                 // workstatus is set back to Linediagram, so the focus and toolbar logic never see
                 // ZapLok.
-                case Hydrocom6.Intern.General.Workstatus.ZapLok:
+                case Hydrocom6.Intern.General.Workstatus.PeldaNex:
 					Context = conLine;
 					veSet.IsZapLok = true;
                     workstatus = Hydrocom6.Intern.General.Workstatus.Linediagram;
@@ -463,9 +460,9 @@ namespace Hydrocom6.Forms
             {
                 workstatus = General.Workstatus.Classification;
             }
-            if ((mit.Name == mitViewer_LineZapLok.Name))
+            if ((mit.Name == mitViewer_LinePeldaNex.Name))
             {
-                workstatus = General.Workstatus.ZapLok;
+                workstatus = General.Workstatus.PeldaNex;
             }
 		}
 
@@ -481,7 +478,7 @@ namespace Hydrocom6.Forms
             Control control			= new Control();
             bool IsZaplok = false;
 			ViewerElementSettings veSet;
-			if (mit.Name == tbuViewerZapLok.Name || mit.Name == mitViewer_LineZapLok.Name)
+			if (mit.Name == tbuViewerPeldaNex.Name || mit.Name == mitViewer_LinePeldaNex.Name)
 			{
                 IsZaplok = true;
 				workstatus = Hydrocom6.Intern.General.Workstatus.Linediagram;
@@ -667,8 +664,8 @@ namespace Hydrocom6.Forms
 			tbuViewerHistogram.Enabled = mitViewer_Histogram.Enabled = !mitViewer_Loupe.Checked;
             tbuViewerClassification.Enabled = mitViewer_Classification.Enabled = !mitViewer_Loupe.Checked;
 			tbuViewerLayout.Enabled = mitViewer_Layout.Enabled =!mitViewer_Loupe.Checked;
-			tbuViewerZapLok.Enabled = !mitViewer_Loupe.Checked;
-			mitViewer_LineZapLok.Enabled = !mitViewer_Loupe.Checked;
+			tbuViewerPeldaNex.Enabled = !mitViewer_Loupe.Checked;
+			mitViewer_LinePeldaNex.Enabled = !mitViewer_Loupe.Checked;
 			switch (General.Licenstype)
 			{
 				case HTLicense.VersionType.Basic:

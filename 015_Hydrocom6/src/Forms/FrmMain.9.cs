@@ -1,18 +1,11 @@
-using ElroVio.Parts;
-using Hydrocom6.Forms.Docking;
 using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 using MWCLibrary;
 using Hydrocom6.Forms.Extras;
-using Hydrocom6.Intern.Plugins;
-using Hydrocom6.Intern.ModuleSettings;
 using Newtonsoft.Json;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Group;
-using Hydrocom6.Intern.Source;
-using Hydrocom6.Intern.Manager;
 
 namespace Hydrocom6.Forms
 {

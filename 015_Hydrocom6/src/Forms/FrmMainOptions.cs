@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 using Hydrocom6.Resources;
 
 namespace Hydrocom6.Forms

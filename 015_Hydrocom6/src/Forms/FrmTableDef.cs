@@ -10,7 +10,7 @@ namespace Hydrocom6.Forms
     using System.Windows.Forms;
     using Hydrocom6.Data;
     using Hydrocom6.Intern;
-    using Hydrocom6.Intern.Viewer;
+    using static Hydrocom6.Intern.Viewer;
     using Hydrocom6.Resources;
 
     /// <summary>

@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.IO.Ports;
 using Microsoft.Win32;
-using HTData;
 
 namespace Hydrocom6.Intern
 {

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Hydrocom6.Resources;
+using SylaRix;
 
 namespace Hydrocom6.Intern
 {
@@ -21,7 +22,13 @@ namespace Hydrocom6.Intern
 
         public enum VersionType
         {
+            Unknown = -4, // Basic stays 0, the default of an unset licence type
+            Basedemo,
+            Sample,
+            BasicWithoutTrendViewer,
             Basic,
+            Classic,
+            Standard,
             Full,
             Professional,
             Trial

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZedGraph;
 using SolnoNex;
-using HTClassification;
-using HTClassification.Gif2Bit;
 using SylaRix;
 using MWCLibrary;
 using Hydrocom6;
@@ -17,9 +15,7 @@ using Hydrocom6.Data;
 using Hydrocom6.Forms;
 using Hydrocom6.Resources;
 using Hydrocom6.Forms.ViewerZGraph;
-using Viewer;
-using HTCommLib;
-using HTCheckReplacement;
+using static Hydrocom6.Intern.Viewer;
 
 namespace Hydrocom6.Intern
 {
@@ -1711,7 +1707,7 @@ namespace Hydrocom6.Intern
         //Eigenschaften->Format->Neu
         public void Format_New()
         {
-            FrmLineDefEx frm = new FrmLineDefEx(true);
+            FrmLineDef frm = new FrmLineDef(true);
             frm.OnShowMessage += new ViewerEventHandler(vl_OnShowMessage);
 
             Linedefinition ld = new Linedefinition(lineGroups, GraphPane);
@@ -1796,7 +1792,7 @@ namespace Hydrocom6.Intern
                         gi.CalculatedChannels.Clear();
                     Linedefinition ld = new Linedefinition();
                     ld.Load(ofd.FileName);
-                    FrmLineDefEx frm = new FrmLineDefEx(false);
+                    FrmLineDef frm = new FrmLineDef(false);
                     frm.LineDef = ld;
                     if (frm.ShowDialog() == DialogResult.OK)
                         SaveForUndo(false);
@@ -1804,7 +1800,7 @@ namespace Hydrocom6.Intern
             }
             else
             {
-                FrmLineDefEx frm = new FrmLineDefEx(false);
+                FrmLineDef frm = new FrmLineDef(false);
                 frm.OnShowMessage += new ViewerEventHandler(vl_OnShowMessage);
                 frm.LineDef= Definition;
                 if (frm.ShowDialog() == DialogResult.OK)

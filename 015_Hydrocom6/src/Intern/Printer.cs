@@ -7,11 +7,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Hydrocom6.Logger;
-using Hydrocom6.Template;
-using Hydrocom6.Hardware;
-using Hydrocom6.Calculation;
-using Hydrocom6.Classification;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
@@ -271,11 +266,11 @@ namespace Hydrocom6.Intern
             //First check, if there is user logo
             if (File.Exists(Path.Combine(General.DefFolder, "PrintLogo.png")))
             {
-                gfx.DrawImage((XImage)Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")), rect);
+                gfx.DrawImage(Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")), rect);
             }
             else if (File.Exists(General.DefCompanyFolder + "PrintLogo.png"))
             {
-                gfx.DrawImage((XImage)Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"), rect);
+                gfx.DrawImage(Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"), rect);
             }
             else
             {

@@ -1,4 +1,3 @@
-using HTIORoutine;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -17,7 +16,6 @@ using Hydrocom6.Data;
 using Hydrocom6.Intern;
 using System.Text;
 using System.IO;
-using HTCommonControls;
 
 namespace Hydrocom6.Intern
 {

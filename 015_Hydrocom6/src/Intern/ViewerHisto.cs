@@ -8,10 +8,9 @@ using System.IO;
 
 using ZedGraph;
 using Hydrocom6.Data;
-using Viewer;
+using static Hydrocom6.Intern.Viewer;
 using Hydrocom6.Forms;
 using Hydrocom6.Forms.ViewerZGraph;
-using Hydrocom6.Graphical;
 using Hydrocom6.Resources;
 
 namespace Hydrocom6.Intern

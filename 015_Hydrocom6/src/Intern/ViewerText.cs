@@ -12,7 +12,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
-using HydroComData;
 
 using PdfSharp;
 using PdfSharp.Drawing;

@@ -12,7 +12,6 @@ using PdfSharp.Drawing;
 using System.IO;
 using Hydrocom6.Resources;
 using Hydrocom6.Forms.ViewerZGraph;
-using Hydrocom6.Data.ZedGraph_Classes;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -1993,6 +1992,74 @@ namespace Hydrocom6.Intern
             }
             catch
             {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Stretches the rubber box of a zoom, and drags the element MouseDown picked (isDragging)
+        /// with the left button: spot and difference lines, arrow ends and boxes go to the cursor,
+        /// other elements (texts, pictures, frames) move by the cursor's step since clickPoint.
+        /// The first step of a drag saves undo. Returning true keeps ZedGraph's own panning out
+        /// of a drag.
+        /// </summary>
+        private bool ViewerZedGraph_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
+        {
+            try
+            {
+                PointD mousePoint = new PointD();
+                this.GraphPane.ReverseTransform(new System.Drawing.PointF(e.X, e.Y), out mousePoint.X, out mousePoint.Y);
+                if (rubberBox != null)
+                {
+                    rubberBox.Stretch(mousePoint);
+                    Invalidate();
+                    return true;
+                }
+                if (!isDragging || e.Button != MouseButtons.Left || !(currentObject is GraphObj))
+                    return false;
+                if (startMoving)
+                {
+                    startMoving = false;
+                    recoverData = new ViewerRecoverData(ViewerRecoverData.Recovertype.ByMove);
+                    SaveForUndo(false);
+                }
+                GraphObj gg = (GraphObj)currentObject;
+                if (gg is ZGraphSpotline)
+                    ((ZGraphSpotline)gg).Move(mousePoint);
+                else if (gg is ZGraphDifferenceSpotline)
+                    ((ZGraphDifferenceSpotline)gg).Move(mousePoint);
+                else if (gg is ZGraphDifferenceLine)
+                    ((ZGraphDifferenceLine)gg).Move(mousePoint);
+                else if (gg is ZGraphArrowEnd)
+                    ((ZGraphArrowEnd)gg).Move(mousePoint);
+                else if (gg is ZGraphBox)
+                    ((ZGraphBox)gg).Move(mousePoint);
+                else
+                {
+                    // Same frame as clickPoint in MouseDown: 0..1 chart fractions, Y from the top.
+                    PointD toPoint = mousePoint;
+                    if (gg.Location.CoordinateFrame == CoordType.ChartFraction)
+                    {
+                        toPoint = ZGraphLocation.ToProcent(mousePoint, this.GraphPane.YAxis, this.GraphPane.XAxis);
+                        toPoint.X = toPoint.X / 100;
+                        toPoint.Y = 1 - toPoint.Y / 100;
+                    }
+                    gg.Location.X += toPoint.X - clickPoint.X;
+                    gg.Location.Y += toPoint.Y - clickPoint.Y;
+                    clickPoint = toPoint;
+                    if (gg is ZGraphText)
+                    {
+                        ZGraphText zt = (ZGraphText)gg;
+                        zt.Move(new PointD(zt.Location.X, zt.Location.Y), this.GraphPane);
+                        zt.Moved(mousePoint);
+                    }
+                }
+                Invalidate();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                HTErrorHandler.Writeln(ex);
                 return false;
             }
         }

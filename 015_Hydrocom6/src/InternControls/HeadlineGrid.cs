@@ -5,9 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using Hydrocom6.Resources;
 using Hydrocom6.Intern; 
-using Hydrocom6.Intern.Analyses;
-using Hydrocom6.Intern.General;
-using Hydrocom6.Intern.Forms;
+using static Hydrocom6.Intern.General;
 
 namespace Hydrocom6.InternControls
 {

@@ -346,7 +346,7 @@ namespace Hydrocom6.Report
 
                 //Text
                 Font font = new Font(f.FontFamily, 10);
-                font= FontSizer.GetSize(g, font, s, groesse);
+                font= Hydrocom6.Intern.FontSizer.GetSize(g, font, s, groesse);
                 Brush brush = new SolidBrush(cobBackColor.SelectedColor);
                 g.FillRectangle(brush, rectangleText);
                 // A frame width of 0 still gets a dotted 1 px outline so the block's extent stays

@@ -146,7 +146,7 @@ namespace Hydrocom6.Report
         }
       else
         {
-        gfx.DrawImage((XImage)DrawImage, Area);
+        gfx.DrawImage(DrawImage, Area);
         if(LineStyle.Width>0)gfx.DrawRectangle(LineStyle, Area);
         }
       }

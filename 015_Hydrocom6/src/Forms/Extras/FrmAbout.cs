@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Hydrocom6.Forms.Proto;
 using Hydrocom6.Intern;
 using System.IO;
 using System.Diagnostics;

@@ -5,12 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Hydrocom6.Forms;
-using Hydrocom6.Instruments;
-using Hydrocom6.InternAdHelper;
-using Hydrocom6.InternConverter;
-using Hydrocom6.InternHandler;
-using Hydrocom6.InternEditor;
-using Hydrocom6.InternGroupBoxAccess;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
 

@@ -119,13 +119,13 @@ namespace Hydrocom6.Forms.Instruments
             {
                 switch (newBar.BarVerticalgradientType)
                 {
-                    case BarGraph.BarGraph.BarAlignement.Top:
+                    case BarGraph.BarGraph.BarAlignement.Left:
                         cobLoad = 3;
                         break;
-                    case BarGraph.BarGraph.BarAlignement.Middle:
+                    case BarGraph.BarGraph.BarAlignement.Center:
                         cobLoad = 2;
                         break;
-                    case BarGraph.BarGraph.BarAlignement.Bottom:
+                    case BarGraph.BarGraph.BarAlignement.Right:
                         cobLoad = 4;
                         break;
                 }
@@ -162,13 +162,13 @@ namespace Hydrocom6.Forms.Instruments
             cobLoad = 0;
             switch (newBar.BarLabelAlignement)
             {
-                case BarGraph.BarGraph.BarAlignement.Top:
+                case BarGraph.BarGraph.BarAlignement.Left:
                     cobLoad = 0;
                     break;
-                case BarGraph.BarGraph.BarAlignement.Middle:
+                case BarGraph.BarGraph.BarAlignement.Center:
                     cobLoad = 1;
                     break;
-                case BarGraph.BarGraph.BarAlignement.Bottom:
+                case BarGraph.BarGraph.BarAlignement.Right:
                     cobLoad = 2;
                     break;
             }
@@ -263,15 +263,15 @@ namespace Hydrocom6.Forms.Instruments
                     break;
                 case 2:
                     newBar.BarShowGradientVertical = true;
-                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Middle;
+                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Center;
                     break;
                 case 3:
                     newBar.BarShowGradientVertical = true;
-                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Top;
+                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Left;
                     break;
                 case 4:
                     newBar.BarShowGradientVertical = true;
-                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Bottom;
+                    newBar.BarVerticalgradientType = BarGraph.BarGraph.BarAlignement.Right;
                     break;
             }
             newBar.BarShowSecment = chkShowSegments.Checked;
@@ -311,13 +311,13 @@ namespace Hydrocom6.Forms.Instruments
             switch (cobAlignement.SelectedIndex)
             {
                 case 0:
-                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Top;
+                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Left;
                     break;
                 case 1:
-                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Middle;
+                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Center;
                     break;
                 case 2:
-                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Bottom;
+                    newBar.BarLabelAlignement = BarGraph.BarGraph.BarAlignement.Right;
                     break;
             }
 

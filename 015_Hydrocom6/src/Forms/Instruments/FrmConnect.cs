@@ -74,7 +74,7 @@ namespace Hydrocom6.Forms.Instruments {
 					// Setting Checked raises rad_CheckedChanged, which writes InterfaceTyp back
 					// and runs SetProperties.
 					case CHTComLib.HTCL_TYP_INTERFACE.USB: radUSB.Checked = true; break;
-					case CHTComLib.HTCL_TYP_INTERFACE.TCPIP: radTCPIP.Checked = true; break;
+					case CHTComLib.HTCL_TYP_INTERFACE.TCP: radTCPIP.Checked = true; break;
 					case CHTComLib.HTCL_TYP_INTERFACE.RS485: radRS485.Checked = true; break;
 					case CHTComLib.HTCL_TYP_INTERFACE.RS232: radRS232.Checked = true; break;
 				}
@@ -97,31 +97,31 @@ namespace Hydrocom6.Forms.Instruments {
 				// in butOK_Click. A rate not listed leaves nothing selected.
 				switch (i.CANBaudRate)
 				{
-					case CanCSharp.Baudrate.BPS1000000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_1000K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[0];
 						break;
-					case CanCSharp.Baudrate.BPS800000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_800K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[1];
 						break;
-					case CanCSharp.Baudrate.BPS500000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_500K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[2];
 						break;
-					case CanCSharp.Baudrate.BPS250000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_250K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[3];
 						break;
-					case CanCSharp.Baudrate.BPS125000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_125K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[4];
 						break;
-					case CanCSharp.Baudrate.BPS100000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_100K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[5];
 						break;
-					case CanCSharp.Baudrate.BPS83K:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_83K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[6];
 						break;
-					case CanCSharp.Baudrate.BPS50000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_50K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[7];
 						break;
-					case CanCSharp.Baudrate.BPS20000:
+					case CanCSharp.Baudrate.CAN_BAUDRATE_20K:
 						cobCanBaudrate.SelectedItem = cobCanBaudrate.Items[8];
 						break;
 				}
@@ -149,31 +149,31 @@ namespace Hydrocom6.Forms.Instruments {
 			switch (cobCanBaudrate.SelectedIndex)
 			{
 				case 0:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS1000000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_1000K;
 					break;
 				case 1:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS800000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_800K;
 					break;
 				case 2:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS500000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_500K;
 					break;
 				case 3:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS250000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_250K;
 					break;
 				case 4:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS125000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_125K;
 					break;
 				case 5:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS100000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_100K;
 					break;
 				case 6:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS83K;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_83K;
 					break;
 				case 7:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS50000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_50K;
 					break;
 				case 8:
-					i.CANBaudRate = CanCSharp.Baudrate.BPS20000;
+					i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_20K;
 					break;
 			}	
 
@@ -208,7 +208,7 @@ namespace Hydrocom6.Forms.Instruments {
 					txtTCPAdress.Enabled = txtTCPPassword.Enabled = false;
 					labTCPAdress.Enabled = labTCPPassword.Enabled = false;
 				break ;
-				case CHTComLib.HTCL_TYP_INTERFACE.TCPIP:
+				case CHTComLib.HTCL_TYP_INTERFACE.TCP:
 					grpCOM.Enabled = grpCANUSB.Enabled = false ;
 					labMaxDEvices.Enabled = txtMaxdevices.Enabled = false;
 					txtTCPAdress.Enabled = txtTCPPassword.Enabled = true;
@@ -226,7 +226,7 @@ namespace Hydrocom6.Forms.Instruments {
 			if (radUSB.Checked)   i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.USB;
 			if (radRS232.Checked) i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.RS232;
 			if (radRS485.Checked) i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.RS485;
-			if (radTCPIP.Checked) i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.TCPIP;
+			if (radTCPIP.Checked) i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.TCP;
 
 			SetProperties();
 		}

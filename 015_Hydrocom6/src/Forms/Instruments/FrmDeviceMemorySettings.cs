@@ -8,7 +8,7 @@ using System.Data;
 
 using Hydrocom6.Intern;
 using Hydrocom6.Intern.Instrument;
-using Hydrocom6.Intern.General;
+using static Hydrocom6.Intern.General;
 
 
 namespace Hydrocom6.Forms.Instruments

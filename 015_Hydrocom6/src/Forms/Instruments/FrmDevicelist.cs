@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.HTErrorHandler;
+using static Hydrocom6.Intern.HTErrorHandler;
 using Hydrocom6.Resources;
 
 namespace Hydrocom6.Forms.Instruments

@@ -48,15 +48,15 @@ namespace Hydrocom6.Forms.Instruments
             //Ausrichtung laden
             switch (newMeter.DigitTitleAlignement)
             {
-                case Digitalmeter.DigitAlignement.arLeft:
+                case Digitalmeter.DigitAlignement.Left:
                     // Same index mapping as in DrawMeter; an unknown alignment leaves the combo
                     // text unchanged.
                     cobAlignement.Text = cobAlignement.Items[0].ToString();
                     break;
-                case Digitalmeter.DigitAlignement.arRight:
+                case Digitalmeter.DigitAlignement.Right:
                     cobAlignement.Text = cobAlignement.Items[1].ToString();
                     break;
-                case Digitalmeter.DigitAlignement.arCenter:
+                case Digitalmeter.DigitAlignement.Center:
                     cobAlignement.Text = cobAlignement.Items[2].ToString();
                     break;
             }
@@ -161,13 +161,13 @@ namespace Hydrocom6.Forms.Instruments
                 // The alignment items are sorted, so these indices follow the sorted localized
                 // texts; keep them in step with the mapping in LoadValues.
                 case 0:
-                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.arLeft;
+                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.Left;
                     break;
                 case 1:
-                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.arRight;
+                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.Right;
                     break;
                 case 2:
-                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.arCenter;
+                    newMeter.DigitTitleAlignement = Digitalmeter.DigitAlignement.Center;
                     break;
             }
             // The cast cannot overflow, as the control allows only 1 to 7.

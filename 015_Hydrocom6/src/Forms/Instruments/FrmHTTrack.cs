@@ -124,7 +124,7 @@ namespace Hydrocom6.Forms.Instruments
 
             {
 
-                client = new HttpClient("www.upload-server.example", "www.upload-server.example", this.currentInstrument.ImeiNumber);
+                client = new HttpClient(this.htTrackusers.Server, "www.upload-server.example", this.currentInstrument.ImeiNumber);
 
                 this.labMessages.Text = "Connect with Server....";
 

@@ -12,19 +12,12 @@ using System.Media;
 using ZedGraph;
 
 
-using CHTComLib;
 using HTClassification;
-using HTBusframes;
-using HTUnitLib;
 using SylaRix;
 using Hydrocom6.Data;
-using Hydrocom6.Devices;
-using Hydrocom6.Devices.Mx;
-using Hydrocom6.Devices.Rx;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 using Hydrocom6.Intern.Instrument;
-using Hydrocom6.Descriptions;
 using Hydrocom6.Resources;
 
 

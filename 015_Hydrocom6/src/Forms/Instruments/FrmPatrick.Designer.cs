@@ -312,7 +312,7 @@ namespace Hydrocom6.Forms.Instruments
             this.dig21.DigitForeColor = System.Drawing.Color.Gold;
             this.dig21.DigitFrameColor = System.Drawing.Color.Gold;
             this.dig21.DigitIsPatrick = true;
-            this.dig21.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Bottom;
+            this.dig21.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Right;
             this.dig21.DigitMarkerAutomatic = true;
             this.dig21.DigitMarkerColor = System.Drawing.Color.LightGreen;
             this.dig21.DigitMarkerShow = false;
@@ -350,7 +350,7 @@ namespace Hydrocom6.Forms.Instruments
             this.dig14.DigitForeColor = System.Drawing.Color.Gold;
             this.dig14.DigitFrameColor = System.Drawing.Color.Gold;
             this.dig14.DigitIsPatrick = true;
-            this.dig14.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Bottom;
+            this.dig14.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Right;
             this.dig14.DigitMarkerAutomatic = true;
             this.dig14.DigitMarkerColor = System.Drawing.Color.LightGreen;
             this.dig14.DigitMarkerShow = false;
@@ -388,7 +388,7 @@ namespace Hydrocom6.Forms.Instruments
             this.dig6.DigitForeColor = System.Drawing.Color.Gold;
             this.dig6.DigitFrameColor = System.Drawing.Color.Gold;
             this.dig6.DigitIsPatrick = true;
-            this.dig6.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Bottom;
+            this.dig6.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Right;
             this.dig6.DigitMarkerAutomatic = true;
             this.dig6.DigitMarkerColor = System.Drawing.Color.LightGreen;
             this.dig6.DigitMarkerShow = false;
@@ -426,7 +426,7 @@ namespace Hydrocom6.Forms.Instruments
             this.dig4.DigitForeColor = System.Drawing.Color.Gold;
             this.dig4.DigitFrameColor = System.Drawing.Color.Gold;
             this.dig4.DigitIsPatrick = true;
-            this.dig4.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Bottom;
+            this.dig4.DigitMarkerAlignement = Digitalmeter.DigitAlignement.Right;
             this.dig4.DigitMarkerAutomatic = true;
             this.dig4.DigitMarkerColor = System.Drawing.Color.LightGreen;
             this.dig4.DigitMarkerShow = false;

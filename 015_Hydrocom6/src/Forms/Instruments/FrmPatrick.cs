@@ -7,7 +7,6 @@ using System.Xml;
 using System.Threading;
 using System.IO;
 using Hydrocom6.Data;
-using Hydrocom6.Forms.DataProtokoll;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using BarGraph;

@@ -2,11 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using SylaRix;
 using Hydrocom6.Data;
 using Hydrocom6.InternControls;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 
 namespace Hydrocom6.Forms.ViewerZGraph
 {

@@ -7,7 +7,7 @@ using Hydrocom6.InternControls;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
 using ZedGraph;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 using System.Collections.Generic;
 using System.IO;
 

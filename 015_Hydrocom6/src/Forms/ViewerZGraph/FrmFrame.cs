@@ -7,13 +7,8 @@ using System.Text;
 using System.Data;
 using ZedGraph;
 using HTClassification;
-using Hydrocom6.Utils;
 using Hydrocom6.Data;
-using Hydrocom6.Control;
-using Hydrocom6.UnitLib;
 using Hydrocom6.Intern;
-using Hydrocom6.Control.TaskPanel;
-using Hydrocom6.Control.Docking;
 
 
 namespace Hydrocom6.Forms.ViewerZGraph
@@ -110,7 +105,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
 
 
         private void FrmFrame_Load(object sender, System.EventArgs e) {
-            Utils.Utils.LoadSpecialIcon(this);
+            Utils.LoadSpecialIcon(this);
             ComboBoxTemplates.WidthLoad(this.cobWidth,1,10);
         }
 

@@ -8,7 +8,7 @@ using Hydrocom6.Data;
 using Hydrocom6.InternControls;
 using Hydrocom6.Resources;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 
 
 #pragma warning disable 1591

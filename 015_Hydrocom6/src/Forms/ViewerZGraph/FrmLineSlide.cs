@@ -3,18 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Hydrocom6.Classification;
-using Hydrocom6.Communication;
 using Hydrocom6.Data;
-using Hydrocom6.FileIO;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
-using HydroCom6.Transfer;
-using Hydrocom6.Ui;
 using System.Linq;
 using ZedGraph;
 using HTOnOffDisplay;
-using MWC;
 
 namespace Hydrocom6.Forms.ViewerZGraph
 {

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Hydrocom6.Data;
 using Hydrocom6.Intern;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using Hydrocom6.Resources;
 using Hydrocom6.InternControls;
 

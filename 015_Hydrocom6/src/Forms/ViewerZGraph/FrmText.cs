@@ -5,14 +5,13 @@ using System.Drawing;
 using ZedGraph;
 using Hydrocom6.Data;
 using Hydrocom6.Intern;
-using Hydrocom6.Intern.Viewer;
+using static Hydrocom6.Intern.Viewer;
 using Hydrocom6.Resources;
 using Hydrocom6.InternControls;
 using System.IO;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Data;
-using Hydrocom6.Intern.MenuPane;
 
 
 namespace Hydrocom6.Forms.ViewerZGraph

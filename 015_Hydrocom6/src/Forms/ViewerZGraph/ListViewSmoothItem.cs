@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 using ZedGraph;
 using Hydrocom6.Data;
-using Hydrocom6.Intern.General;
+using static Hydrocom6.Intern.General;
 
 namespace Hydrocom6.Forms.ViewerZGraph
 {

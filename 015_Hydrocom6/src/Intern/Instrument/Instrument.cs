@@ -1,6 +1,6 @@
 using CanCSharp;
-using CHTComLib;
-using HTLicense;
+using static CHTComLib;
+using static Hydrocom6.Intern.HTLicense;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -26,7 +26,7 @@ namespace Hydrocom6.Intern.Instrument
     private Timer timInstrument = new Timer();
     private bool isConnected = false;
     private bool isOnline = false;
-    private CHTComLib.CHTComLib comLib = new CHTComLib.CHTComLib();
+    private CHTComLib comLib = new CHTComLib();
     private short deviceIndex = 0;
     private CHTComLib.HTCL_TYP_INTERFACE interfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.USB;
     private short portNo = 1;
@@ -45,7 +45,7 @@ namespace Hydrocom6.Intern.Instrument
     /// never being a real index.
     /// </summary>
     private short patrickDeviceIndex = -32768;
-    private Baudrate canBaudRate = Baudrate.CAN_1000kBit;
+    private Baudrate canBaudRate = Baudrate.CAN_BAUDRATE_1000K;
     private bool allowConnect = true;
     private bool useBlueTooth = false;
     #endregion
@@ -158,7 +158,7 @@ namespace Hydrocom6.Intern.Instrument
       set { prbFile = value; }
     }
 
-    public CHTComLib.CHTComLib ComLib
+    public CHTComLib ComLib
     {
       get { return comLib; }
       set { comLib = value; }
@@ -245,7 +245,7 @@ namespace Hydrocom6.Intern.Instrument
         // clears it on each USB connect.
         if (General.Licenstype == VersionType.Professional)
         {
-          patrickDevice = new PatrickCANDevice(Baudrate.CAN_250kBit);
+          patrickDevice = new PatrickCANDevice(Baudrate.CAN_BAUDRATE_250K);
         }
         if (General.SpecialVersion == "Torronix") showConfigurationmenu = EShowConfiguration.Always;
         LoadProperties();
@@ -395,7 +395,7 @@ namespace Hydrocom6.Intern.Instrument
               comLib.CloseInterface();
               SetLabel();
               SetMenuItems();
-              string s = CHTComLib.CHTComLib.ErrorCodeToString(k);
+              string s = CHTComLib.ErrorCodeToString(k);
               if (OnShowMessage != null)
               {
                 OnShowMessage(this, new ViewerElementArgs(s, true, true, true));

@@ -2,26 +2,15 @@ using System;
 using System.Collections.Generic;
 using HTClassification;
 using HTOnOffDisplay;
-using CHTComLib;
 using System.Windows.Forms;
-using AlarmHandler;
 using MWCLibrary;
 using ElroVio;
 using CanCSharp;
 using System.Xml;
-using Puma;
-using HTUnitLib;
-using PhidgetsData;
-using PhidgetsTemperature;
-using Digitalmeter;
 using BarGraph;
-using OnlineAlarm;
-using Analogmeter;
 using ZedGraph;
 using System.Drawing.Drawing2D;
 using SylaRix;
-using TemperatureClasses;
-using TemperatureConvert;
 using NClassification = HTClassification;
 
 namespace Hydrocom6.Intern.Instrument
@@ -37,7 +26,7 @@ namespace Hydrocom6.Intern.Instrument
         private bool showScale = true;
         private bool onlyDisplay = false;
         private int noControls = 0;
-        private CHTComLib.CHTComLib comLib = null;
+        private CHTComLib comLib = null;
         /// <summary>
         /// Used as the number of rows after which the reading file is switched; see Load for how it
         /// is computed.
@@ -154,7 +143,7 @@ namespace Hydrocom6.Intern.Instrument
             get { return noRecords; }
             set { noRecords = value; }
         }
-        public CHTComLib.CHTComLib ComLib
+        public CHTComLib ComLib
         {
             get { return comLib; }
             set { comLib = value; }
@@ -431,6 +420,7 @@ namespace Hydrocom6.Intern.Instrument
                 templateAnalog.LoadFromXmlReader(XMLReader);
                 templateBarGraph = new BarGraph.BarGraph();
                 templateBarGraph.LoadFromXmlReader(XMLReader);
+                templateOnOff = new HTOnOff();
 
                 XMLReader.Close();
                 // The record count is the measurement time multiplied by 1000 and divided by the

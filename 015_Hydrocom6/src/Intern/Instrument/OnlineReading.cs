@@ -213,7 +213,7 @@ namespace Hydrocom6.Intern.Instrument
 							// Relies on calculated channels being listed after the measured ones,
 							// in the same order as calcIndeces.
 							calculatedChannel = oParameter.Measurement.Channels[buffer.Length + calLoop];
-							if (calculatedChannel.UnitMatrix.Typ != Hydrocom6.Data.Unit.ChannelTyp.Linear)
+							if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
 							{
 								// Measured values are converted to base units in place for the
 								// formula. They were already stored and aggregated above, so this
@@ -224,7 +224,7 @@ namespace Hydrocom6.Intern.Instrument
 								}
 							}
 							math.DoCalculation(calcIndeces[calLoop], ref buffer, ref calculatedValue);
-							if (calculatedChannel.UnitMatrix.Typ != Hydrocom6.Data.Unit.ChannelTyp.Linear)
+							if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
 							{
 								calculatedValue = calculatedChannel.UnitMatrix.CalculateValueFromBase(calculatedValue);
 							}

@@ -10,7 +10,6 @@ using Timer = System.Timers.Timer;
 
 using Busframes;
 using HTClassification;
-using HTUnitLib.HTInstrument;
 using SylaRix;
 using ElroVio;
 
@@ -31,7 +30,7 @@ namespace Hydrocom6.Intern.Instrument
 
 		private int patrickSerialNo = 0;
 
-		private Baudrate baudrate = Baudrate.BD_250;
+		private Baudrate baudrate = Baudrate.CAN_BAUDRATE_250K;
 
 		private uint firmwareVersion;
 		private bool allowReceiving = false;
@@ -380,7 +379,7 @@ namespace Hydrocom6.Intern.Instrument
 				HTErrorHandler.Writeln("Connect Patrick (DeviceList) : " + devices.Length);
 				deviceNumber = devices[0];
 
-				if (Usb2Can.OpenUsbDevice(deviceNumber, baudrate, OnCanReceive, OnCanError) != Errors.NOERROR)
+				if (Usb2Can.OpenUsbDevice(deviceNumber, baudrate, OnCanReceive, OnCanError) != ErrorCode.ERROR_NONE)
 				{
 					HTErrorHandler.Writeln("Connect Patrick : OpenUSBDevice Error");
 					return dectectError;

@@ -1,10 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using CommunicationComplete;
-using Hydrocom6.Classification;
 using Hydrocom6.Data;
-using Hydrocom6.Intern.Command;
 using Hydrocom6.Properties;
 using System.Xml;
 using System.Text;

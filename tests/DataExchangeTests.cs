@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Xml;
+using MWFWrapper = ElroVio.MWFWrapper;
+using Hydrocom6.Data;
+using Xunit;
+
+public class DataExchangeTests : IDisposable
+{
+    readonly string folder = Path.Combine(Path.GetTempPath(), "dataexchange-" + Guid.NewGuid().ToString("N"));
+
+    public DataExchangeTests() { Directory.CreateDirectory(folder); }
+    public void Dispose() { Directory.Delete(folder, true); }
+
+    // A measurement as Export gets it: an MWF file opened by header and points.
+    Measurement Source()
+    {
+        string file = Path.Combine(folder, "Pump.MWF");
+        var w = new MWFWrapper();
+        w.Create(file, true, true);
+        w.SetNameMeasurement("Pump");
+        w.SetDateTime(new DateTime(2021, 4, 9, 12, 30, 5));
+        w.SetScanRate(2000);
+        w.AddChannel("p1");
+        w.AddChannel("T1");
+        w.SetChannelUnit(0, "bar");
+        w.SetChannelUnit(1, "°C");
+        for (int i = 0; i < 4; i++)
+            w.AddRecord(new float[] { 1.5f * i, 20.25f - i });
+        w.CloseCreate();
+        var m = new Measurement(file);
+        string message = "";
+        Assert.Equal(0, m.LoadHeader(ref message));
+        Assert.True(m.LoadPoints());
+        return m;
+    }
+
+    Measurement RoundTrip(Measurement.SaveFormat sf, string ext)
+    {
+        Measurement m = Source();
+        string file = Path.Combine(folder, "Pump" + ext);
+        m.Save(file, sf, true);
+        var back = new Measurement(file);
+        back.Load(file, sf, new DataExchange());
+        Assert.Equal(m.Channels.Count, back.Channels.Count);
+        for (int i = 1; i < m.Channels.Count; i++)
+        {
+            Assert.Equal(m.Channels[i].Variable, back.Channels[i].Variable);
+            Assert.Equal(m.Channels[i].Unit, back.Channels[i].Unit);
+            Assert.Equal(m.Channels[i].NoRecords, back.Channels[i].NoRecords);
+            for (int j = 0; j < m.Channels[i].NoRecords; j++)
+            {
+                Assert.Equal(m.Channels[i].XValues[j], back.Channels[i].XValues[j], 9);
+                Assert.Equal(m.Channels[i].YValues[j], back.Channels[i].YValues[j], 9);
+            }
+        }
+        return back;
+    }
+
+    [Fact]
+    public void CsvExportImportsWithSameChannelsUnitsAndValues()
+    {
+        Assert.Equal(2000, RoundTrip(Measurement.SaveFormat.CSV, ".CSV").Scanrate, 6);
+    }
+
+    [Fact]
+    public void XmlExportImportsWithSameChannelsUnitsAndValues()
+    {
+        Assert.Equal("Pump", RoundTrip(Measurement.SaveFormat.XML, ".XML").Name.Trim());
+    }
+
+    [Fact]
+    public void XmlImportOfAFileNotInTheFormatThrowsTheReadError()
+    {
+        string file = Path.Combine(folder, "Pump.XML");
+        File.WriteAllText(file, "t;p1(bar);\n0;1.5;\n");
+        var ex = Assert.Throws<Exception>(() => new Measurement(file).Load(file, Measurement.SaveFormat.XML, new DataExchange()));
+        Assert.IsType<XmlException>(ex.InnerException);
+    }
+}
