@@ -26,6 +26,7 @@
  *   "ON;<mask hex>;<scan rate ms>;<records>" -> no answer; from now on one frame per scan period
  *                        "<v1;v2;...>" with the values of the masked online channels (records 0 =
  *                        until "B").
+ *   "M..." (memory)  -> "M-" (the memory is not served over TCP/IP: CHTComLib reports an error)
  */
 #define _DEFAULT_SOURCE
 #include "sim.h"
@@ -147,6 +148,7 @@ static int handle(int fd, const unsigned char *cmd, size_t n, stream_t *on)
         }
         return send_text(fd, "?");
     }
+    if (n >= 1 && cmd[0] == 'M') return send_text(fd, "M-");   /* memory: not served over TCP */
     return send_text(fd, "?");
 }
 

@@ -5,9 +5,7 @@
  * port 0 and baud rate 0 search for it, and GetPortNr / GetBaudRate then tell where it was found.
  */
 #include "devicelib.h"
-
-#define SIM_PORT 1
-#define SIM_BAUD 38400
+#include "../instrument/sim.h"
 
 static short cur_port;
 static int cur_baud;
@@ -19,8 +17,8 @@ int HT_RS232Lib_OpenInterfaceExt(short port, int baud, short kz)
     (void)kz;                                    /* Bluetooth serial ports behave the same here */
     int n = port_open(PORT_RS232, port, baud);
     if (n < 0) return (int)0xE0000006;          /* COM init error */
-    cur_port = port ? port : (n ? SIM_PORT : 0);
-    cur_baud = baud ? baud : (n ? SIM_BAUD : 0);
+    cur_port = port ? port : (n ? SIM_RS232_PORT : 0);
+    cur_baud = baud ? baud : (n ? SIM_RS232_BAUD : 0);
     return n;
 }
 
