@@ -154,7 +154,7 @@ namespace Hydrocom6.Forms
                 if (tsi is ToolStripButton || tsi is ToolStripSplitButton)
                     tsi.Enabled = false;
             }
-            tstWork.Items["tbuWorkOptions"].Enabled = true;
+            tstWork.Items["tbuWorkoptions"].Enabled = true;
 
             mitFile_Open_Measurement.Enabled = false;
             mitFile_SaveMeasurements.Enabled = false;

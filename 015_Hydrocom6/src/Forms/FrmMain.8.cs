@@ -678,10 +678,10 @@ namespace Hydrocom6.Forms
 
 					// Removing the drop-downs stops disabled Basic items from still opening their
 					// sub-menus.
-					mitViewer_LineConfig.DropDown = null;
-					mitViewer_TableConfiguration.DropDown = null;
-					mitViewer_Histogram.DropDown = null;
-					mitViewer_Layout.DropDown = null;
+					mitViewer_LineConfig.DropDownItems.Clear();
+					mitViewer_TableConfiguration.DropDownItems.Clear();
+					mitViewer_Histogram.DropDownItems.Clear();
+					mitViewer_Layout.DropDownItems.Clear();
 
 					tbuViewerClassification.Enabled = mitViewer_Classification.Enabled = false;
 					tbuViewerPicture.Enabled = mitViewer_Picture.Enabled = false;

@@ -855,10 +855,7 @@ namespace Hydrocom6.Forms
             this.tabTableoptions.BackgroundImage = null;
             this.tabTableoptions.Controls.Add(this.chkIsFormula);
             this.tabTableoptions.Controls.Add(this.dagTableoptions);
-            this.errTabledef.SetError(this.tabTableoptions, resources.GetString("tabTableoptions.Error"));
             this.tabTableoptions.Font = null;
-            this.errTabledef.SetIconAlignment(this.tabTableoptions, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabTableoptions.IconAlignment"))));
-            this.errTabledef.SetIconPadding(this.tabTableoptions, ((int)(resources.GetObject("tabTableoptions.IconPadding"))));
             this.tabTableoptions.Name = "tabTableoptions";
             this.totTabledef.SetToolTip(this.tabTableoptions, resources.GetString("tabTableoptions.ToolTip"));
             this.tabTableoptions.UseVisualStyleBackColor = true;
@@ -956,10 +953,7 @@ namespace Hydrocom6.Forms
             this.tabFilteroptions.Controls.Add(this.grpSection);
             this.tabFilteroptions.Controls.Add(this.chkPlaning);
             this.tabFilteroptions.Controls.Add(this.chkSection);
-            this.errTabledef.SetError(this.tabFilteroptions, resources.GetString("tabFilteroptions.Error"));
             this.tabFilteroptions.Font = null;
-            this.errTabledef.SetIconAlignment(this.tabFilteroptions, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabFilteroptions.IconAlignment"))));
-            this.errTabledef.SetIconPadding(this.tabFilteroptions, ((int)(resources.GetObject("tabFilteroptions.IconPadding"))));
             this.tabFilteroptions.Name = "tabFilteroptions";
             this.totTabledef.SetToolTip(this.tabFilteroptions, resources.GetString("tabFilteroptions.ToolTip"));
             this.tabFilteroptions.UseVisualStyleBackColor = true;
@@ -1161,10 +1155,7 @@ namespace Hydrocom6.Forms
             this.tabCompacttable.BackgroundImage = null;
             this.tabCompacttable.Controls.Add(this.livCompact);
             this.tabCompacttable.Controls.Add(this.grpCompact);
-            this.errTabledef.SetError(this.tabCompacttable, resources.GetString("tabCompacttable.Error"));
             this.tabCompacttable.Font = null;
-            this.errTabledef.SetIconAlignment(this.tabCompacttable, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabCompacttable.IconAlignment"))));
-            this.errTabledef.SetIconPadding(this.tabCompacttable, ((int)(resources.GetObject("tabCompacttable.IconPadding"))));
             this.tabCompacttable.Name = "tabCompacttable";
             this.totTabledef.SetToolTip(this.tabCompacttable, resources.GetString("tabCompacttable.ToolTip"));
             this.tabCompacttable.UseVisualStyleBackColor = true;
@@ -1388,10 +1379,7 @@ namespace Hydrocom6.Forms
             resources.ApplyResources(this.tabPrintoptions, "tabPrintoptions");
             this.tabPrintoptions.BackgroundImage = null;
             this.tabPrintoptions.Controls.Add(this.chkFrame);
-            this.errTabledef.SetError(this.tabPrintoptions, resources.GetString("tabPrintoptions.Error"));
             this.tabPrintoptions.Font = null;
-            this.errTabledef.SetIconAlignment(this.tabPrintoptions, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPrintoptions.IconAlignment"))));
-            this.errTabledef.SetIconPadding(this.tabPrintoptions, ((int)(resources.GetObject("tabPrintoptions.IconPadding"))));
             this.tabPrintoptions.Name = "tabPrintoptions";
             this.totTabledef.SetToolTip(this.tabPrintoptions, resources.GetString("tabPrintoptions.ToolTip"));
             this.tabPrintoptions.UseVisualStyleBackColor = true;

@@ -91,7 +91,7 @@ namespace Hydrocom6.Intern
 		//-------------------- property ------------------------------
 		public bool Stretch
 		{	get {return stretch;}
-			set {stretch = value;}
+			set {stretch = value; SizeMode = stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;}
 		}
 		//-------------------- overrides ------------------------------
 		public override string ToString()

@@ -62,7 +62,7 @@ namespace Hydrocom6.Forms.Instruments
 				return;
 			}
 			for (short i = 0; i < count; i++)
-				cobChannel.Items.Add(comLib.GetOnlineChannelVariable(dev, i) + " (" + comLib.GetOnlineChannelUnit(dev, i) + ")");
+				cobChannel.Items.Add(comLib.GetOnlineChannelName(dev, i) + " : " + comLib.GetOnlineChannelVariable(dev, i) + " (" + comLib.GetOnlineChannelUnit(dev, i) + ")");
 			SetControls(count > 0);
 			// Selecting the first channel reads its table.
 			if (count > 0) cobChannel.SelectedIndex = 0;

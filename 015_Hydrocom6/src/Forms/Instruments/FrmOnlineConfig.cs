@@ -46,6 +46,7 @@ namespace Hydrocom6.Forms.Instruments
 		private IContainer components = null;
 		private DataGridView dgvChannels;
 		private DataGridViewCheckBoxColumn colUse;
+		private DataGridViewTextBoxColumn colName;
 		private DataGridViewTextBoxColumn colVariable;
 		private DataGridViewTextBoxColumn colUnit;
 		private DataGridViewTextBoxColumn colMin;
@@ -202,7 +203,7 @@ namespace Hydrocom6.Forms.Instruments
 				channel.Signal = comLib.GetOnlineChannelSignal(dev, i);
 				channel.IsMultiChannel = comLib.IsOnlineChannelMultiChannel(dev, i) == 1;
 				deviceChannels.Add(channel);
-				dgvChannels.Rows.Add(false, channel.Variable, channel.Unit, "0", "100", false, displayModes[0]);
+				dgvChannels.Rows.Add(false, comLib.GetOnlineChannelName(dev, i), channel.Variable, channel.Unit, "0", "100", false, displayModes[0]);
 			}
 		}
 
@@ -330,15 +331,18 @@ namespace Hydrocom6.Forms.Instruments
 				foreach (XmlNode node in root["Channels"].ChildNodes)
 				{
 					if (node.Name == "List") break;
+					// Channels are written in the instrument's order, so a variable that several
+					// channels share is given to the next of them that is not chosen yet.
 					string variable = XmlConvert.DecodeName(node.Name);
 					foreach (DataGridViewRow row in dgvChannels.Rows)
 					{
-						if (Convert.ToString(row.Cells[colVariable.Index].Value) != variable) continue;
+						if (Convert.ToString(row.Cells[colVariable.Index].Value) != variable || Convert.ToBoolean(row.Cells[colUse.Index].Value)) continue;
 						row.Cells[colUse.Index].Value = true;
 						row.Cells[colMin.Index].Value = node.Attributes["MinScale"].Value;
 						row.Cells[colMax.Index].Value = node.Attributes["MaxScale"].Value;
 						row.Cells[colXAxis.Index].Value = Convert.ToBoolean(node.Attributes["IsXAxis"].Value);
 						row.Cells[colDisplay.Index].Value = displayModes[Convert.ToInt32(node.Attributes["DisplayMode"].Value)];
+						break;
 					}
 				}
 				// The templates are read as OnlineParameter.Load reads them, from the List element on.
@@ -396,13 +400,17 @@ namespace Hydrocom6.Forms.Instruments
 			measurement.Instrument = instrument.Devicename;
 			measurement.SerialNumber = comLib.GetDeviceSerialNumber(instrument.DeviceIndex).ToString();
 			string description = "";
+			int next = 0;
 			for (int i = 0; i < measurement.Channels.Count; i++)
 			{
 				Channel channel = measurement.Channels[i];
 				channel.Variable = XmlConvert.DecodeName(channel.Variable);
-				Channel deviceChannel = deviceChannels.Find(c => c.Variable == channel.Variable);
-				if (deviceChannel != null)
+				// The file lists the chosen channels in the instrument's order.
+				int k = deviceChannels.FindIndex(next, c => c.Variable == channel.Variable);
+				if (k >= 0)
 				{
+					Channel deviceChannel = deviceChannels[k];
+					next = k + 1;
 					channel.Unit = deviceChannel.Unit;
 					channel.ChannelMask = deviceChannel.ChannelMask;
 					channel.Signal = deviceChannel.Signal;
@@ -441,6 +449,7 @@ namespace Hydrocom6.Forms.Instruments
 		{
 			this.dgvChannels = new System.Windows.Forms.DataGridView();
 			this.colUse = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+			this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.colVariable = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.colUnit = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.colMin = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -483,7 +492,7 @@ namespace Hydrocom6.Forms.Instruments
 			this.dgvChannels.AllowUserToDeleteRows = false;
 			this.dgvChannels.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.dgvChannels.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			this.dgvChannels.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colUse, this.colVariable, this.colUnit, this.colMin, this.colMax, this.colXAxis, this.colDisplay });
+			this.dgvChannels.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colUse, this.colName, this.colVariable, this.colUnit, this.colMin, this.colMax, this.colXAxis, this.colDisplay });
 			this.dgvChannels.Location = new System.Drawing.Point(12, 12);
 			this.dgvChannels.Name = "dgvChannels";
 			this.dgvChannels.RowHeadersVisible = false;
@@ -492,27 +501,31 @@ namespace Hydrocom6.Forms.Instruments
 			this.colUse.HeaderText = "Use";
 			this.colUse.Name = "colUse";
 			this.colUse.Width = 40;
+			this.colName.HeaderText = "Channel";
+			this.colName.Name = "colName";
+			this.colName.ReadOnly = true;
+			this.colName.Width = 70;
 			this.colVariable.HeaderText = "Variable";
 			this.colVariable.Name = "colVariable";
 			this.colVariable.ReadOnly = true;
-			this.colVariable.Width = 90;
+			this.colVariable.Width = 70;
 			this.colUnit.HeaderText = "Unit";
 			this.colUnit.Name = "colUnit";
 			this.colUnit.ReadOnly = true;
-			this.colUnit.Width = 70;
+			this.colUnit.Width = 60;
 			this.colMin.HeaderText = "Min. scale";
 			this.colMin.Name = "colMin";
-			this.colMin.Width = 80;
+			this.colMin.Width = 70;
 			this.colMax.HeaderText = "Max. scale";
 			this.colMax.Name = "colMax";
-			this.colMax.Width = 80;
+			this.colMax.Width = 70;
 			this.colXAxis.HeaderText = "X axis";
 			this.colXAxis.Name = "colXAxis";
 			this.colXAxis.Width = 50;
 			this.colDisplay.HeaderText = "Display";
 			this.colDisplay.Items.AddRange(displayModes);
 			this.colDisplay.Name = "colDisplay";
-			this.colDisplay.Width = 130;
+			this.colDisplay.Width = 120;
 			// 
 			// grpMeasurement
 			// 
