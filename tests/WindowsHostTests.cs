@@ -23,9 +23,7 @@ public class WindowsHostTests : IDisposable
     {
         string line = File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:"));
         long total = long.Parse(line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024;
-        // UndoStack is internal: made as Viewer makes it, through its constructor.
-        object undo = Activator.CreateInstance(typeof(Utils).Assembly.GetType("Hydrocom6.Intern.UndoStack"), true);
-        Assert.Equal(total < 1000000000 ? 5 : total < 2000000000 ? 10 : 20, (int)undo.GetType().GetProperty("MaxItems").GetValue(undo));
+        Assert.Equal(total < 1000000000 ? 5 : total < 2000000000 ? 10 : 20, new UndoStack().MaxItems);
     }
 
     [Fact]

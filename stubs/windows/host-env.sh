@@ -15,6 +15,8 @@
 #  - MONO_IOMAP=all, so that paths written with backslashes find their files.
 
 export MONO_IOMAP=all
+# The CUPS client library stand-in (../cups): one PostScript file printer for Mono's printing.
+export LD_LIBRARY_PATH="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)/out/cups${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 
 hydrocom6_docs=$(xdg-user-dir DOCUMENTS 2>/dev/null || true)
 [ -n "$hydrocom6_docs" ] && [ "$hydrocom6_docs" != "$HOME" ] || hydrocom6_docs=$HOME/Documents

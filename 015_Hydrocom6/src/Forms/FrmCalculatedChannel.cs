@@ -84,6 +84,10 @@ namespace Hydrocom6.Forms
         if (!mitem.IsSmooth & !mitem.IsCalculated)
         {
           txtChannelvariables.Text += mitem.Variable + " ";
+          // The units as LoadValues gives them, so the edited formula keeps its unit and values.
+          var value = UnitManager.Items.Find(x => x.Name == mitem.Unit.Trim());
+          if (value != null) interpreter.VariableItems.Add(mitem.Variable, value);
+          mitem.UnitMatrix = value ?? UnitManager.EmptyUnit;
         }
       }
       int errorCode = math.DefineDataRecord(txtChannelvariables.Text);

@@ -1377,6 +1377,9 @@ namespace Hydrocom6.Forms
 		{
 			// Every control needs Error, IconAlignment, IconPadding and ToolTip entries. A missing
 			// alignment or padding entry makes the cast throw.
+			// Mono's ErrorProvider puts its icon window into the control's parent, which a
+			// TabControl refuses for anything but a TabPage; a tab page carries no extenders.
+			if (control is TabPage) return;
 			this.errClassification.SetError(control, resources.GetString(name + ".Error"));
 			this.errClassification.SetIconAlignment(control, (ErrorIconAlignment)resources.GetObject(name + ".IconAlignment"));
 			this.errClassification.SetIconPadding(control, (int)resources.GetObject(name + ".IconPadding"));

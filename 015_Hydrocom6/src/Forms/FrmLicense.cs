@@ -931,7 +931,7 @@ namespace Hydrocom6.Forms
 					+ txtCurrentSerialNo2.Text + "-"
 					+ txtCurrentSerialNo3.Text + "-"
 					+ txtCurrentSerialNo4.Text;
-				String url = "https://customer.quarovan.example/?eID=quarovanExternalLicensing";
+				String url = Hydrocom6.Intern.General.Mainoptions.LicenseServer + "?eID=quarovanExternalLicensing";
                 url += "&emailAddress=" + txtEmail.Text;
                 url += "&hardwareId=" + (useDomainLicense ? textBoxDomain.Text : txtHarddisk.Text);
                 url += "&serialNumber=" + serialno;

@@ -115,7 +115,7 @@ namespace Hydrocom6.Forms
                         item.CheckOnClick=true;
                         // Tag holds the item's default visibility, which tbuDefault_Click uses.
                         // Items whose default is visible get the inspection text as their tooltip.
-                        item.Checked=tsTemp.Visible;
+                        item.Checked=tsTemp.Available;
                         try
                         {
                             if(Convert.ToBoolean(tsTemp.Tag))

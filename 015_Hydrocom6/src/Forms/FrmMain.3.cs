@@ -105,7 +105,7 @@ namespace Hydrocom6.Forms
                     Trace.Flush();
                     Trace.Listeners.Remove(listener);
 
-                    logFile.Close();
+                    logFile?.Close();
                 }
 
                 if (Anygeneral.Mainoptions.AllowInternetConnection)

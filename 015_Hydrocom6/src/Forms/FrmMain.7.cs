@@ -825,6 +825,8 @@ namespace Hydrocom6.Forms
             if (fbd.ShowDialog() == DialogResult.OK)
             {
                 General.DefFolder = fbd.SelectedPath;
+                if (!General.DefFolder.EndsWith("\\"))
+                    General.DefFolder += "\\";
             }
 
         }
@@ -838,6 +840,8 @@ namespace Hydrocom6.Forms
             if (fbd.ShowDialog() == DialogResult.OK)
             {
                 General.ArchivFolder = fbd.SelectedPath;
+                if (!General.ArchivFolder.EndsWith("\\"))
+                    General.ArchivFolder += "\\";
             }
         }
 

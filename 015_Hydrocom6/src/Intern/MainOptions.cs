@@ -93,6 +93,11 @@ namespace Hydrocom6.Intern
         private bool xAxisWithoutHeadSpace = true;
         private bool invertedAxisOrder = false;
         private bool allowInternetConnection = true;
+        /// <summary>
+        /// Base address of the licence request server (FrmLicense's online request); by default
+        /// this machine, where the stand-in of stubs/licenceserver answers.
+        /// </summary>
+        private string licenseServer = "http://127.0.0.1:8096/";
 
         public bool UnitOnAxis
         {
@@ -116,6 +121,12 @@ namespace Hydrocom6.Intern
                     this.scrollableXAxis = value;
                 }
             }
+        }
+
+        public string LicenseServer
+        {
+            get { return this.licenseServer; }
+            set { this.licenseServer = value; }
         }
 
         public bool AllowInternetConnection
@@ -677,6 +688,7 @@ namespace Hydrocom6.Intern
                 xtw.WriteElementString("AllowInternetConnection", this.allowInternetConnection.ToString());
                 xtw.WriteElementString("ScrollableXAxis", this.scrollableXAxis.ToString());
                 xtw.WriteElementString("UnitOnAxis", this.unitOnAxis.ToString());
+                xtw.WriteElementString("LicenseServer", this.licenseServer);
 
                 xtw.WriteEndElement();
                 xtw.Close();
@@ -848,6 +860,8 @@ namespace Hydrocom6.Intern
                     s = xml_mainOptions.ChildNodes[42].InnerText;
                     this.unitOnAxis = bool.Parse(s);
                 }
+                if (xml_mainOptions.ChildNodes.Count > 43)
+                    this.licenseServer = xml_mainOptions.ChildNodes[43].InnerText;
                 
             }
             catch (Exception ex)

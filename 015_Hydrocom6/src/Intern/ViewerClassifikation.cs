@@ -293,7 +293,10 @@ namespace Hydrocom6.Intern
 					}
 				}
 				if(values!=null)
+				{
 					SetData(values.Length,ref values);
+					GetSettings();	// the matrices that SaveAsMWC writes
+				}
 			}
 		}
 		
@@ -807,7 +810,7 @@ namespace Hydrocom6.Intern
 						SetData(values.Length,ref values);
 						// With data points, the matrix is computed by the chart and written back
 						// into the definition so that Save stores it.
-						definition.ControlMatrix=GetMatrix();
+						GetSettings();
 					}
 				}
 				f.Dispose();
