@@ -559,13 +559,13 @@ namespace Hydrocom6.Forms
             if (result == 0)
             {
                 TreeView tv;
-                // Removes from whichever tree is visible; the node must belong to that tree,
-                // otherwise Remove has no effect.
+                // Removes the node from its tree (as .NET's tv.Nodes.Remove(node) did; Mono's only
+                // removes a node of that top-level collection), then updates the visible tree.
                 if (trvExplorer.Visible)
                     tv = trvExplorer;
                 else
                     tv = trvCurrentFolder;
-                tv.Nodes.Remove(currentNode);
+                currentNode.Remove();
                 tv.Update();
 
                 if (workstatus == General.Workstatus.Search)
