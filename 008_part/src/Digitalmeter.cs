@@ -1065,7 +1065,7 @@ public partial class Digitalmeter: UserControl
 					this.valueShow = "ON";
 				}
 
-			} else if ((this.digitValue >= this.digitAlarmValue | this.digitValue > 4999999)) {
+			} else if ((this.digitValue > this.digitMax | this.digitValue > 4999999)) {
 				// From here on digitCurrentVorkomma differs from digitVorkomma, so the check above
 				// rebuilds the font on each later paint until DigitVorkomma is set again.
 				this.digitCurrentVorkomma = 5;

@@ -51,6 +51,9 @@ class Handler(BaseHTTPRequestHandler):
         print("request: mail=%r serial=%r hardware=%r -> refused: %s" % (mail, serial, hardware, message), flush=True)
         self.answer(200, "<response><state>ERROR</state><message>%s</message><license /></response>" % escape(message))
 
+    def log_message(self, format, *args):
+        pass            # the request line above says what came
+
     def do_GET(self):
         self.answer(405, "licence requests are POSTed", "text/plain; charset=utf-8")
 

@@ -573,9 +573,9 @@ namespace Hydrocom6.Forms
                     if (livSearch.SelectedItems.Count > 0)
                     {
                         string text = livSearch.SelectedItems[0].Text;
-                        // Removing items from livSearch.Items while enumerating it can throw an
-                        // InvalidOperationException once a match is found and more items follow.
-                        foreach (ListViewItem lvi in livSearch.Items)
+                        // Walks a copy: removing items from livSearch.Items while enumerating it
+                        // skips the next item (Mono) or throws.
+                        foreach (ListViewItem lvi in new System.Collections.ArrayList(livSearch.Items))
                         {
                             if (lvi.Text == text) livSearch.Items.Remove(lvi);
                         }

@@ -672,7 +672,7 @@ namespace Hydrocom6.Forms
             {
                 // Only the drive node whose text equals the root of WorkingFolder is expanded, for
                 // example "C:\".
-                if (viewerNode.FullPath == di.RootDirectory.Name)
+                if (viewerNode.FullPath == (di.RootDirectory.Name.EndsWith("/") ? di.RootDirectory.Name + "." : di.RootDirectory.Name))
                 {
                     HTErrorHandler.Writeln("Explorer_ExpandTree : " + viewerNode.FullPath);
                     viewerNode.Expand();
@@ -724,7 +724,10 @@ namespace Hydrocom6.Forms
                 // For "C:\Data\Run" this gives "C:", "Data", "Run", and the prefixes become
                 // "C:\Data" and "C:\Data\Run". A drive root alone, such as "C:\", yields only two
                 // parts and just the prefix "C:\".
-                string[] Folders = General.WorkingFolder.Replace(@"\\", @"\").Split(new char[] { '\\' });
+                // Under Mono a folder written with '/' is put in the tree's form, whose root "/" is "/."
+                // (see Explorer_LoadTree): "/tmp/run" gives "/.\tmp\run".
+                string workingFolder = General.WorkingFolder.StartsWith("/") && !General.WorkingFolder.StartsWith("/.") ? "/." + General.WorkingFolder.Replace('/', '\\') : General.WorkingFolder;
+                string[] Folders = workingFolder.Replace(@"\\", @"\").Split(new char[] { '\\' });
                 List<string> pathesList = new List<string>();
                 // Build foldernames
                 pathesList.Add(Folders[0] + @"\" + Folders[1]);

@@ -436,7 +436,8 @@ namespace Hydrocom6.Intern
                     {
                         System.IO.File.Delete(id4);
                         string tmp = "50";
-                        object tmp_sec = new object();
+                        // null, not an object: .NET's Registry.GetValue gives null for a missing key, Mono the default
+                        object tmp_sec = null;
                         tmp_sec = Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Quarovan\\Hydrocom6\\License Manager", "Layout", tmp_sec);
                         if (tmp_sec != null) { tmp = DataEncryption.DecryptString(tmp_sec.ToString()); };
                         DateTime dtu1 = DateTime.Now;
@@ -469,7 +470,8 @@ namespace Hydrocom6.Intern
                         n = a2.ReadLine();
                         s = DataEncryption.DecryptString(n);
                         a2.Close();
-                        object sec = new object();
+                        // null, not an object: .NET's Registry.GetValue gives null for a missing key, Mono the default
+                        object sec = null;
                         sec = Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Quarovan\\Hydrocom6\\License Manager", "Layout", sec);
                         if (sec != null) i5 = Convert.ToInt32(DataEncryption.DecryptString(sec.ToString()));
                         else Microsoft.Win32.Registry.SetValue("HKEY_CURRENT_USER\\Software\\Quarovan\\Hydrocom6\\License Manager", "Layout", DataEncryption.EncryptString(i5.ToString()));

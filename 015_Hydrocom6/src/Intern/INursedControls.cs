@@ -347,9 +347,7 @@ namespace Hydrocom6.Intern
 		{	if(this.ShowMessage != null) ShowMessage(this, new ViewerElementArgs(Hydrocom6.Resources.RMain.Print + "..."));
 			DrawPicture(e);
 			if(General.Mainoptions.PrinterLogo) Printer.PrintLogo(e.Graphics, e.MarginBounds);
-			// The Graphics object comes from the print event and is disposed after drawing the
-			// picture and the optional logo.
-			e.Graphics.Dispose();
+			// The Graphics object belongs to the print controller, which ends the page with it.
 		}
 		private void ViewerPicture_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{	//--- zum Einfügen einer neuen Seite

@@ -729,6 +729,12 @@ namespace Hydrocom6.Intern
                     col.DefaultCellStyle.Format = "N" + Decimalplaces.ToString();
                 HlDataGrid.Columns.Add(col);
             }
+            // The header is as high as its most lines (Mono's automatic height sees one line only).
+            int lines = 1;
+            foreach (DataColumn dc in dt.Columns)
+                lines = Math.Max(lines, dc.Caption.Split('\n').Length);
+            HlDataGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing;
+            HlDataGrid.ColumnHeadersHeight = lines * (HlDataGrid.ColumnHeadersDefaultCellStyle.Font ?? Font).Height + 8;
             if (HlDataGrid.Columns.Count > 0)
                 HlDataGrid.RowCount = dt.Rows.Count;
             HlDataGrid.Invalidate();

@@ -114,6 +114,14 @@ namespace Hydrocom6.Intern
             return "ViewerText";
         }
 
+        // A new font sets the height of the text box anew (Mono: one line high); the panel then
+        // lays it out again to fill it.
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (Parent != null) Parent.PerformLayout();
+        }
+
         #region public methods
 
         public void SetFont()
@@ -473,7 +481,6 @@ namespace Hydrocom6.Intern
 
             MainOptions mo = new MainOptions();
             if (mo.PrinterLogo) Printer.PrintLogo(e.Graphics, e.MarginBounds);
-            e.Graphics.Dispose();
         }
 
         public void DrawText(PrintPageEventArgs e)

@@ -154,13 +154,13 @@ namespace Hydrocom6.Forms.Instruments
 			// This copies the edited clone's settings onto the original gauge. DialogResult is set
 			// first so the caller sees OK.
 			newMeter.Clone(oldMeter);
-			this.Dispose();
+			this.Close();
 		}
 
 		private void butCancel_Click(object sender, EventArgs e)
 		{
 			// No settings are copied, so all edits are discarded.
-			this.Dispose();
+			this.Close();
 		}
 
 		private void FrmAnalogmeter_HelpButtonClicked(object sender, CancelEventArgs e)

@@ -195,12 +195,12 @@ namespace Hydrocom6.Forms.Instruments
         private void butOK_Click(object sender, System.EventArgs e)
         {
             newBar.Clone(oldBar);
-            Dispose();
+            Close();
         }
 
         private void butCancel_Click(object sender, System.EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void FrmBargraph_HelpButtonClicked(object sender, CancelEventArgs e)

@@ -550,7 +550,9 @@ namespace Hydrocom6.Forms.Instruments
 			this.cobInstrument.Font = null;
 			this.cobInstrument.FormattingEnabled = true;
 			this.cobInstrument.Items.AddRange(new object[] {
-				resources.GetString("cobInstrument.Items")});
+				resources.GetString("cobInstrument.Items"),
+				resources.GetString("cobInstrument.Items1"),
+				resources.GetString("cobInstrument.Items2")});
 			this.cobInstrument.Name = "cobInstrument";
 			this.totMemoryProperties.SetToolTip(this.cobInstrument, resources.GetString("cobInstrument.ToolTip"));
 			this.cobInstrument.SelectedIndexChanged += new System.EventHandler(this.cobInstrument_SelectedIndexChanged);

@@ -85,12 +85,12 @@ namespace Hydrocom6.Forms.Instruments
         {
             //Einstellungen übernehmen
            newMeter.Clone(oldMeter);
-           this.Dispose();
+           this.Close();
         }
 
         private void butCancel_Click(object sender, System.EventArgs e)
         {           
-            this.Dispose();
+            this.Close();
         }
         #endregion
 

@@ -192,7 +192,7 @@ namespace Hydrocom6.Forms.Instruments
 		/// </summary>
 		private void butCancel_Click(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 
 		/// <summary>
@@ -202,7 +202,7 @@ namespace Hydrocom6.Forms.Instruments
 		private void butOK_Click(object sender, EventArgs e)
 		{
 			htOnOff.Clone(oldOnOff);
-			Dispose();
+			Close();
 		}
 
 		// 2.0.1 reverse this switch

@@ -103,7 +103,7 @@ namespace Hydrocom6.Forms.Instruments
 		}
 		void butCancel_Click(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 		private void FrmOnlineSave_HelpButtonClicked(object sender, CancelEventArgs e)
 		{

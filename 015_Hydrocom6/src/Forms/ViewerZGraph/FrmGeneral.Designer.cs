@@ -140,10 +140,12 @@ namespace Hydrocom6.Forms.ViewerZGraph
             this.tabGeneral.BackgroundImage = null;
             this.tabGeneral.Controls.Add(this.grpLayout);
             this.tabGeneral.Controls.Add(this.grpCaption);
-            this.errGeneral.SetError(this.tabGeneral, resources.GetString("tabGeneral.Error"));
+            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
+            // refuses for anything but a TabPage; a tab page carries no error icon.
+            // this.errGeneral.SetError(this.tabGeneral, resources.GetString("tabGeneral.Error"));
             this.tabGeneral.Font = null;
-            this.errGeneral.SetIconAlignment(this.tabGeneral, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabGeneral.IconAlignment"))));
-            this.errGeneral.SetIconPadding(this.tabGeneral, ((int)(resources.GetObject("tabGeneral.IconPadding"))));
+            // this.errGeneral.SetIconAlignment(this.tabGeneral, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabGeneral.IconAlignment"))));
+            // this.errGeneral.SetIconPadding(this.tabGeneral, ((int)(resources.GetObject("tabGeneral.IconPadding"))));
             this.tabGeneral.Name = "tabGeneral";
             this.totGeneral.SetToolTip(this.tabGeneral, resources.GetString("tabGeneral.ToolTip"));
             this.tabGeneral.UseVisualStyleBackColor = true;
@@ -935,10 +937,12 @@ namespace Hydrocom6.Forms.ViewerZGraph
             this.tabElements.BackColor = System.Drawing.Color.Transparent;
             this.tabElements.BackgroundImage = null;
             this.tabElements.Controls.Add(this.livElements);
-            this.errGeneral.SetError(this.tabElements, resources.GetString("tabElements.Error"));
+            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
+            // refuses for anything but a TabPage; a tab page carries no error icon.
+            // this.errGeneral.SetError(this.tabElements, resources.GetString("tabElements.Error"));
             this.tabElements.Font = null;
-            this.errGeneral.SetIconAlignment(this.tabElements, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabElements.IconAlignment"))));
-            this.errGeneral.SetIconPadding(this.tabElements, ((int)(resources.GetObject("tabElements.IconPadding"))));
+            // this.errGeneral.SetIconAlignment(this.tabElements, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabElements.IconAlignment"))));
+            // this.errGeneral.SetIconPadding(this.tabElements, ((int)(resources.GetObject("tabElements.IconPadding"))));
             this.tabElements.Name = "tabElements";
             this.totGeneral.SetToolTip(this.tabElements, resources.GetString("tabElements.ToolTip"));
             this.tabElements.UseVisualStyleBackColor = true;

@@ -977,7 +977,7 @@ namespace Hydrocom6.Intern.Instrument
         mitInstrument.DropDownItems["mitReadMemory"].Enabled = false;
         tsInstrument.Items["tbuReadMemory"].Enabled = false;
         mitInstrument.DropDownItems["mitDeviceParameter"].Enabled = false;
-        tsInstrument.Items["tbuDeviceParameter"].Enabled = false;
+        tsInstrument.Items["tbuDeviceparameter"].Enabled = false;
       }
 
       if (interfaceTyp == HTCL_TYP_INTERFACE.RS485)

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Hydrocom6.Forms;
+using Hydrocom6.Intern;
+using Hydrocom6.Resources;
+using Microsoft.Win32;
+using Xunit;
+
+// Issue 6, the program's side: the licence at start, the activation check, the online request and
+// the trial counter, each in a settings folder of its own. No key is made and nothing is unlocked:
+// the trial's files are laid out only to see its counter fall and its checks refuse.
+public class LicenceTests : IDisposable
+{
+    readonly string folder = Path.Combine(Path.GetTempPath(), "licence-" + Guid.NewGuid().ToString("N"));
+    readonly Dictionary<FieldInfo, object> general = typeof(General)
+        .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+
+    public LicenceTests()
+    {
+        Directory.CreateDirectory(folder);
+        General.SettingsFolder = folder + "/";
+    }
+
+    public void Dispose()
+    {
+        foreach (var field in general) field.Key.SetValue(null, field.Value);
+        HTLicense.NrOpens = 0;
+        Directory.Delete(folder, true);
+    }
+
+    // a start of the program (General.Load); a message box it shows is closed and its caption kept
+    static HTLicense Start(List<string> shown = null)
+    {
+        var licence = new HTLicense();
+        using (var timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown?.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            HTLicense.Load(ref licence, false);
+        }
+        return licence;
+    }
+
+    // the installer's marker and the trial file it starts, in this test's settings folder
+    void LayOutTrial()
+    {
+        File.WriteAllText(Path.Combine(folder, "Setup.sys"), "");
+        File.WriteAllText(Path.Combine(folder, "HT_Comlib.dll"), "");
+    }
+
+    [Fact]
+    public void AStartWithoutLicenceIsBasic()
+    {
+        General.AppDataFolder = folder + "/";
+        General.Save();            // the settings of an earlier start; no licence, no trial beside them
+
+        General.Load();
+
+        Assert.Equal(HTLicense.VersionType.Basic, General.Licenstype);
+        Assert.False(File.Exists(Path.Combine(folder, "HT_Comlib.dll")));
+    }
+
+    [Fact]
+    public void ALicenceFileThatIsNotValidIsRefusedWithTheProgramsMessage()
+    {
+        string file = Path.Combine(folder, "Licence.xml");
+        File.WriteAllText(file, "<License><Name>A</Name><Company>B</Company><Mail>a@b.example</Mail><Key>not a key</Key>"
+            + "<Phone>1</Phone><SerialNo>1234-5678-9ABC-DEF0</SerialNo></License>");
+        string message = "";
+
+        Assert.False(HTLicense.Check(file, ref message));
+        Assert.Equal(RExceptions.LicenseErrorReadingFile, message);
+        Assert.False(HTLicense.Check(Path.Combine(folder, "Missing.xml"), ref message));
+        Assert.Equal(RExceptions.LicenseErrorNoFile, message);
+        Assert.False(File.Exists(Path.Combine(folder, "HTLicense.xml")));
+    }
+
+    [Fact]
+    public void TheOnlineRequestIsRefusedByTheLicenceServer()
+    {
+        string script = Path.GetFullPath(".");
+        while (!File.Exists(Path.Combine(script, "stubs/licenceserver/licence_server.py"))) script = Path.GetDirectoryName(script);
+        var server = Process.Start(new ProcessStartInfo("python3", Path.Combine(script, "stubs/licenceserver/licence_server.py") + " --port 0")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        try
+        {
+            string url = server.StandardOutput.ReadLine().Split(' ').First(w => w.StartsWith("http://"));
+            General.Mainoptions = new MainOptions { LicenseServer = url };
+            using (var dialog = new FrmLicense())
+            {
+                dialog.Show();
+                Box(dialog, "txtEmail").Text = "user@example.org";
+                Box(dialog, "txtCurrentSerialNo1").Text = "1234";
+                Box(dialog, "txtCurrentSerialNo2").Text = "5678";
+                Box(dialog, "txtCurrentSerialNo3").Text = "9ABC";
+                Box(dialog, "txtCurrentSerialNo4").Text = "DEF0";
+
+                dialog.SendOnlineThread("user@example.org");   // the request SendOnline starts, here on this thread
+
+                Assert.Equal(RExceptions.ErrorLicenseReqeustDB + " Serial number '1234-5678-9ABC-DEF0' is not registered for hardware id '"
+                    + Box(dialog, "txtHarddisk").Text + "'", Box(dialog, "textBoxRequestMessage").Text);
+                Assert.False(File.Exists(Path.Combine(folder, "HTLicense.xml")));
+            }
+        }
+        finally { server.Kill(); }
+    }
+
+    static TextBox Box(Form form, string name)
+    {
+        return (TextBox)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    [Fact]
+    public void TheTrialCountsDownAndDropsToBasicAtZero()
+    {
+        using (new TrialRegistry())
+        {
+            LayOutTrial();
+            var shown = new List<string>();
+            for (int left = 50; left > 0; left--)
+            {
+                Assert.Equal(HTLicense.VersionType.Professional, Start(shown).Type);
+                Assert.Equal(left, HTLicense.NrOpens);
+            }
+            Assert.False(File.Exists(Path.Combine(folder, "Setup.sys")));
+
+            Assert.Equal(HTLicense.VersionType.Basic, Start(shown).Type);
+            Assert.Equal(0, HTLicense.NrOpens);
+            Assert.Empty(shown);
+        }
+    }
+
+    [Fact]
+    public void TheTrialDropsToBasicWhenItsFileAndStampDisagree()
+    {
+        using (new TrialRegistry())
+        {
+            LayOutTrial();
+            Assert.Equal(HTLicense.VersionType.Professional, Start().Type);
+            File.SetLastWriteTime(Path.Combine(folder, "HT_Comlib.dll"), DateTime.Now.AddDays(-1));
+
+            var shown = new List<string>();
+
+            Assert.Equal(HTLicense.VersionType.Basic, Start(shown).Type);
+            Assert.Equal(new[] { "License Error" }, shown);   // the program's message
+        }
+    }
+
+    // The trial keeps its count in the user's registry too: each test starts without it, as a new
+    // installation does, and leaves it as it was.
+    sealed class TrialRegistry : IDisposable
+    {
+        const string Key = @"Software\Quarovan\Hydrocom6\License Manager";
+        readonly bool existed;
+        readonly object layout;
+
+        public TrialRegistry()
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
+            {
+                existed = key != null;
+                layout = key?.GetValue("Layout");
+            }
+            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+            if (!existed) return;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
+                if (layout != null) key.SetValue("Layout", layout);
+        }
+    }
+}

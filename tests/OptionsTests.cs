@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Hydrocom6.Data;
+using Hydrocom6.Forms;
+using Hydrocom6.Intern;
+using Xunit;
+
+// Issue 26: options and their reset, language, folders, overwrite mode, log file, the view and the
+// toolbar-button chooser kept from one start to the next (Options.xml, General.xml, Main.xml), and
+// deleting a measurement with its .MWI. Each test has a settings folder and a trash of its own.
+public class OptionsTests : IDisposable
+{
+    readonly string folder = Path.Combine(Path.GetTempPath(), "options-" + Guid.NewGuid().ToString("N"));
+    readonly string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+    readonly Dictionary<FieldInfo, object> general = typeof(General)
+        .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+
+    public OptionsTests()
+    {
+        Directory.CreateDirectory(folder);
+        General.AppDataFolder = General.SettingsFolder = folder + "/";
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(folder, "data"));
+    }
+
+    public void Dispose()
+    {
+        foreach (var field in general) field.Key.SetValue(null, field.Value);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        Directory.Delete(folder, true);
+    }
+
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    static void Invoke(object o, string name, params object[] args)
+    {
+        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+    }
+
+    [Fact]
+    public void LanguageFoldersOverwriteAndLogFileAreKeptAfterRestart()
+    {
+        string definitions = Directory.CreateDirectory(Path.Combine(folder, "Definitions")).FullName + "\\";
+        string archive = Directory.CreateDirectory(Path.Combine(folder, "Archive")).FullName + "\\";
+        General.DefFolder = definitions;
+        General.ArchivFolder = archive;
+        General.Language = "de";
+        General.Overwrite = false;
+        General.WriteLog = true;
+        General.UseSelectedArchivFolder = true;
+        General.Save();                              // as the program closes
+
+        General.Language = "";
+        General.DefFolder = General.ArchivFolder = "";
+        General.Overwrite = true;
+        General.WriteLog = General.UseSelectedArchivFolder = false;
+        General.Load();                              // as it starts again
+
+        Assert.Equal("de", General.Language);
+        Assert.Equal(definitions, General.DefFolder);
+        Assert.Equal(archive, General.ArchivFolder);
+        Assert.False(General.Overwrite);
+        Assert.True(General.WriteLog);
+        Assert.True(General.UseSelectedArchivFolder);
+        Assert.True(Directory.Exists(General.DefLayoutFolder));
+    }
+
+    [Fact]
+    public void ChangedOptionsAreKeptAfterRestartAndTheResetSendsThemToTheTrash()
+    {
+        General.DefFolder = folder + "/";
+        General.CreateDefSubFolders();
+        var options = new MainOptions();
+        Assert.Equal(12, options.SpotSize);
+        options.SpotSize = 7;
+        options.FxSort = !options.FxSort;
+        options.Save();                              // OK of the options dialog
+
+        General.Mainoptions = new MainOptions();     // the next start
+        Assert.Equal(7, General.Mainoptions.SpotSize);
+        Assert.Equal(options.FxSort, General.Mainoptions.FxSort);
+
+        using (var dialog = new FrmMainOptions())
+        {
+            bool reset = false;
+            dialog.OnResetSettings += (s, e) => reset = true;
+            Invoke(dialog, "butReset_Click", dialog, EventArgs.Empty);
+            Assert.True(reset);
+        }
+        Assert.False(File.Exists(Path.Combine(folder, "Options.xml")));
+        Assert.True(File.Exists(Path.Combine(folder, "data", "Trash", "files", "Options.xml")));
+        Assert.Equal(12, General.Mainoptions.SpotSize);
+    }
+
+    [Fact]
+    public void ToolbarChoiceAndViewAreKeptAfterRestart()
+    {
+        var main = new FrmMain(new string[0]);
+        main.Show();
+        Application.DoEvents();
+        Chooser(main, "tbuFilePrint").PerformClick();            // the toolbar-button chooser hides "print"
+        Field<ToolStripMenuItem>(main, "mitView_Statusbar").PerformClick();
+        Assert.False(Field<ToolStripItem>(main, "tbuFilePrint").Available);
+        main.Close();                                            // writes Main.xml and General.xml
+        Application.DoEvents();
+
+        var again = new FrmMain(new string[0]);
+        again.Show();
+        Application.DoEvents();
+        try
+        {
+            Assert.False(Field<ToolStripItem>(again, "tbuFilePrint").Available);
+            Assert.False(((ToolStripMenuItem)Chooser(again, "tbuFilePrint")).Checked);
+            Assert.True(Field<ToolStripItem>(again, "tbuFileNew").Available);
+            Assert.True(((ToolStripMenuItem)Chooser(again, "tbuFileNew")).Checked);
+            Assert.False(Field<Control>(again, "stsMain").Visible);
+        }
+        finally { again.Close(); }
+    }
+
+    // the entry of the main toolbar's chooser (wrench) that stands for the given button
+    static ToolStripItem Chooser(FrmMain main, string button)
+    {
+        var strip = Field<ToolStrip>(main, "tstMain");
+        int index = strip.Items.IndexOf(Field<ToolStripItem>(main, button));
+        return Field<ToolStripSplitButton>(main, "tbuMainOptions").DropDownItems[index];
+    }
+
+    [Fact]
+    public void ADeletedMeasurementLeavesItsFolderWithItsInfoFileAndTheExplorer()
+    {
+        string runs = Directory.CreateDirectory(Path.Combine(folder, "runs")).FullName;
+        File.WriteAllText(Path.Combine(runs, "Run 1.MWF"), "measurement");
+        File.WriteAllText(Path.Combine(runs, "Run 1.MWI"), "info");
+        var folderNode = new TreeNode(runs);
+        var node = new MeasurementNode(new FileInfo(Path.Combine(runs, "Run 1.MWF")), 6);
+        folderNode.Nodes.Add(node);
+
+        using (var main = new FrmMain(new string[0]))
+        {
+            Field<TreeView>(main, "trvExplorer").Nodes.Add(folderNode);
+            main.GetType().GetField("currentNode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, node);
+            Invoke(main, "Explorer_DeleteMeasurement_Click", main, EventArgs.Empty);
+        }
+
+        Assert.Empty(Directory.GetFiles(runs));
+        Assert.Equal(new[] { "Run 1.MWF", "Run 1.MWI" }, Directory.GetFiles(Path.Combine(folder, "data", "Trash", "files")).Select(Path.GetFileName).OrderBy(n => n));
+        Assert.Empty(folderNode.Nodes);
+    }
+}
