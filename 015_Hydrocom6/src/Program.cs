@@ -63,6 +63,7 @@ namespace Hydrocom6
 
                 // Must come after the reset so the deleted settings are not read back in.
                 General.Load();
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfFontResolver();
 
                 // Sprache
                 if (General.Language != "")
