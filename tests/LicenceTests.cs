@@ -9,6 +9,7 @@ using Hydrocom6.Forms;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
 using Microsoft.Win32;
+using PdfSharp.Fonts;
 using Xunit;
 
 // Issue 6, the program's side: the licence at start, the activation check, the online request and
@@ -34,10 +35,17 @@ public class LicenceTests : IDisposable
         Directory.Delete(folder, true);
     }
 
-    // a start of the program (General.Load); a message box it shows is closed and its caption kept
+    // a start of the program (General.Load)
     static HTLicense Start(List<string> shown = null)
     {
         var licence = new HTLicense();
+        ClosingMessageBoxes(shown, () => HTLicense.Load(ref licence, false));
+        return licence;
+    }
+
+    // runs what may show a message box; the box is closed and its caption kept
+    static void ClosingMessageBoxes(List<string> shown, Action action)
+    {
         using (var timer = new Timer { Interval = 100 })
         {
             timer.Tick += (s, e) =>
@@ -49,9 +57,8 @@ public class LicenceTests : IDisposable
                 }
             };
             timer.Start();
-            HTLicense.Load(ref licence, false);
+            action();
         }
-        return licence;
     }
 
     // the installer's marker and the trial file it starts, in this test's settings folder
@@ -116,6 +123,22 @@ public class LicenceTests : IDisposable
             }
         }
         finally { server.Kill(); }
+    }
+
+    [Fact]
+    public void TheLicenceRequestIsWrittenAsPdf()
+    {
+        if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new PdfFontResolver();
+        General.DefFolder = folder + "/";
+        using (var dialog = new FrmLicense())
+        {
+            Box(dialog, "txtEmail").Text = "user@example.org";
+            // the request "by print"; this host has no viewer to open it with afterwards
+            ClosingMessageBoxes(null, () => dialog.GetType().GetMethod("PdfLicense", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null));
+        }
+        byte[] pdf = File.ReadAllBytes(Path.Combine(folder, "HTLicense.pdf"));
+        Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+        Assert.True(pdf.Length > 10000);    // the text with its embedded font
     }
 
     static TextBox Box(Form form, string name)

@@ -102,6 +102,7 @@ public class PatrickTests : IDisposable
         instrument.PatrickDevice.SampleTime = 1;
         double[] meters = null, classes = null;
         int step = 0;
+        string pdfStatus = null;
         DateTime end = DateTime.Now.AddSeconds(30);
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) =>
@@ -126,7 +127,14 @@ public class PatrickTests : IDisposable
                 butSaveMemory.PerformClick();
                 step = 1;
             }
-            else if ((step == 1 && Field<Label>(form, "labStatus").Text == Hydrocom6.Resources.RMeasurement.MeasurementSaved) || DateTime.Now > end)
+            else if (step == 1 && Field<Label>(form, "labStatus").Text == Hydrocom6.Resources.RMeasurement.MeasurementSaved)
+            {
+                step = 2;       // the report as the File > PDF menu item saves it
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfFontResolver();
+                form.GetType().GetMethod("SavePDF", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { folder + "patrick.pdf" });
+                pdfStatus = Field<Label>(form, "labStatus").Text;
+            }
+            else if (step == 2 || DateTime.Now > end)
             {
                 timer.Stop();
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray()) f.Close();
@@ -140,6 +148,7 @@ public class PatrickTests : IDisposable
         Assert.Equal(classes, meters);
         // Fewer particles the larger they are: each size in its own meter.
         Assert.True(meters[0] > meters[1] && meters[1] > meters[2] && meters[2] > meters[3]);
+        Assert.Equal(Hydrocom6.Resources.RMain.PropertiesSaved, pdfStatus);
         Measurement memory = new Measurement();
         memory.UseListOnly = true;
         memory.Load(folder + "memory.xMWF", Measurement.SaveFormat.XML, new DataExchange());

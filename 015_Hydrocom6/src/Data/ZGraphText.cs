@@ -204,7 +204,7 @@ namespace Hydrocom6.Data
         }
 
         /// <summary>
-        /// A free text label placed in AxisXY2Scale coordinates at pd. It adds itself to the pane
+        /// A free text label placed in AxisXYScale coordinates at pd. It adds itself to the pane
         /// and then takes the font and visibility from the default layout file, if that file
         /// exists.
         /// </summary>
@@ -217,7 +217,7 @@ namespace Hydrocom6.Data
             base.FontSpec.DropShadowAngle = 45;
             base.FontSpec.DropShadowOffset = 0;
 
-            base.Location.CoordinateFrame = CoordType.AxisXY2Scale;
+            base.Location.CoordinateFrame = CoordType.AxisXYScale;
             base.Location.X = pd.X;
             base.Location.Y = pd.Y;
             base.Text = "";

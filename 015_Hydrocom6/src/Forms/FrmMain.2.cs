@@ -729,6 +729,9 @@ namespace Hydrocom6.Forms
                 trvCurrentFolder.Visible = false;
             }
             trvExplorer.Enabled = false;
+            // Mono keeps a selected node that the rebuilt folders drop, and selects its neighbour,
+            // which moves the working folder while the tree expands to it.
+            trvExplorer.SelectedNode = null;
             Explorer_ExpandTree(fileInfo.Name);
         
 			trvExplorer.Enabled = true;

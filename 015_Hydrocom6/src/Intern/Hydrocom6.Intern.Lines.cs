@@ -1258,6 +1258,9 @@ namespace Hydrocom6.Intern
         {
             ViewerLine v = new ViewerLine(this.ContextMenuStrip);
             v.GraphPane = base.Clone();
+            // The base clone leaves out the file name text, which EmptyPane and ShowTitle expect.
+            v.GraphPane.GraphObjList.Add(v.HY5Description);
+            v.HY5Description.Text = HY5Description.Text;
             v.LineGroups = this.lineGroups;
             for (int i = 0; i < GraphPane.CurveList.Count; i++)
             {

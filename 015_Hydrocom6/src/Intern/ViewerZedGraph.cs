@@ -1281,7 +1281,9 @@ namespace Hydrocom6.Intern
                 }
                 foreach (YAxis y in GraphPane.YAxisList)
                 {
-                    ZGraphYAxis ya = (ZGraphYAxis)y;
+                    ZGraphYAxis ya = y as ZGraphYAxis;
+                    // An empty diagram has the plain hidden YAxis of EmptyPane.
+                    if (ya == null) { g1.YAxisList.Add(y.Clone()); continue; }
                     ZGraphYAxis y2 = ya.Clone();
                     g1.YAxisList.Add(y2);
                 }

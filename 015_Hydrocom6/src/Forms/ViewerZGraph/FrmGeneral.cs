@@ -62,6 +62,12 @@ namespace Hydrocom6.Forms.ViewerZGraph
         internal FrmGeneral(Hydrocom6.Intern.ViewerZedGraph vz)
         {
             InitializeComponent();
+            // Mono: a ListViewGroup read from the resources keeps an item list of the wrong kind,
+            // and items put into it break the list; each is replaced by a new one of the same name.
+            ListViewGroup[] groups = new ListViewGroup[livElements.Groups.Count];
+            for (int i = 0; i < groups.Length; i++) groups[i] = new ListViewGroup(livElements.Groups[i].Name, livElements.Groups[i].Header);
+            livElements.Groups.Clear();
+            livElements.Groups.AddRange(groups);
             oldViewerZedGraph = vz;
             if (vz is Hydrocom6.Intern.ViewerHisto) this.Text = RMain.Histogram;
             oldZedGraph = vz;

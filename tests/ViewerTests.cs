@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Hydrocom6.Data;
+using Hydrocom6.Forms;
+using Hydrocom6.Intern;
+using Hydrocom6.InternControls;
+using MWFWrapper = ElroVio.MWFWrapper;
+using Xunit;
+using ZedGraph;
+
+// Issues 23, 13, 14: the viewer and its line diagram, driven from FrmMain's menu handlers with a
+// measurement opened from an .MWF (File > Open measurement). The tools' dialogs are answered through their
+// controls; where only a file name passes, the method behind the file dialog is called with it.
+public class ViewerTests : IDisposable
+{
+    readonly string folder = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
+    readonly Dictionary<FieldInfo, object> general = typeof(General)
+        .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+    readonly List<string> messageBoxes = new List<string>();
+    readonly List<Action<Form>> answers = new List<Action<Form>>();
+    readonly Timer dialogs = new Timer { Interval = 200 };
+    readonly FrmMain main;
+
+    public ViewerTests()
+    {
+        Directory.CreateDirectory(folder);
+        General.AppDataFolder = General.SettingsFolder = General.DefLayoutFolder = General.DefFolder = folder + "/";
+        General.Mainoptions.PrinterUsePreview = false;
+        dialogs.Tick += (s, e) =>
+        {
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Modal || f.GetType().Name.Contains("MessageBox")));
+            if (top == null) return;
+            if (top.GetType().Name.Contains("MessageBox"))
+            {
+                messageBoxes.Add(top.Controls.Cast<Control>().Aggregate(top.Text, (t, c) => t + " " + c.Text));
+                top.Close();
+            }
+            else if (answers.Count > 0)
+            {
+                Action<Form> answer = answers[0];
+                answers.RemoveAt(0);
+                answer(top);
+            }
+        };
+        dialogs.Start();
+        main = new FrmMain(new string[0]);
+        main.Show();
+        Pump();
+        AnswerFile(WriteMwf());
+        Click("File_Open_Measurement_Click", "mitFile_Open_Measurement");
+    }
+
+    public void Dispose()
+    {
+        Viewer.IsChanged = false;
+        main.Close();
+        dialogs.Stop();
+        foreach (var field in general) field.Key.SetValue(null, field.Value);
+        Directory.Delete(folder, true);
+    }
+
+    // p1 (bar) = 50 + 40 sin(i / 20), T1 (°C) = 20 + 0.05 i, every 0.1 ms, 200 records
+    string WriteMwf()
+    {
+        string file = Path.Combine(folder, "Pump.MWF");
+        var w = new MWFWrapper();
+        w.Create(file, true, true);
+        w.SetNameMeasurement("Pump");
+        w.SetDateTime(new DateTime(2021, 4, 9, 12, 30, 5));
+        w.SetScanRate(100);
+        w.AddChannel("p1");
+        w.AddChannel("T1");
+        w.SetChannelUnit(0, "bar");
+        w.SetChannelUnit(1, "°C");
+        for (int i = 0; i < 200; i++)
+            w.AddRecord(new float[] { (float)(50 + 40 * Math.Sin(i / 20.0)), 20f + i * 0.05f });
+        w.CloseCreate();
+        return file;
+    }
+
+    static void Pump()
+    {
+        for (int i = 0; i < 10; i++) Application.DoEvents();
+    }
+
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    static void Invoke(object o, string name, params object[] args)
+    {
+        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        Pump();
+    }
+
+    static T Find<T>(Form f, string name) where T : Control
+    {
+        return (T)f.Controls.Find(name, true).Single();
+    }
+
+    // A menu item of FrmMain clicked: its handler with the item as sender.
+    void Click(string handler, string item = null)
+    {
+        Invoke(main, handler, item == null ? (object)main : Field<ToolStripItem>(main, item), EventArgs.Empty);
+    }
+
+    // Mono's file dialog answered with a file name.
+    void AnswerFile(string file)
+    {
+        answers.Add(f =>
+        {
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+            f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        });
+    }
+
+    Viewer Viewer { get { return Field<Viewer>(main, "viewer"); } }
+    ViewerLine Line { get { return (ViewerLine)Viewer.CurControl; } }
+
+    void Undo()
+    {
+        Click("Viewer_Undo_Click", "mitViewer_Undo");
+    }
+
+    // The elements in the viewer, depth first, e.g. "[Horizontal ViewerLine | ViewerTable]".
+    static string Tree(Control c)
+    {
+        var sc = c as SplitContainer;
+        return sc == null ? c.GetType().Name
+            : "[" + sc.Orientation + " " + Tree(sc.Panel1.Controls[0]) + " | " + Tree(sc.Panel2.Controls[0]) + "]";
+    }
+
+    string Tree() { return Tree(Viewer.BasePanel.Controls[0]); }
+
+    // The right mouse button at the point of the chart where the tools place new elements.
+    void RightClick(double x, double y)
+    {
+        PointF p = Line.GraphPane.GeneralTransform(x, y, CoordType.AxisXYScale);
+        var e = new MouseEventArgs(MouseButtons.Right, 1, (int)p.X, (int)p.Y, 0);
+        Invoke(Line, "OnMouseDown", e);
+        Invoke(Line, "OnMouseUp", e);
+    }
+
+    [Fact]
+    public void LineDiagramOfAnOpenedMeasurementHasItsCurves()
+    {
+        Assert.Equal(new[] { "p1 (bar)", "T1 (°C)" }, Line.GraphPane.CurveList.Select(c => c.Label.Text));
+        Assert.All(Line.GraphPane.CurveList, c => Assert.Equal(200, c.Points.Count));
+        Assert.Equal(50 + 40 * Math.Sin(5), Line.GraphPane.CurveList[0].Points[100].Y, 4);
+        Assert.Equal(0.0199, Line.GraphPane.XAxis.Scale.Max, 6);
+    }
+
+    [Fact]
+    public void ZoomByRubberBoxChangesTheScaleAndUndoTakesItBack()
+    {
+        GraphPane pane = Line.GraphPane;
+        RectangleF chart = pane.Chart.Rect;
+        Click("v_ZoomFunction_Click");
+        Invoke(Line, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)(chart.Left + chart.Width / 4), (int)(chart.Top + 10), 0));
+        Invoke(Line, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)(chart.Left + chart.Width / 2), (int)(chart.Top + chart.Height / 2), 0));
+        Invoke(Line, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)(chart.Left + chart.Width / 2), (int)(chart.Top + chart.Height / 2), 0));
+        Assert.InRange(Line.GraphPane.XAxis.Scale.Min, 0.004, 0.006);
+        Assert.InRange(Line.GraphPane.XAxis.Scale.Max, 0.009, 0.011);
+        Assert.InRange(Line.GraphPane.YAxis.Scale.Min, 45, 55);
+        Assert.DoesNotContain(Line.GraphPane.GraphObjList, o => o is ZGraphRubberBox);
+
+        Undo();
+        Assert.Equal(0, Line.GraphPane.XAxis.Scale.Min, 9);
+        Assert.Equal(0.0199, Line.GraphPane.XAxis.Scale.Max, 6);
+        Assert.Equal(new[] { 0.0, 100.0 }, new[] { Line.GraphPane.YAxis.Scale.Min, Line.GraphPane.YAxis.Scale.Max });
+    }
+
+    [Fact]
+    public void ElementsAreAddedReplacedAndUndoneAndALayoutIsSavedAndChosen()
+    {
+        Invoke(main, "viewer_Initialize");                                  // File > New after its question
+        Click("Viewer_DropDownOpened", "mitViewer_Table");
+        Click("Positions_Click", "mitPositions_Bottom");
+        Assert.Equal("[Horizontal ViewerLine | ViewerTable]", Tree());
+        Undo();                                                             // the snapshot of the empty line diagram
+        Assert.Equal("ViewerLine", Tree());
+        Click("Viewer_Redo_click", "mitViewer_Redo");
+        Click("Viewer_DropDownOpened", "mitViewer_Line");
+        Click("Positions_Click", "mitPositions_Right");
+        Click("mitViewer_Element_Click", "mitViewer_Table");
+        string layout = "[Horizontal ViewerLine | [Vertical ViewerTable | ViewerTable]]";
+        Assert.Equal(layout, Tree());
+
+        answers.Add(f =>
+        {
+            Find<TextBox>(f, "txtName").Text = "Three";
+            Find<Button>(f, "butSave").PerformClick();
+            Find<ListBox>(f, "lisLayouts").SelectedItem = "Three";
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        Click("Viewer_Layout_Click", "mitViewer_Layout");
+        Assert.True(File.Exists(folder + "/Three.xHYL"));
+        Assert.Equal(layout, Tree());
+        File.Copy(folder + "/Three.xHYL", folder + "/Default.xHYL");
+        Invoke(main, "viewer_Initialize");                                  // a new viewer starts with the default layout
+        Assert.Equal(layout, Tree());
+        Assert.Empty(messageBoxes);
+    }
+
+    [Fact]
+    public void ArrowFrameSpotsDifferencesAndTextAreAddedAndUndone()
+    {
+        var tools = new Dictionary<string, Type>
+        {
+            { "v_AddArrow_Click", typeof(ZGraphArrow) }, { "v_AddFrame_Click", typeof(ZGraphFrame) },
+            { "v_Spot_Click", typeof(ZGraphSpotline) }, { "v_Difference_Click", typeof(ZGraphDifferenceLine) },
+            { "v_DifferenceSpot_Click", typeof(ZGraphDifferenceSpotline) }, { "v_AddText_Click", typeof(ZGraphText) },
+        };
+        answers.Add(f => { Find<TextBox>(f, "txtLabel").Text = "Peak"; Find<Button>(f, "butOK").PerformClick(); });
+        foreach (var tool in tools)
+        {
+            RightClick(0.01, 60);
+            Click(tool.Key);
+            Assert.Contains(Line.GraphPane.GraphObjList, o => o.GetType() == tool.Value);
+            Undo();
+            Assert.Equal(new[] { "ZGraphProtectedText" }, Line.GraphPane.GraphObjList.Select(o => o.GetType().Name));
+        }
+        Assert.Empty(answers);
+    }
+
+    [Fact]
+    public void ManualScaleMoveAndSmoothingChangeTheCurvesAndUndoTakesThemBack()
+    {
+        answers.Add(f =>
+        {
+            DataGridView grid = Find<DataGridView>(f, "dagScale");
+            grid.Rows[1].Cells[4].Value = 20.0;                              // p1 from 20 to 60
+            grid.Rows[1].Cells[5].Value = 60.0;
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        Click("v_ScaleManual_Click");
+        Assert.Equal(new[] { 20.0, 60.0 }, new[] { Line.GraphPane.YAxis.Scale.Min, Line.GraphPane.YAxis.Scale.Max });
+        Undo();
+        Assert.Equal(100.0, Line.GraphPane.YAxis.Scale.Max);
+
+        answers.Add(f => { Find<NumericUpDown>(f, "numTime").Value = 0.002m; Find<Button>(f, "butOK").PerformClick(); });
+        Click("v_Move_Click");
+        Assert.Equal(0.002, Line.GraphPane.CurveList[0].Points[0].X, 9);   // p1, the selected curve
+        Undo();
+        Assert.Equal(0, Line.GraphPane.CurveList[0].Points[0].X, 9);
+
+        answers.Add(f => { Find<ListView>(f, "livMesaurements").Items[0].Selected = true; Pump(); Find<Button>(f, "butOK").PerformClick(); });
+        Click("v_Planing_Click");
+        Assert.Equal(3, Line.GraphPane.CurveList.Count);
+        Assert.True(((ZGraphLine)Line.GraphPane.CurveList[2]).Channel.IsSmooth);
+        Undo();
+        Assert.Equal(2, Line.GraphPane.CurveList.Count);
+    }
+
+    // Issue 13: the owner-drawn combos of the line and axis dialogs set the curve and the axis.
+    [Fact]
+    public void LineAndAxisPropertiesChosenInTheirDialogsChangeCurveAndAxis()
+    {
+        CurveItem p1 = Line.GraphPane.CurveList[0];
+        answers.Add(f =>
+        {
+            ComboBox style = Find<ComboBox>(f, "cobStyle");
+            Assert.Equal(DrawMode.OwnerDrawFixed, style.DrawMode);
+            Assert.Equal(5, style.Items.Count);
+            style.SelectedIndex = 1;                                          // the text of Dash
+            Find<ComboBox>(f, "cobWidth").SelectedItem = "3";
+            Find<ComboBox>(f, "cobSymbol").SelectedItem = ComboBoxTemplates.GetSymboltext("Circle");
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        PointF onCurve = Line.GraphPane.GeneralTransform(p1.Points[50].X, p1.Points[50].Y, CoordType.AxisXYScale);
+        Line.ViewerZedGraph_DoubleClickEvent(Line, new MouseEventArgs(MouseButtons.Left, 2, (int)onCurve.X, (int)onCurve.Y, 0));
+        var line = (LineItem)Line.GraphPane.CurveList[0];
+        Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, line.Line.Style);
+        Assert.Equal(3, line.Line.Width);
+        Assert.Equal(SymbolType.Circle, line.Symbol.Type);
+
+        answers.Add(f =>
+        {
+            Find<NumericUpDown>(f, "numMax").Value = 150;
+            Find<TextBox>(f, "txtLabel").Text = "Pressure";
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        RectangleF chart = Line.GraphPane.Chart.Rect;
+        Line.ViewerZedGraph_DoubleClickEvent(Line, new MouseEventArgs(MouseButtons.Left, 2, (int)chart.Left - 15, (int)(chart.Top + chart.Height / 2), 0));
+        Assert.Equal(150, Line.GraphPane.YAxisList.Single(a => a.Title.Text == "Pressure").Scale.Max);
+        Assert.Empty(answers);
+    }
+
+    // Issue 14: the shape curve's area between two formulas in x (sin in degrees).
+    [Fact]
+    public void ShapeCurveIsDrawnAtTheFormulaValuesAndASyntaxErrorIsReported()
+    {
+        string error = null;
+        answers.Add(f =>
+        {
+            Find<RadioButton>(f, "radFormula").Checked = true;
+            TextBox top = Find<TextBox>(f, "txtTopFormula");
+            top.Text = "60+30*sin(x*";
+            error = Field<ErrorProvider>(f, "errShape").GetError(top);
+            top.Text = "60+30*sin(x*18000)";
+            Find<TextBox>(f, "txtBottomFormula").Text = "40";
+            Find<Button>(f, "butCalculate").PerformClick();
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        Click("v_ShapeCurve_New", "mitLine_ShapeCurve_New");
+        Assert.NotEmpty(error);
+        ZGraphShape shape = Line.GraphPane.GraphObjList.OfType<ZGraphShape>().Single();
+        Assert.Equal(40, shape.Points.Length);                              // 20 x from 0 to 0.019 in steps of 0.001, there and back
+        for (int i = 0; i < 20; i++)
+        {
+            Assert.Equal(60 + 30 * Math.Sin(shape.Points[i].X * 18000 * Math.PI / 180), shape.Points[i].Y, 6);
+            Assert.Equal(40, shape.Points[39 - i].Y, 9);
+        }
+        Assert.Equal(90, shape.Points[5].Y, 4);
+        Undo();
+        Assert.Empty(Line.GraphPane.GraphObjList.OfType<ZGraphShape>());
+    }
+
+    [Fact]
+    public void ArchiveSavedAndOpenedAgainRestoresTheElementsAndCurves()
+    {
+        Click("Viewer_DropDownOpened", "mitViewer_Table");
+        Click("Positions_Click", "mitPositions_Right");
+        Viewer.CurControl = Viewer.ControlList[0];
+        RightClick(0.01, 60);
+        Click("v_AddFrame_Click");
+        string archive = Path.Combine(folder, "Pump.HYW");
+        Assert.True(Viewer.Save(archive, false));                          // what mitFile_SaveArchivs does with the chosen name
+        Invoke(main, "viewer_Initialize");
+        Assert.Equal("ViewerLine", Tree());
+
+        Assert.True(Viewer.Load(archive, false));                          // mitFile_Open_Archivs
+        Assert.Equal("[Vertical ViewerLine | ViewerTable]", Tree());
+        var line = (ViewerLine)Viewer.ControlList[0];
+        Assert.Equal(new[] { "p1 (bar)", "T1 (°C)" }, line.GraphPane.CurveList.Select(c => c.Label.Text));
+        Assert.Equal(200, line.GraphPane.CurveList[1].Points.Count);
+        Assert.Single(line.GraphPane.GraphObjList.OfType<ZGraphFrame>());
+        Assert.Empty(messageBoxes);
+    }
+
+    [Fact]
+    public void PdfPrintAndCopyAllHoldTheImageOfTheViewer()
+    {
+        Click("Viewer_DropDownOpened", "mitViewer_Table");
+        Click("Positions_Click", "mitPositions_Bottom");
+        Pump();
+        string pdf = Path.Combine(folder, "Viewer.PDF");
+        AnswerFile(pdf);
+        Click("mitFile_SavePDF_Click", "mitFile_SavePDF");
+        var page = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
+        Assert.Single(page.Resources.Elements.GetDictionary("/XObject").Elements);
+
+        string spool = Path.Combine(folder, "spool");
+        Environment.SetEnvironmentVariable("HYDROCOM6_PRINT_SPOOL", spool);
+        answers.Add(f => f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c }))
+            .OfType<Button>().First(b => b.Text == "OK").PerformClick());
+        Click("File_Print_Click", "mitFile_Print");
+        Environment.SetEnvironmentVariable("HYDROCOM6_PRINT_SPOOL", null);
+        string ps = File.ReadAllText(Directory.GetFiles(spool).Single());
+        Assert.StartsWith("%!PS", ps);
+        Assert.Contains("/ImageType", ps);                                  // the captured viewer
+
+        Click("mitViewer_CopyAll_Click", "mitViewer_CopyAll");
+        Assert.True(Clipboard.ContainsImage());
+        var image = Field<Bitmap>(Viewer, "printImage");
+        Assert.Equal(Viewer.BasePanel.Size, image.Size);
+        Assert.True(Enumerable.Range(0, image.Height / 4).Select(y => image.GetPixel(image.Width / 2, y * 4)).Distinct().Count() > 3);
+        Assert.Empty(messageBoxes);
+    }
+}
