@@ -227,7 +227,17 @@ public class ViewerTests : IDisposable
             Undo();
             Assert.Equal(new[] { "ZGraphProtectedText" }, Line.GraphPane.GraphObjList.Select(o => o.GetType().Name));
         }
+
+        // The spot's value box lies on the chart's axes, so a double-click finds the spot and opens its dialog.
+        RightClick(0.01, 60);
+        Click("v_Spot_Click");
+        string opened = null;
+        answers.Add(f => { opened = f.GetType().Name; Find<Button>(f, "butOK").PerformClick(); });
+        RectangleF spot = Line.GraphPane.GraphObjList.OfType<ZGraphSpotline>().Single().Location.TransformRect(Line.GraphPane);
+        Line.ViewerZedGraph_DoubleClickEvent(Line, new MouseEventArgs(MouseButtons.Left, 2, (int)spot.X, (int)spot.Top + 3, 0));
+        Assert.Equal("FrmSpot", opened);
         Assert.Empty(answers);
+        Assert.Empty(messageBoxes);
     }
 
     [Fact]

@@ -6,7 +6,7 @@ namespace Hydrocom6.Intern
 {
   /// <summary>
   /// Font resolver of PDFsharp on a host without Windows fonts: every family is drawn with the
-  /// DejaVu Sans faces of this machine (Debian's fonts-dejavu-core), in the style asked for.
+  /// DejaVu Sans faces of this machine (Debian's fonts-dejavu-core and -extra), in the style asked for.
   /// Set once at the start (Program.Main).
   /// </summary>
   internal class PdfFontResolver : IFontResolver
