@@ -34,39 +34,46 @@ GpStatus GdipDeleteStringFormat(void *format);
 GpStatus GdipSetClipRect(void *graphics, float x, float y, float width, float height, int mode);
 
 #define POINTS_PER_DISPLAY_UNIT 0.72f
-#define MAX_PAGES 16
-static void *printer_graphics[MAX_PAGES];   /* the printer graphics that are open */
+#define MAX_PRINTER_GRAPHICS 16
+static void *printer_graphics[MAX_PRINTER_GRAPHICS];   /* the printer graphics that are open */
 
-static void *next(const char *name) { return dlsym(RTLD_NEXT, name); }
+/* Index of graphics in printer_graphics (0: a free place), or -1. */
+static int printer_slot(const void *graphics)
+{
+  for (int i = 0; i < MAX_PRINTER_GRAPHICS; i++)
+    if (printer_graphics[i] == graphics) return i;
+  return -1;
+}
 
 /* Mono makes the printer's Graphics from the PostScript context with Graphics.FromHdc; for such a
    context libgdiplus hands back the context itself, which tells the printer graphics apart. */
 GpStatus GdipCreateFromHDC(void *hdc, void **graphics)
 {
-  GpStatus (*real)(void *, void **) = next(__func__);
+  static __typeof__(GdipCreateFromHDC) *real;   /* libgdiplus' own, looked up once */
+  if (!real) real = dlsym(RTLD_NEXT, __func__);
   GpStatus status = real(hdc, graphics);
-  int i = 0, free_slot = -1;
-  for (; status == 0 && *graphics == hdc && i < MAX_PAGES && printer_graphics[i] != hdc; i++)
-    if (!printer_graphics[i] && free_slot < 0) free_slot = i;
-  if (i == MAX_PAGES && free_slot >= 0) printer_graphics[free_slot] = hdc;
+  int i;
+  if (status == 0 && *graphics == hdc && printer_slot(hdc) < 0 && (i = printer_slot(0)) >= 0)
+    printer_graphics[i] = hdc;
   return status;
 }
 
 GpStatus GdipDeleteGraphics(void *graphics)
 {
-  GpStatus (*real)(void *) = next(__func__);
-  for (int i = 0; i < MAX_PAGES; i++)
-    if (printer_graphics[i] == graphics) printer_graphics[i] = 0;
+  static __typeof__(GdipDeleteGraphics) *real;   /* libgdiplus' own, looked up once */
+  if (!real) real = dlsym(RTLD_NEXT, __func__);
+  int i = graphics ? printer_slot(graphics) : -1;
+  if (i >= 0) printer_graphics[i] = 0;
   return real(graphics);
 }
 
 GpStatus GdipDrawString(void *graphics, const uint16_t *text, int length, void *font, const RectF *layout,
                         void *format, void *brush)
 {
-  GpStatus (*real)(void *, const uint16_t *, int, void *, const RectF *, void *, void *) = next(__func__);
-  int unit = 0, i = 0;
-  while (i < MAX_PAGES && (!graphics || printer_graphics[i] != graphics)) i++;
-  if (i == MAX_PAGES || GdipGetPageUnit(graphics, &unit) != 0 || unit != UnitDisplay)
+  static __typeof__(GdipDrawString) *real;   /* libgdiplus' own, looked up once */
+  if (!real) real = dlsym(RTLD_NEXT, __func__);
+  int unit = 0;
+  if (!graphics || printer_slot(graphics) < 0 || GdipGetPageUnit(graphics, &unit) != 0 || unit != UnitDisplay)
     return real(graphics, text, length, font, layout, format, brush);
 
   void *unclipped = 0;

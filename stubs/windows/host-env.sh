@@ -17,10 +17,11 @@
 #    the stand-in, through MONO_CONFIG.
 
 export MONO_IOMAP=all
+hydrocom6_out="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)/out"
 # The CUPS client library stand-in (../cups): one PostScript file printer for Mono's printing.
-export LD_LIBRARY_PATH="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)/out/cups${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export LD_LIBRARY_PATH="$hydrocom6_out/cups${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 # The GDI+ printing stand-in (../gdiplus), where it is built.
-hydrocom6_gdiplus="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)/out/gdiplus"
+hydrocom6_gdiplus="$hydrocom6_out/gdiplus"
 if [ -f "$hydrocom6_gdiplus/libgdiplus.so.0" ] && [ "${MONO_CONFIG:-}" != "$hydrocom6_gdiplus/mono.config" ] &&
    [ -f "${MONO_CONFIG:-/etc/mono/config}" ]; then
   sed "s|target=\"libgdiplus.so.0\"|target=\"$hydrocom6_gdiplus/libgdiplus.so.0\"|" "${MONO_CONFIG:-/etc/mono/config}" \
