@@ -125,6 +125,32 @@ public class OptionsTests : IDisposable
         finally { again.Close(); }
     }
 
+    [Fact]
+    public void TheFirstStartShowsAllFoldersAndTheChoosersNameEveryButton()
+    {
+        var main = new FrmMain(new string[0]);                   // no Main.xml in the settings folder
+        main.Show();
+        Application.DoEvents();
+        try
+        {
+            var currentFolder = Field<TreeView>(main, "trvCurrentFolder");
+            Assert.False(currentFolder.Visible || currentFolder.Enabled);   // trvExplorer is not covered
+            Assert.True(Field<TreeView>(main, "trvExplorer").Visible);
+            foreach (string name in new[] { "tstMain", "tstWork" })
+            {
+                ToolStripItemCollection items = Field<ToolStrip>(main, name).Items;
+                var chooser = (ToolStripSplitButton)items[items.Count - 2];
+                for (int i = 0; i < items.Count - 2; i++)
+                    if (!(items[i] is ToolStripSeparator))
+                    {
+                        Assert.NotEqual("", items[i].ToolTipText);
+                        Assert.Equal(items[i].ToolTipText, chooser.DropDownItems[i].Text);
+                    }
+            }
+        }
+        finally { main.Close(); }
+    }
+
     // the entry of the main toolbar's chooser (wrench) that stands for the given button
     static ToolStripItem Chooser(FrmMain main, string button)
     {
