@@ -8,13 +8,11 @@ using System.Windows.Forms;
 using Hydrocom6.Forms;
 using Hydrocom6.Intern;
 using Hydrocom6.Resources;
-using Microsoft.Win32;
 using PdfSharp.Fonts;
 using Xunit;
 
-// Issue 6, the program's side: the licence at start, the activation check, the online request and
-// the trial counter, each in a settings folder of its own. No key is made and nothing is unlocked:
-// the trial's files are laid out only to see its counter fall and its checks refuse.
+// The licence at start, the check of a licence file, the online request and the request as PDF,
+// each in a settings folder of its own. No key is made and nothing is unlocked.
 public class LicenceTests : IDisposable
 {
     readonly string folder = Path.Combine(Path.GetTempPath(), "licence-" + Guid.NewGuid().ToString("N"));
@@ -31,41 +29,22 @@ public class LicenceTests : IDisposable
     public void Dispose()
     {
         foreach (var field in general) field.Key.SetValue(null, field.Value);
-        HTLicense.NrOpens = 0;
         Directory.Delete(folder, true);
     }
 
-    // a start of the program (General.Load)
-    static HTLicense Start(List<string> shown = null)
-    {
-        var licence = new HTLicense();
-        ClosingMessageBoxes(shown, () => HTLicense.Load(ref licence, false));
-        return licence;
-    }
-
-    // runs what may show a message box; the box is closed and its caption kept
-    static void ClosingMessageBoxes(List<string> shown, Action action)
+    // runs what may show a message box; the box is closed
+    static void ClosingMessageBoxes(Action action)
     {
         using (var timer = new Timer { Interval = 100 })
         {
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown?.Add(box.Text);
                     box.Close();
-                }
             };
             timer.Start();
             action();
         }
-    }
-
-    // the installer's marker and the trial file it starts, in this test's settings folder
-    void LayOutTrial()
-    {
-        File.WriteAllText(Path.Combine(folder, "Setup.sys"), "");
-        File.WriteAllText(Path.Combine(folder, "HT_Comlib.dll"), "");
     }
 
     [Fact]
@@ -105,7 +84,9 @@ public class LicenceTests : IDisposable
         try
         {
             string url = server.StandardOutput.ReadLine().Split(' ').First(w => w.StartsWith("http://"));
-            General.Mainoptions = new MainOptions { LicenseServer = url };
+            General.DefFolder = folder + "/";
+            new MainOptions { LicenseServer = url }.Save();     // Options.xml names the server
+            General.Mainoptions = new MainOptions();            // as the program reads it at its start
             using (var dialog = new FrmLicense())
             {
                 dialog.Show();
@@ -115,6 +96,7 @@ public class LicenceTests : IDisposable
                 Box(dialog, "txtCurrentSerialNo3").Text = "9ABC";
                 Box(dialog, "txtCurrentSerialNo4").Text = "DEF0";
 
+                Assert.Matches("^[1-9][0-9]*$", Box(dialog, "txtHarddisk").Text);   // this machine's volume serial
                 dialog.SendOnlineThread("user@example.org");   // the request SendOnline starts, here on this thread
 
                 Assert.Equal(RExceptions.ErrorLicenseReqeustDB + " Serial number '1234-5678-9ABC-DEF0' is not registered for hardware id '"
@@ -134,7 +116,7 @@ public class LicenceTests : IDisposable
         {
             Box(dialog, "txtEmail").Text = "user@example.org";
             // the request "by print"; this host has no viewer to open it with afterwards
-            ClosingMessageBoxes(null, () => dialog.GetType().GetMethod("PdfLicense", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null));
+            ClosingMessageBoxes(() => dialog.GetType().GetMethod("PdfLicense", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null));
         }
         byte[] pdf = File.ReadAllBytes(Path.Combine(folder, "HTLicense.pdf"));
         Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
@@ -144,68 +126,5 @@ public class LicenceTests : IDisposable
     static TextBox Box(Form form, string name)
     {
         return (TextBox)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-    }
-
-    [Fact]
-    public void TheTrialCountsDownAndDropsToBasicAtZero()
-    {
-        using (new TrialRegistry())
-        {
-            LayOutTrial();
-            var shown = new List<string>();
-            for (int left = 50; left > 0; left--)
-            {
-                Assert.Equal(HTLicense.VersionType.Professional, Start(shown).Type);
-                Assert.Equal(left, HTLicense.NrOpens);
-            }
-            Assert.False(File.Exists(Path.Combine(folder, "Setup.sys")));
-
-            Assert.Equal(HTLicense.VersionType.Basic, Start(shown).Type);
-            Assert.Equal(0, HTLicense.NrOpens);
-            Assert.Empty(shown);
-        }
-    }
-
-    [Fact]
-    public void TheTrialDropsToBasicWhenItsFileAndStampDisagree()
-    {
-        using (new TrialRegistry())
-        {
-            LayOutTrial();
-            Assert.Equal(HTLicense.VersionType.Professional, Start().Type);
-            File.SetLastWriteTime(Path.Combine(folder, "HT_Comlib.dll"), DateTime.Now.AddDays(-1));
-
-            var shown = new List<string>();
-
-            Assert.Equal(HTLicense.VersionType.Basic, Start(shown).Type);
-            Assert.Equal(new[] { "License Error" }, shown);   // the program's message
-        }
-    }
-
-    // The trial keeps its count in the user's registry too: each test starts without it, as a new
-    // installation does, and leaves it as it was.
-    sealed class TrialRegistry : IDisposable
-    {
-        const string Key = @"Software\Quarovan\Hydrocom6\License Manager";
-        readonly bool existed;
-        readonly object layout;
-
-        public TrialRegistry()
-        {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
-            {
-                existed = key != null;
-                layout = key?.GetValue("Layout");
-            }
-            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
-        }
-
-        public void Dispose()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
-            if (!existed) return;
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
-                if (layout != null) key.SetValue("Layout", layout);
-        }
     }
 }

@@ -6,7 +6,7 @@ A small HTTP server on the loopback address. It accepts what Hydrocom6's HttpCli
     POST /<folder>/<file name>?imei=<IMEI>   body = the file's bytes
 and keeps the file as <store>/<IMEI>/<folder>/<file name>, answering 200 "OK <n> bytes".
 Anything else gets 400/404. Point the program at it with the <Server> setting of
-HTTrackUsers.xml in the settings folder (default 127.0.0.1:8095).
+HTTrackUsers.xml in the settings folder: <Server>127.0.0.1:8095</Server>.
 
     python3 stubs/httrack/httrack_server.py [--port 8095] [--store DIR]
 """

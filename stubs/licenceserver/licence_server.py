@@ -12,7 +12,7 @@ The message says why: "E-Mail not found" when the request carries no e-mail addr
 shows its own e-mail error for exactly this text), otherwise that the serial number is not
 registered for this hardware id. Each request is logged on stdout.
 Point the program at it with <LicenseServer> of Options.xml in the definition folder
-(MainOptions.LicenseServer, default http://127.0.0.1:8096/).
+(MainOptions.LicenseServer): <LicenseServer>http://127.0.0.1:8096/</LicenseServer>.
 
     python3 stubs/licenceserver/licence_server.py [--port 8096]
 """

@@ -94,10 +94,9 @@ namespace Hydrocom6.Intern
         private bool invertedAxisOrder = false;
         private bool allowInternetConnection = true;
         /// <summary>
-        /// Base address of the licence request server (FrmLicense's online request); by default
-        /// this machine, where the stand-in of stubs/licenceserver answers.
+        /// Base address of the licence request server (FrmLicense's online request).
         /// </summary>
-        private string licenseServer = "http://127.0.0.1:8096/";
+        private string licenseServer = "https://customer.quarovan.example/";
 
         public bool UnitOnAxis
         {

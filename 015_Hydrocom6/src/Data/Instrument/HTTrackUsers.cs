@@ -71,7 +71,7 @@ namespace Hydrocom6.Data.Instrument
         private List<User> users = new List<User>();
         private string lastUser = "";
         private string lastInstrument = "";
-        private string server = "127.0.0.1:8095";
+        private string server = "www.upload-server.example";
         #endregion
 
         #region Properties
@@ -94,7 +94,7 @@ namespace Hydrocom6.Data.Instrument
         }
 
         /// <summary>
-        /// Address (host:port) of the upload server; by default this machine.
+        /// Address (host:port) of the upload server.
         /// </summary>
         public string Server
         {
