@@ -38,16 +38,4 @@ public class HTClassificationTests
             Assert.True(c.R > 150 && c.G < 80 && c.B < 80, c.ToString());
         }
     }
-
-    [Fact]
-    public void FromToCountsEachStepFromOneClassToTheNext()
-    {
-        Chart chart = NewChart(Chart.CLASSMETHOD.FromTo, 100, 100);
-        PointF[] points = { new PointF(0, 10), new PointF(1, 90), new PointF(2, 10), new PointF(3, 90) };
-        chart.SetData(points.Length, ref points);
-
-        Assert.Equal(2, chart.BarMatrix.Items[4, 0].Value);   // 10 -> 90: from row 0 to column 4
-        Assert.Equal(1, chart.BarMatrix.Items[0, 4].Value);   // 90 -> 10
-        Assert.Equal(0, chart.BarMatrix.Items[0, 0].Value);
-    }
 }

@@ -16,6 +16,10 @@ using Hydrocom6.Resources;
 using HTOnOffDisplay;
 using Xunit;
 
+// The simulated instrument is one per process, so tests that use it share this collection.
+[CollectionDefinition("Simulated instrument", DisableParallelization = true)]
+public class SimulatedInstrumentCollection { }
+
 /// <summary>
 /// The instrument jobs as the user starts them: FrmMain's instrument menu items (Instrument.cs)
 /// and the dialogs they open, answered by the simulated instrument (stubs/instrument) and the
@@ -264,7 +268,7 @@ public class InstrumentJobsTests : IDisposable
         Call(online, "mitStop_Click");
         Pump(300);
         string file = Path.Combine(folder, "Online test.MWF");
-        Call(online, "StartSaving", file, "");                                 // as Save as does after its dialog
+        Call(online, "StartSaving", file, "pump run");                         // as Save as does after its dialog
         online.Close();
 
         ElroVio.MWFWrapper mwf = new ElroVio.MWFWrapper();
@@ -274,6 +278,9 @@ public class InstrumentJobsTests : IDisposable
             Assert.Equal(4, mwf.GetNoChannels());
             Assert.True(mwf.GetNoRecords() > 5);
             Assert.Equal(50000, mwf.GetScanRate());
+            string comment = "";
+            mwf.GetComment(ref comment);
+            Assert.Equal("pump run", comment);
         }
         finally
         {

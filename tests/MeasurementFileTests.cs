@@ -7,8 +7,8 @@ using Hydrocom6.Resources;
 using Xunit;
 using MWFWrapper = ElroVio.MWFWrapper;
 
-// Issue 7, the program's side: open, save, combine and the explorer's header, statistics and
-// search of .MWF measurements, through Hydrocom6.Data.Measurement and MeasurementNode.
+// Open, save, combine and the explorer's header, statistics and search of .MWF measurements,
+// through Hydrocom6.Data.Measurement and MeasurementNode.
 public class MeasurementFileTests : IDisposable
 {
     readonly string folder = Path.Combine(Path.GetTempPath(), "measurementfile-" + Guid.NewGuid().ToString("N"));

@@ -9,7 +9,7 @@ using Hydrocom6.Forms;
 using Hydrocom6.Intern;
 using Xunit;
 
-// Issue 26: options and their reset, language, folders, overwrite mode, log file, the view and the
+// Options and their reset, language, folders, overwrite mode, log file, the view and the
 // toolbar-button chooser kept from one start to the next (Options.xml, General.xml, Main.xml), and
 // deleting a measurement with its .MWI. Each test has a settings folder and a trash of its own.
 public class OptionsTests : IDisposable

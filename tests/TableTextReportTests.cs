@@ -14,7 +14,7 @@ using Hydrocom6.Report;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Xunit;
 
-// Issues 12, 25, 15: the table, text and picture elements of the viewer and the report designer,
+// The table, text and picture elements of the viewer and the report designer,
 // driven from FrmMain's menu handlers with a measurement opened from an .MWF. File dialogs are
 // skipped where the program only passes the chosen name on (the method behind the dialog is
 // called with it); the report's PDF dialog and the table definition dialog are answered.

@@ -13,7 +13,7 @@ using MWFWrapper = ElroVio.MWFWrapper;
 using Xunit;
 using ZedGraph;
 
-// Issues 23, 13, 14: the viewer and its line diagram, driven from FrmMain's menu handlers with a
+// The viewer and its line diagram, driven from FrmMain's menu handlers with a
 // measurement opened from an .MWF (File > Open measurement). The tools' dialogs are answered through their
 // controls; where only a file name passes, the method behind the file dialog is called with it.
 public class ViewerTests : IDisposable
@@ -269,7 +269,7 @@ public class ViewerTests : IDisposable
         Assert.Equal(2, Line.GraphPane.CurveList.Count);
     }
 
-    // Issue 13: the owner-drawn combos of the line and axis dialogs set the curve and the axis.
+    // The owner-drawn combos of the line and axis dialogs set the curve and the axis.
     [Fact]
     public void LineAndAxisPropertiesChosenInTheirDialogsChangeCurveAndAxis()
     {
@@ -303,7 +303,7 @@ public class ViewerTests : IDisposable
         Assert.Empty(answers);
     }
 
-    // Issue 14: the shape curve's area between two formulas in x (sin in degrees).
+    // The shape curve's area between two formulas in x (sin in degrees).
     [Fact]
     public void ShapeCurveIsDrawnAtTheFormulaValuesAndASyntaxErrorIsReported()
     {
@@ -331,6 +331,20 @@ public class ViewerTests : IDisposable
         Assert.Equal(90, shape.Points[5].Y, 4);
         Undo();
         Assert.Empty(Line.GraphPane.GraphObjList.OfType<ZGraphShape>());
+    }
+
+    // The shape curve's formulas as FrmShapeCurve checks them, with x registered: rules the shape
+    // above does not take, and names that are refused.
+    [Fact]
+    public void ShapeCurveFormulasTakeSignBelowPowerFactorialAndDivisionAndRefuseUnknownNames()
+    {
+        var vf = new VariFormel.VariFormel();
+        vf.NeuV(new VariFormel.VariFormel.Variable("x", 3));
+        double result;
+        Assert.True(vf.Neu("-x^2+3!+(x+1)/(x-1)", out result));
+        Assert.Equal(-9 + 6 + 2, result, 9);
+        Assert.False(vf.Neu("foo(x)", out result));
+        Assert.False(vf.Neu("y", out result));
     }
 
     [Fact]
