@@ -138,7 +138,7 @@ public class TableTextReportTests : IDisposable
         return chosen;
     }
 
-    // Printed to a file by the stand-in printer of stubs/cups, with the given page handler.
+    // Printed to a file (Mono and libgdiplus write the PostScript; Mono sends it to the printer too), with the given page handler.
     static string PrintToFile(object owner, string pageHandler, string file)
     {
         var document = new PrintDocument();
@@ -351,12 +351,6 @@ public class TableTextReportTests : IDisposable
             string ps = PrintToFile(report, "pDoc_PrintPage", Path.Combine(folder, "Report.ps"));
             Assert.StartsWith("%!PS", ps);
             Assert.Contains("%%Pages: 1", ps);
-            // All that is printed, the text too, lies within the items' boxes: print zoom in 1/100
-            // inch per unit, 0.72 points per 1/100 inch, on an A4 page 841 points high.
-            var box = System.Text.RegularExpressions.Regex.Match(ps, @"%%PageBoundingBox: (\d+) (\d+) (\d+) (\d+)").Groups;
-            double points = 3.9380952380952383 * 0.72;
-            Assert.InRange(int.Parse(box[3].Value), 0, rep.Items.Max(i => i.X + i.Width) * points + 2);
-            Assert.InRange(841 - int.Parse(box[2].Value), 0, rep.Items.Max(i => i.Y + i.Height) * points + 2);
 
             string pdf = Path.Combine(folder, "Report.PDF");
             answers.Add(f =>

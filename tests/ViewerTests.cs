@@ -355,6 +355,32 @@ public class ViewerTests : IDisposable
         Assert.Empty(messageBoxes);
     }
 
+    // Where the default printer, the cups-pdf queue, writes this user's jobs: the folder Out of
+    // /etc/cups/cups-pdf.conf, where ${HOME} is the job owner's home in /etc/passwd (not $HOME).
+    static string CupsPdfFolder()
+    {
+        string user = Environment.UserName;
+        string home = File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(f => f[0] == user)[5];
+        string pdfs = File.ReadLines("/etc/cups/cups-pdf.conf").Last(l => l.StartsWith("Out ")).Substring(4).Trim();
+        return pdfs.Replace("${HOME}", home).Replace("${USER}", user);
+    }
+
+    // The queue writes each job as a PDF a few seconds after Print returns: the PDFs there once no job is left.
+    static string[] PdfsWhenPrinted(string folder)
+    {
+        for (int i = 0; i < 300 && Run("lpstat", "-o") != ""; i++) System.Threading.Thread.Sleep(100);
+        return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+    }
+
+    static string Run(string program, params string[] args)
+    {
+        var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program,
+            string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true });
+        string output = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return output;
+    }
+
     [Fact]
     public void PdfPrintAndCopyAllHoldTheImageOfTheViewer()
     {
@@ -367,15 +393,14 @@ public class ViewerTests : IDisposable
         var page = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
         Assert.Single(page.Resources.Elements.GetDictionary("/XObject").Elements);
 
-        string spool = Path.Combine(folder, "spool");
-        Environment.SetEnvironmentVariable("HYDROCOM6_PRINT_SPOOL", spool);
+        string cupsPdf = CupsPdfFolder();
+        string[] before = PdfsWhenPrinted(cupsPdf);
         answers.Add(f => f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c }))
             .OfType<Button>().First(b => b.Text == "OK").PerformClick());
         Click("File_Print_Click", "mitFile_Print");
-        Environment.SetEnvironmentVariable("HYDROCOM6_PRINT_SPOOL", null);
-        string ps = File.ReadAllText(Directory.GetFiles(spool).Single());
-        Assert.StartsWith("%!PS", ps);
-        Assert.Contains("/ImageType", ps);                                  // the captured viewer
+        string printed = PdfsWhenPrinted(cupsPdf).Except(before).Single();
+        Assert.Matches(@"Pages:\s+1\n", Run("pdfinfo", printed));
+        Assert.Single(Run("pdfimages", "-list", printed).Split('\n').Skip(2), l => l != "");  // the captured viewer
 
         Click("mitViewer_CopyAll_Click", "mitViewer_CopyAll");
         Assert.True(Clipboard.ContainsImage());

@@ -13,21 +13,8 @@
 #  - WinDir: a folder whose Microsoft.NET/Framework/v2.0.50727 holds the framework assemblies
 #    (links to Mono's own, lib/mono/4.5), counted by the splash screen's AssemblyReflector.
 #  - MONO_IOMAP=all, so that paths written with backslashes find their files.
-#  - GDI+ for printed text (../gdiplus): a copy of Mono's config whose libgdiplus dllmaps point at
-#    the stand-in, through MONO_CONFIG.
 
 export MONO_IOMAP=all
-hydrocom6_out="$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)/out"
-# The CUPS client library stand-in (../cups): one PostScript file printer for Mono's printing.
-export LD_LIBRARY_PATH="$hydrocom6_out/cups${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-# The GDI+ printing stand-in (../gdiplus), where it is built.
-hydrocom6_gdiplus="$hydrocom6_out/gdiplus"
-if [ -f "$hydrocom6_gdiplus/libgdiplus.so.0" ] && [ "${MONO_CONFIG:-}" != "$hydrocom6_gdiplus/mono.config" ] &&
-   [ -f "${MONO_CONFIG:-/etc/mono/config}" ]; then
-  sed "s|target=\"libgdiplus.so.0\"|target=\"$hydrocom6_gdiplus/libgdiplus.so.0\"|" "${MONO_CONFIG:-/etc/mono/config}" \
-    > "$hydrocom6_gdiplus/mono.config.$$" && mv -f "$hydrocom6_gdiplus/mono.config.$$" "$hydrocom6_gdiplus/mono.config"
-  export MONO_CONFIG="$hydrocom6_gdiplus/mono.config"
-fi
 
 hydrocom6_docs=$(xdg-user-dir DOCUMENTS 2>/dev/null || true)
 [ -n "$hydrocom6_docs" ] && [ "$hydrocom6_docs" != "$HOME" ] || hydrocom6_docs=$HOME/Documents
