@@ -932,8 +932,7 @@ public partial class CHTComLib
 			iRet = (Int32)cTcpInt.SeriesToMwf((UInt16)DevIdx, MemIdx, FileName);
 		else
 		{
-			// The file name is copied to a char array with no terminator appended, unlike the
-			// format setters above.
+			// The file name is passed as a zero-terminated char array.
 			_FileName = (FileName + "\0").ToCharArray();
 			unsafe
 			{

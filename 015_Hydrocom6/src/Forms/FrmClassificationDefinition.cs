@@ -288,7 +288,7 @@ namespace Hydrocom6.Forms
 				cobMVS_Calc.Enabled = true;
 			else cobMVS_Calc.Enabled = false;
 
-			// Index 0 is MEAN and 1 is SINGLE_POINTS, matching SaveValues.
+			// Index 0 is Value and 1 is Percent, matching SaveValues.
 			switch (definition.MVSCalculation)
 			{
 				case MVS_CALC.Value:
@@ -329,7 +329,7 @@ namespace Hydrocom6.Forms
             numXNoClass.Value = Convert.ToDecimal(definition.XNumberClass);
             numYNoClass.Value = Convert.ToDecimal(definition.YNumberClass);
 
-			// Index 0 is ABSOLUT and 1 is INTERVALL, matching SaveValues.
+			// Index 0 is Count and 1 is MeanValue, matching SaveValues.
 			switch (definition.ZValueType)
 			{
 				case Z_VALUE_TYPE.Count:

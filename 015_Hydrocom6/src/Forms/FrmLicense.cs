@@ -997,8 +997,7 @@ namespace Hydrocom6.Forms
                         System.IO.MemoryStream memStream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xmlLicense.InnerXml));
                         SylaRix.License license = (SylaRix.License)(dSerializer.Deserialize(memStream));
                         string licenkekey = license.LicenseKey;
-                        // The file system is case-insensitive, so this is the same file whose
-                        // absence marks a Professional trial in LoadValues.
+                        // The same file whose absence marks a Professional trial in LoadValues.
                         string filePath = Hydrocom6.Intern.General.SettingsFolder + "HTLicense.xml";
                         // Any existing licence is deleted first so the new one replaces it.
                         if (File.Exists(filePath)) File.Delete(filePath);
