@@ -1377,9 +1377,6 @@ namespace Hydrocom6.Forms
 		{
 			// Every control needs Error, IconAlignment, IconPadding and ToolTip entries. A missing
 			// alignment or padding entry makes the cast throw.
-			// Mono's ErrorProvider puts its icon window into the control's parent, which a
-			// TabControl refuses for anything but a TabPage; a tab page carries no extenders.
-			if (control is TabPage) return;
 			this.errClassification.SetError(control, resources.GetString(name + ".Error"));
 			this.errClassification.SetIconAlignment(control, (ErrorIconAlignment)resources.GetObject(name + ".IconAlignment"));
 			this.errClassification.SetIconPadding(control, (int)resources.GetObject(name + ".IconPadding"));
@@ -1565,7 +1562,7 @@ namespace Hydrocom6.Forms
 			this.tabMethods.Controls.Add(this.panMethods);
 			this.tabMethods.Font = null;
 			this.tabMethods.Name = "tabMethods";
-			this.SetLocalizedExtenders(resources, this.tabMethods, "tabMethods");
+			this.totClassification.SetToolTip(this.tabMethods, resources.GetString("tabMethods.ToolTip"));
 			this.tabMethods.UseVisualStyleBackColor = true;
 			// 
 			// panMethods
@@ -1987,7 +1984,7 @@ namespace Hydrocom6.Forms
 			this.tabCoordinate.Controls.Add(this.panCoordinates);
 			this.tabCoordinate.Font = null;
 			this.tabCoordinate.Name = "tabCoordinate";
-			this.SetLocalizedExtenders(resources, this.tabCoordinate, "tabCoordinate");
+			this.totClassification.SetToolTip(this.tabCoordinate, resources.GetString("tabCoordinate.ToolTip"));
 			this.tabCoordinate.UseVisualStyleBackColor = true;
 			// 
 			// panCoordinates
@@ -2156,7 +2153,7 @@ namespace Hydrocom6.Forms
 			this.tabBar.Controls.Add(this.panBar);
 			this.tabBar.Font = null;
 			this.tabBar.Name = "tabBar";
-			this.SetLocalizedExtenders(resources, this.tabBar, "tabBar");
+			this.totClassification.SetToolTip(this.tabBar, resources.GetString("tabBar.ToolTip"));
 			this.tabBar.UseVisualStyleBackColor = true;
 			// 
 			// panBar

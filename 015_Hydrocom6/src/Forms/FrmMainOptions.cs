@@ -509,11 +509,6 @@ namespace Hydrocom6.Forms
             tabGeneral.BackColor = Color.Transparent;
             tabGeneral.Controls.Add(panColors);
             resources.ApplyResources(tabGeneral, "tabGeneral");
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // errOption.SetError(tabGeneral, resources.GetString("tabGeneral.Error"));
-            // errOption.SetIconAlignment(tabGeneral, (ErrorIconAlignment)(resources.GetObject("tabGeneral.IconAlignment")));
-            // errOption.SetIconPadding(tabGeneral, ((int)(resources.GetObject("tabGeneral.IconPadding"))));
             tabGeneral.Name = "tabGeneral";
             totGeneral.SetToolTip(tabGeneral, resources.GetString("tabGeneral.ToolTip"));
             tabGeneral.UseVisualStyleBackColor = true;
@@ -620,11 +615,6 @@ namespace Hydrocom6.Forms
             tabPrintoptions.BackColor = Color.Transparent;
             tabPrintoptions.Controls.Add(panPrint);
             resources.ApplyResources(tabPrintoptions, "tabPrintoptions");
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // errOption.SetError(tabPrintoptions, resources.GetString("tabPrintoptions.Error"));
-            // errOption.SetIconAlignment(tabPrintoptions, (ErrorIconAlignment)(resources.GetObject("tabPrintoptions.IconAlignment")));
-            // errOption.SetIconPadding(tabPrintoptions, ((int)(resources.GetObject("tabPrintoptions.IconPadding"))));
             tabPrintoptions.Name = "tabPrintoptions";
             totGeneral.SetToolTip(tabPrintoptions, resources.GetString("tabPrintoptions.ToolTip"));
             tabPrintoptions.UseVisualStyleBackColor = true;
@@ -881,11 +871,6 @@ namespace Hydrocom6.Forms
             tabLinediagram.BackColor = Color.Transparent;
             tabLinediagram.Controls.Add(panLine);
             resources.ApplyResources(tabLinediagram, "tabLinediagram");
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // errOption.SetError(tabLinediagram, resources.GetString("tabLinediagram.Error"));
-            // errOption.SetIconAlignment(tabLinediagram, (ErrorIconAlignment)(resources.GetObject("tabLinediagram.IconAlignment")));
-            // errOption.SetIconPadding(tabLinediagram, ((int)(resources.GetObject("tabLinediagram.IconPadding"))));
             tabLinediagram.Name = "tabLinediagram";
             totGeneral.SetToolTip(tabLinediagram, resources.GetString("tabLinediagram.ToolTip"));
             tabLinediagram.UseVisualStyleBackColor = true;
@@ -1282,11 +1267,6 @@ namespace Hydrocom6.Forms
             tabTable.Controls.Add(grpColor);
             tabTable.Controls.Add(grpTable);
             resources.ApplyResources(tabTable, "tabTable");
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // errOption.SetError(tabTable, resources.GetString("tabTable.Error"));
-            // errOption.SetIconAlignment(tabTable, (ErrorIconAlignment)(resources.GetObject("tabTable.IconAlignment")));
-            // errOption.SetIconPadding(tabTable, ((int)(resources.GetObject("tabTable.IconPadding"))));
             tabTable.Name = "tabTable";
             totGeneral.SetToolTip(tabTable, resources.GetString("tabTable.ToolTip"));
             // 
@@ -1387,11 +1367,6 @@ namespace Hydrocom6.Forms
             tabPerformance.BackColor = SystemColors.Control;
             tabPerformance.Controls.Add(grpleft);
             resources.ApplyResources(tabPerformance, "tabPerformance");
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // errOption.SetError(tabPerformance, resources.GetString("tabPerformance.Error"));
-            // errOption.SetIconAlignment(tabPerformance, (ErrorIconAlignment)(resources.GetObject("tabPerformance.IconAlignment")));
-            // errOption.SetIconPadding(tabPerformance, ((int)(resources.GetObject("tabPerformance.IconPadding"))));
             tabPerformance.Name = "tabPerformance";
             totGeneral.SetToolTip(tabPerformance, resources.GetString("tabPerformance.ToolTip"));
             // 

@@ -140,12 +140,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
             this.tabGeneral.BackgroundImage = null;
             this.tabGeneral.Controls.Add(this.grpLayout);
             this.tabGeneral.Controls.Add(this.grpCaption);
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // this.errGeneral.SetError(this.tabGeneral, resources.GetString("tabGeneral.Error"));
             this.tabGeneral.Font = null;
-            // this.errGeneral.SetIconAlignment(this.tabGeneral, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabGeneral.IconAlignment"))));
-            // this.errGeneral.SetIconPadding(this.tabGeneral, ((int)(resources.GetObject("tabGeneral.IconPadding"))));
             this.tabGeneral.Name = "tabGeneral";
             this.totGeneral.SetToolTip(this.tabGeneral, resources.GetString("tabGeneral.ToolTip"));
             this.tabGeneral.UseVisualStyleBackColor = true;
@@ -937,12 +932,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
             this.tabElements.BackColor = System.Drawing.Color.Transparent;
             this.tabElements.BackgroundImage = null;
             this.tabElements.Controls.Add(this.livElements);
-            // Mono: an ErrorProvider puts its icon window into the control's parent, which a TabControl
-            // refuses for anything but a TabPage; a tab page carries no error icon.
-            // this.errGeneral.SetError(this.tabElements, resources.GetString("tabElements.Error"));
             this.tabElements.Font = null;
-            // this.errGeneral.SetIconAlignment(this.tabElements, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabElements.IconAlignment"))));
-            // this.errGeneral.SetIconPadding(this.tabElements, ((int)(resources.GetObject("tabElements.IconPadding"))));
             this.tabElements.Name = "tabElements";
             this.totGeneral.SetToolTip(this.tabElements, resources.GetString("tabElements.ToolTip"));
             this.tabElements.UseVisualStyleBackColor = true;
