@@ -282,6 +282,45 @@ public class InstrumentJobsTests : IDisposable
     }
 
     [Fact]
+    public void OnlineChannelsKeepTheInstrumentsChannelNamesOnScreenAndInTheMwf()
+    {
+        Click("mitConnect");
+        Click("mitOnlineMode");
+        FrmOnlineConfig config = Open<FrmOnlineConfig>();
+        DataGridView grid = Get<DataGridView>(config, "dgvChannels");
+        grid.Rows[0].Cells[0].Value = grid.Rows[1].Cells[0].Value = true;          // P1 and P2, both variable p
+        Get<CheckBox>(config, "chkStopManual").Checked = true;
+        Get<NumericUpDown>(config, "numScanrate").Value = 50;
+        Call(config, "butStart_Click");
+
+        FrmOnline online = Open<FrmOnline>();
+        ZedGraph.GraphPane pane = Get<ZedGraph.ZedGraphControl>(online, "zg").GraphPane;
+        Assert.Equal(new[] { "P1", "P2" }, pane.YAxisList.Select(a => a.Title.Text));
+        Assert.Equal(new[] { "P1 (bar)", "P2 (bar)" }, pane.CurveList.Select(c => c.Label.Text));
+        Call(online, "mitStart_Click");
+        Pump(500);
+        Call(online, "mitStop_Click");
+        Pump(300);
+        string file = Path.Combine(folder, "Names.MWF");
+        Call(online, "StartSaving", file, "");
+        online.Close();
+
+        ElroVio.MWFWrapper mwf = new ElroVio.MWFWrapper();
+        Assert.Equal(0, mwf.OpenRead(file));
+        try
+        {
+            string first = "", second = "";
+            mwf.GetChannelName(ref first, 0);
+            mwf.GetChannelName(ref second, 1);
+            Assert.Equal(new[] { "P1", "P2" }, new[] { first, second });
+        }
+        finally
+        {
+            mwf.CloseRead();
+        }
+    }
+
+    [Fact]
     public void DisplaySettingsDialogsChangeTheirDisplayAndLeaveTheOnlineWindowUsable()
     {
         var digital = new Digitalmeter();

@@ -383,7 +383,7 @@ namespace Hydrocom6.Forms.Instruments
 
 		/// <summary>
 		/// OnlineParameter.Load reads Default.onl; what the file does not hold (the instrument,
-		/// the scan rate in ms, units, channel masks and signals) is added here.
+		/// the scan rate in ms, channel names, units, channel masks and signals) is added here.
 		/// </summary>
 		internal OnlineParameter BuildParameter()
 		{
@@ -411,6 +411,7 @@ namespace Hydrocom6.Forms.Instruments
 				{
 					Channel deviceChannel = deviceChannels[k];
 					next = k + 1;
+					channel.Description = comLib.GetOnlineChannelName(instrument.DeviceIndex, (short)k);
 					channel.Unit = deviceChannel.Unit;
 					channel.ChannelMask = deviceChannel.ChannelMask;
 					channel.Signal = deviceChannel.Signal;
