@@ -101,6 +101,12 @@ namespace Hydrocom6.Resources {
             }
         }
         
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
         internal static string CancelLoading {
             get {
                 return ResourceManager.GetString("CancelLoading", resourceCulture);
@@ -128,6 +134,12 @@ namespace Hydrocom6.Resources {
         internal static string ClipboardReady {
             get {
                 return ResourceManager.GetString("ClipboardReady", resourceCulture);
+            }
+        }
+        
+        internal static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
             }
         }
         

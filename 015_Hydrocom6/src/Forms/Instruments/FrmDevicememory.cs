@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -16,7 +15,7 @@ namespace Hydrocom6.Forms.Instruments
 	/// chosen ones into .MWF files of a folder. CHTComLib writes the files itself (SeriesToMwf);
 	/// the transfer runs in a thread while a timer reports its progress (SeriesToMwfStatus).
 	/// </summary>
-	internal class FrmDevicememory : System.Windows.Forms.Form
+	internal partial class FrmDevicememory : System.Windows.Forms.Form
 	{
 		#region Event
 		internal event Data.Measurement.ProgressHandler OnProgressChanged;
@@ -39,24 +38,6 @@ namespace Hydrocom6.Forms.Instruments
 		private volatile bool cancelled = false;
 		private bool oneElement = false;
 		private string folder = "";
-
-		private IContainer components = null;
-		private ListView livSeries;
-		private ColumnHeader colNo;
-		private ColumnHeader colName;
-		private ColumnHeader colDate;
-		private ColumnHeader colRecords;
-		private ColumnHeader colChannels;
-		private ColumnHeader colScanrate;
-		private Label labFolder;
-		private TextBox txtFolder;
-		private Button butFolder;
-		private CheckBox chkDeleteAfterTransfer;
-		private Button butRead;
-		private Button butReadAll;
-		private Button butCancel;
-		private Label labMessages;
-		private System.Windows.Forms.Timer timTransfer;
 		#endregion
 
 		#region Constructor
@@ -279,164 +260,7 @@ namespace Hydrocom6.Forms.Instruments
 		{
 			livSeries.Enabled = txtFolder.Enabled = butFolder.Enabled = chkDeleteAfterTransfer.Enabled = enable;
 			butRead.Enabled = butReadAll.Enabled = enable && livSeries.Items.Count > 0;
-			butCancel.Text = enable ? "Close" : "Cancel";
-		}
-		#endregion
-
-		#region Designer
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null) components.Dispose();
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-			this.livSeries = new System.Windows.Forms.ListView();
-			this.colNo = new System.Windows.Forms.ColumnHeader();
-			this.colName = new System.Windows.Forms.ColumnHeader();
-			this.colDate = new System.Windows.Forms.ColumnHeader();
-			this.colRecords = new System.Windows.Forms.ColumnHeader();
-			this.colChannels = new System.Windows.Forms.ColumnHeader();
-			this.colScanrate = new System.Windows.Forms.ColumnHeader();
-			this.labFolder = new System.Windows.Forms.Label();
-			this.txtFolder = new System.Windows.Forms.TextBox();
-			this.butFolder = new System.Windows.Forms.Button();
-			this.chkDeleteAfterTransfer = new System.Windows.Forms.CheckBox();
-			this.butRead = new System.Windows.Forms.Button();
-			this.butReadAll = new System.Windows.Forms.Button();
-			this.butCancel = new System.Windows.Forms.Button();
-			this.labMessages = new System.Windows.Forms.Label();
-			this.timTransfer = new System.Windows.Forms.Timer(this.components);
-			this.SuspendLayout();
-			// 
-			// livSeries
-			// 
-			this.livSeries.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.livSeries.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.colNo, this.colName, this.colDate, this.colRecords, this.colChannels, this.colScanrate });
-			this.livSeries.FullRowSelect = true;
-			this.livSeries.HideSelection = false;
-			this.livSeries.Location = new System.Drawing.Point(12, 12);
-			this.livSeries.Name = "livSeries";
-			this.livSeries.Size = new System.Drawing.Size(576, 230);
-			this.livSeries.TabIndex = 0;
-			this.livSeries.View = System.Windows.Forms.View.Details;
-			this.colNo.Text = "No.";
-			this.colNo.Width = 40;
-			this.colName.Text = "Name";
-			this.colName.Width = 150;
-			this.colDate.Text = "Date";
-			this.colDate.Width = 120;
-			this.colRecords.Text = "Records";
-			this.colRecords.Width = 80;
-			this.colChannels.Text = "Channels";
-			this.colChannels.Width = 70;
-			this.colScanrate.Text = "Scan rate";
-			this.colScanrate.Width = 90;
-			// 
-			// labFolder
-			// 
-			this.labFolder.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.labFolder.Location = new System.Drawing.Point(12, 255);
-			this.labFolder.Name = "labFolder";
-			this.labFolder.Size = new System.Drawing.Size(90, 20);
-			this.labFolder.Text = "Target folder";
-			// 
-			// txtFolder
-			// 
-			this.txtFolder.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.txtFolder.Location = new System.Drawing.Point(105, 252);
-			this.txtFolder.Name = "txtFolder";
-			this.txtFolder.Size = new System.Drawing.Size(443, 20);
-			this.txtFolder.TabIndex = 1;
-			// 
-			// butFolder
-			// 
-			this.butFolder.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.butFolder.Location = new System.Drawing.Point(554, 250);
-			this.butFolder.Name = "butFolder";
-			this.butFolder.Size = new System.Drawing.Size(34, 23);
-			this.butFolder.TabIndex = 2;
-			this.butFolder.Text = "...";
-			this.butFolder.UseVisualStyleBackColor = true;
-			this.butFolder.Click += new System.EventHandler(this.butFolder_Click);
-			// 
-			// chkDeleteAfterTransfer
-			// 
-			this.chkDeleteAfterTransfer.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.chkDeleteAfterTransfer.Location = new System.Drawing.Point(12, 282);
-			this.chkDeleteAfterTransfer.Name = "chkDeleteAfterTransfer";
-			this.chkDeleteAfterTransfer.Size = new System.Drawing.Size(400, 20);
-			this.chkDeleteAfterTransfer.TabIndex = 3;
-			this.chkDeleteAfterTransfer.Text = "Delete the series in the instrument after the transfer";
-			this.chkDeleteAfterTransfer.CheckedChanged += new System.EventHandler(this.chkDeleteAfterTransfer_CheckedChanged);
-			// 
-			// labMessages
-			// 
-			this.labMessages.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.labMessages.Location = new System.Drawing.Point(12, 310);
-			this.labMessages.Name = "labMessages";
-			this.labMessages.Size = new System.Drawing.Size(576, 20);
-			// 
-			// butRead
-			// 
-			this.butRead.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.butRead.Location = new System.Drawing.Point(248, 340);
-			this.butRead.Name = "butRead";
-			this.butRead.Size = new System.Drawing.Size(110, 25);
-			this.butRead.TabIndex = 4;
-			this.butRead.Text = "Read selected";
-			this.butRead.UseVisualStyleBackColor = true;
-			this.butRead.Click += new System.EventHandler(this.butRead_Click);
-			// 
-			// butReadAll
-			// 
-			this.butReadAll.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.butReadAll.Location = new System.Drawing.Point(363, 340);
-			this.butReadAll.Name = "butReadAll";
-			this.butReadAll.Size = new System.Drawing.Size(110, 25);
-			this.butReadAll.TabIndex = 5;
-			this.butReadAll.Text = "Read all";
-			this.butReadAll.UseVisualStyleBackColor = true;
-			this.butReadAll.Click += new System.EventHandler(this.butReadAll_Click);
-			// 
-			// butCancel
-			// 
-			this.butCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.butCancel.Location = new System.Drawing.Point(478, 340);
-			this.butCancel.Name = "butCancel";
-			this.butCancel.Size = new System.Drawing.Size(110, 25);
-			this.butCancel.TabIndex = 6;
-			this.butCancel.Text = "Close";
-			this.butCancel.UseVisualStyleBackColor = true;
-			this.butCancel.Click += new System.EventHandler(this.butCancel_Click);
-			// 
-			// timTransfer
-			// 
-			this.timTransfer.Interval = 200;
-			this.timTransfer.Tick += new System.EventHandler(this.timTransfer_Tick);
-			// 
-			// FrmDevicememory
-			// 
-			this.ClientSize = new System.Drawing.Size(600, 377);
-			this.Controls.Add(this.livSeries);
-			this.Controls.Add(this.labFolder);
-			this.Controls.Add(this.txtFolder);
-			this.Controls.Add(this.butFolder);
-			this.Controls.Add(this.chkDeleteAfterTransfer);
-			this.Controls.Add(this.labMessages);
-			this.Controls.Add(this.butRead);
-			this.Controls.Add(this.butReadAll);
-			this.Controls.Add(this.butCancel);
-			this.MinimumSize = new System.Drawing.Size(480, 300);
-			this.Name = "FrmDevicememory";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Read memory";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDevicememory_FormClosing);
-			this.Load += new System.EventHandler(this.FrmDevicememory_Load);
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			butCancel.Text = enable ? RMain.Close : RMain.Cancel;
 		}
 		#endregion
 	}
