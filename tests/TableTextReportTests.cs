@@ -376,4 +376,41 @@ public class TableTextReportTests : IDisposable
             report.Close();
         }
     }
+
+    // The report's table item shows the rows that fit its box at the table's font, whatever the
+    // designer's zoom: a box of 170 x 60 mm holds the title, the two heading lines, the rule
+    // under them and all 6 rows.
+    [Fact]
+    public void ReportTableItemShowsTheRowsThatFitItsBox()
+    {
+        TableWithMeasurement();
+        Invoke(main, "mitReport_Click", main, EventArgs.Empty);
+        FrmHTReport report = Application.OpenForms.OfType<FrmHTReport>().Single();
+        try
+        {
+            var rep = Field<Hydrocom6.Report.Report>(report, "rep");
+            Field<ToolStripMenuItem>(report, "mitObjects_Table").DropDownItems[0].PerformClick();
+            rep.SelectedItem.HoldAspectratio = false;
+            rep.SelectedItem.Width = 170;
+            rep.SelectedItem.Height = 60;
+            Field<Panel>(report, "panReport").Refresh();
+            Pump();
+            // The text lines of the drawn table: bands of pixel rows with ink, blank rows between.
+            var image = (Bitmap)rep.SelectedItem.Image;
+            int lines = 0;
+            bool ink = false;
+            for (int y = 0; y < image.Height; y++)
+            {
+                bool row = Enumerable.Range(0, image.Width).Any(x => image.GetPixel(x, y).GetBrightness() < 0.5f);
+                if (row && !ink) lines++;
+                ink = row;
+            }
+            Assert.Equal(1 + 2 + 1 + 6, lines);
+        }
+        finally
+        {
+            Field<Hydrocom6.Report.Report>(report, "rep").Items.Clear();
+            report.Close();
+        }
+    }
 }

@@ -177,6 +177,23 @@ public class ViewerTests : IDisposable
         Assert.Equal(new[] { 0.0, 100.0 }, new[] { Line.GraphPane.YAxis.Scale.Min, Line.GraphPane.YAxis.Scale.Max });
     }
 
+    // Zoom undo (and Original, the same call) takes back a rubber-box zoom from the pane's zoom stack.
+    [Fact]
+    public void ZoomUndoTakesBackARubberBoxZoom()
+    {
+        RectangleF chart = Line.GraphPane.Chart.Rect;
+        Click("v_ZoomFunction_Click");
+        Invoke(Line, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)(chart.Left + chart.Width / 4), (int)(chart.Top + 10), 0));
+        Invoke(Line, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (int)(chart.Left + chart.Width / 2), (int)(chart.Top + chart.Height / 2), 0));
+        Invoke(Line, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)(chart.Left + chart.Width / 2), (int)(chart.Top + chart.Height / 2), 0));
+        Assert.InRange(Line.GraphPane.XAxis.Scale.Max, 0.009, 0.011);
+
+        Click("v_ZoomUndo_Click", "mitLine_ZoomUndo");
+        Assert.Equal(0, Line.GraphPane.XAxis.Scale.Min, 9);
+        Assert.Equal(0.0199, Line.GraphPane.XAxis.Scale.Max, 6);
+        Assert.Equal(new[] { 0.0, 100.0 }, new[] { Line.GraphPane.YAxis.Scale.Min, Line.GraphPane.YAxis.Scale.Max });
+    }
+
     [Fact]
     public void ElementsAreAddedReplacedAndUndoneAndALayoutIsSavedAndChosen()
     {
@@ -383,5 +400,44 @@ public class ViewerTests : IDisposable
         Assert.Equal(Viewer.BasePanel.Size, image.Size);
         Assert.True(Enumerable.Range(0, image.Height / 4).Select(y => image.GetPixel(image.Width / 2, y * 4)).Distinct().Count() > 3);
         Assert.Empty(messageBoxes);
+    }
+
+    // Basic takes the sub-menus from its disabled items only: Table keeps Top, Bottom, Left and Right.
+    [Fact]
+    public void BasicKeepsThePositionsOfTheTable()
+    {
+        Assert.Equal(4, Field<ToolStripMenuItem>(main, "mitViewer_Table").DropDownItems.Count);
+        Assert.False(Field<ToolStripMenuItem>(main, "mitViewer_TableConfiguration").HasDropDownItems);
+    }
+
+    // The shared positions drop-down opened from the Table button adds a table.
+    [Fact]
+    public void PositionFromTheTableDropDownAddsATable()
+    {
+        Field<ToolStripSplitButton>(main, "tbuViewerTable").ShowDropDown();
+        Pump();
+        Field<ToolStripMenuItem>(main, "mitPositions_Bottom").PerformClick();
+        Pump();
+        Assert.Equal("[Horizontal ViewerLine | ViewerTable]", Tree());
+    }
+
+    // Leaving the loupe puts the enlarged element back into its own panel, with the focus.
+    [Fact]
+    public void LeavingTheLoupeGivesBackTheLayout()
+    {
+        Click("Viewer_DropDownOpened", "mitViewer_Table");
+        Click("Positions_Click", "mitPositions_Bottom");
+        Viewer.ControlList[0].Select();                                     // the line clicked
+        Pump();
+        Assert.Same(Viewer.ControlList[0], Viewer.CurControl);
+        var loupe = Field<ToolStripMenuItem>(main, "mitViewer_Loupe");
+        loupe.PerformClick();
+        Pump();
+        loupe.PerformClick();
+        Pump();
+        Assert.Equal("[Horizontal ViewerLine | ViewerTable]", Tree());
+        Viewer.ControlList[1].Select();                                     // and the table can be chosen again
+        Pump();
+        Assert.Same(Viewer.ControlList[1], Viewer.CurControl);
     }
 }

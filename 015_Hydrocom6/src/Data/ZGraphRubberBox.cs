@@ -40,7 +40,9 @@ namespace Hydrocom6.Data
 
         /// <summary>
         /// Sets the X axis and all Y and Y2 axes to the range the box covers on screen. A box
-        /// without width or height (a click without dragging) does not zoom.
+        /// without width or height (a click without dragging) does not zoom. The scales before
+        /// the zoom go onto the pane's zoom stack, as ZedGraph's own zoom does, for zoom undo
+        /// and Original.
         /// </summary>
         internal void ZoomIn(ZedGraphControl zgc)
         {
@@ -54,6 +56,7 @@ namespace Hydrocom6.Data
             double[] yMin, yMax, y2Min, y2Max;
             gPane.ReverseTransform(new PointF(left, bottom), out xMin, out x2, out yMin, out y2Min);
             gPane.ReverseTransform(new PointF(right, top), out xMax, out x2, out yMax, out y2Max);
+            gPane.ZoomStack.Push(gPane, ZoomState.StateType.Zoom);
             gPane.XAxis.Scale.Min = xMin;
             gPane.XAxis.Scale.Max = xMax;
             for (int i = 0; i < gPane.YAxisList.Count; i++)

@@ -428,6 +428,7 @@ namespace Hydrocom6.Forms
         public FrmMain(string[] args)
 		{
 			InitializeComponent();
+			Viewer_SetPositionsOwner();
 			mitExtras_UseLogfile.Checked = General.WriteLog;
             if (General.WriteLog)
             {

@@ -467,6 +467,25 @@ namespace Hydrocom6.Forms
 		}
 
 		/// <summary>
+		/// Under Mono ShowDropDown leaves a drop-down's OwnerItem as it is, and DropDownOpened comes
+		/// from that owner. The items sharing conPositions make themselves its owner as they open it,
+		/// as Windows does, so Viewer_DropDownOpened gets the item the user opened.
+		/// </summary>
+		private void Viewer_SetPositionsOwner()
+		{
+			foreach (ToolStripDropDownItem item in new ToolStripDropDownItem[] { mitViewer_Line, mitViewer_LineConfig,
+				mitViewer_Table, mitViewer_TableConfiguration, mitViewer_Text, mitViewer_Picture, mitViewer_Histogram,
+				mitViewer_Classification, tbuViewerLinediagram, tbuViewerLineconfig, tbuViewerTable, tbuViewerTableconfig,
+				tbuViewerText, tbuViewerPicture, tbuViewerHistogram, tbuViewerClassification })
+				item.DropDownOpening += new System.EventHandler(this.Viewer_DropDownOpening);
+		}
+		private void Viewer_DropDownOpening(object sender, System.EventArgs e)
+		{
+			ToolStripDropDownItem mit = (ToolStripDropDownItem)sender;
+			mit.DropDown.OwnerItem = mit;
+		}
+
+		/// <summary>
 		/// Replaces the current element with a new element of the clicked type. If the current
 		/// control already has that type, the method returns and nothing changes.
 		/// </summary>
@@ -677,11 +696,12 @@ namespace Hydrocom6.Forms
 					tbuViewerLayout.Enabled = mitViewer_Layout.Enabled = false;
 
 					// Removing the drop-downs stops disabled Basic items from still opening their
-					// sub-menus.
-					mitViewer_LineConfig.DropDownItems.Clear();
-					mitViewer_TableConfiguration.DropDownItems.Clear();
-					mitViewer_Histogram.DropDownItems.Clear();
-					mitViewer_Layout.DropDownItems.Clear();
+					// sub-menus. Each gets an empty drop-down of its own in place of the shared
+					// conPositions (Mono's DropDown setter throws on null).
+					mitViewer_LineConfig.DropDown = new ToolStripDropDownMenu();
+					mitViewer_TableConfiguration.DropDown = new ToolStripDropDownMenu();
+					mitViewer_Histogram.DropDown = new ToolStripDropDownMenu();
+					mitViewer_Layout.DropDown = new ToolStripDropDownMenu();
 
 					tbuViewerClassification.Enabled = mitViewer_Classification.Enabled = false;
 					tbuViewerPicture.Enabled = mitViewer_Picture.Enabled = false;

@@ -99,8 +99,11 @@ namespace Hydrocom6.Intern
                 if (value != loup)
                 {
                     // Re-parenting controls while entering or leaving the loupe raises splitter
-                    // and focus events. Blocking undo here keeps those moves out of the history.
+                    // and focus events. Blocking undo here keeps those moves out of the history,
+                    // and SetFocus false keeps the element that takes the focus when curControl
+                    // leaves its panel from becoming curControl.
                     doSaveForUndo = false;
+                    SetFocus = false;
                     loup = value;
                     if (loup)
                     {
@@ -126,16 +129,18 @@ namespace Hydrocom6.Intern
                     }
                     else
                     {
-                        // Restores the element to the panel it came from. This relies on the
-                        // layout not having changed while the loupe was active.
+                        // Restores the element to the panel it came from, with the focus. This
+                        // relies on the layout not having changed while the loupe was active.
                         currentPanel.Controls.Add(curControl);
                         curControl.Enabled = true;
+                        curControl.Select();
                         if (explorerVisible)
                             scMain.Panel1Collapsed = false;
                         scMain.Panel2.Controls.Remove(loupPanel);
                         SendPanelsCountEvent();
                     }
                     doSaveForUndo = true;
+                    SetFocus = true;
                 }
             }
         }

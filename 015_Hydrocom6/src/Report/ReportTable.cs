@@ -60,15 +60,17 @@ namespace Hydrocom6.Report
       }
 
     /// <summary>
-    /// Draws the viewer table into a new bitmap of the area's size.
+    /// Draws the viewer table into a new bitmap of the item's size (millimetres) at 1/100 inch a
+    /// pixel, the scale of the printed page: at the table's font, the box shows the same rows on
+    /// screen, in the PDF and on paper. Draw and DrawPdf scale the bitmap into the area.
     /// </summary>
     private void Render()
       {
       if (Area.Width <= 0 || Area.Height <= 0) return;
-      Bitmap bmp = new Bitmap(Area.Width, Area.Height);
+      Rectangle r2 = new Rectangle(0, 0, (int)(Width * 100 / 25.4), (int)(Height * 100 / 25.4));
+      Bitmap bmp = new Bitmap(r2.Width, r2.Height);
       Graphics g2 = Graphics.FromImage(bmp);
       g2.Clear(BackgroundColor);
-      Rectangle r2 = new Rectangle(0, 0, Area.Width, Area.Height);
       viewertable.DrawTable(new PrintPageEventArgs(g2, r2, r2, new PageSettings()));
       g2.Dispose();
       Image = bmp;
