@@ -165,6 +165,18 @@ public class PatrickTests : IDisposable
     }
 
     [Fact]
+    public void HistoryCountIsTakenFromTheHistoryAnswerWhileAnotherFrameArrives()
+    {
+        PatrickCANDevice device = new PatrickCANDevice(CanCSharp.Baudrate.CAN_BAUDRATE_250K);
+        // the flow answer (81 ml/min), received on the CAN thread while the count answer is handled
+        typeof(PatrickCANDevice).GetField("canFrame", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(device, new Busframes.CANFrame(0x585, new byte[] { 0x4B, 0x05, 0x20, 0x00, 81, 0, 0, 0 }));
+        Busframes.CANFrame count = new Busframes.CANFrame(0x585, new byte[] { 0x43, 0x00, 0x21, 0x02, 2, 0, 0, 0 });
+        typeof(PatrickCANDevice).GetMethod("CheckHistorie", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(device, new object[] { count });
+        Assert.Equal(2, device.NoHistoryData);
+    }
+
+    [Fact]
     public void UsbConnectWithoutAdapterAndInstrumentSaysNoInstrument()
     {
         instrument = NewInstrument();

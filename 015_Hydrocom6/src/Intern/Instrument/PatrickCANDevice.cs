@@ -995,7 +995,7 @@ namespace Hydrocom6.Intern.Instrument
             if (historyFrame.Data[1] == 0 && historyFrame.Data[2] == 0x21 && historyFrame.Data[3] == 2)
 			{
 				rData = new byte[4];
-				Array.Copy(canFrame.Data, 4, rData, 0, 4);
+				Array.Copy(historyFrame.Data, 4, rData, 0, 4);
 				noHistoryData = BitConverter.ToInt32(rData, 0);
 				HTErrorHandler.Writeln("No of history received : " + noHistoryData);
 			}
