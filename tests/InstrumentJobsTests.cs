@@ -218,6 +218,34 @@ public class InstrumentJobsTests : IDisposable
     }
 
     [Fact]
+    public void DeviceListShownModallyClosesWithOkAndCancelAndGivesTheMainWindowBack()
+    {
+        main.Show();
+        Click("mitConnect");
+        MethodInfo isEnabled = Type.GetType("System.Windows.Forms.XplatUI, System.Windows.Forms").GetMethod("IsEnabled", Any);
+        foreach (string button in new[] { "butOK", "butCancel" })
+        {
+            bool usable = false, closed = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                // the constructor's scan comes first, then ShowDialog runs the list modally
+                FrmDevicelist list = Application.OpenForms.OfType<FrmDevicelist>().SingleOrDefault();
+                if (list == null || !list.Modal || !list.Visible) return;
+                timer.Stop();
+                usable = list.Enabled && (bool)isEnabled.Invoke(null, new object[] { list.Handle });
+                Get<Button>(list, button).PerformClick();
+                closed = list.IsDisposed;
+                if (!closed) list.Dispose();
+            };
+            timer.Start();
+            Call(instrument, "DeviceList");                                     // as the Device list item does, behind its licence check
+            Assert.True(usable && closed, button);
+            Assert.True(main.Enabled && (bool)isEnabled.Invoke(null, new object[] { main.Handle }), button);
+        }
+    }
+
+    [Fact]
     public void OnlineModeShowsLiveValuesRaisesTheAlarmAndSavesAnMwf()
     {
         Click("mitConnect");

@@ -40,6 +40,9 @@ namespace Hydrocom6.Forms.Instruments
             labStatus.Text = "";
             timLoader.Enabled = false;
             livDevices.Enabled = butOK.Enabled = true;
+            // Mono's ShowDialog disables every form in Application.OpenForms, this one too once it
+            // has been shown; without its handle it is not among them, and ShowDialog makes a new one.
+            DestroyHandle();
         }
 
         private void FrmDevicelist_Load(object sender, EventArgs e)
