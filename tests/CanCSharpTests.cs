@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Busframes;
+using CanCSharp;
+using CanCSharp.Usb2CanCSharp;
 using CanFrameParsing;
 using DeviceIdentity;
 using DeviceStatus;
@@ -89,6 +92,37 @@ namespace Hydrocom6.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AdapterClosedAfterAnotherBitRateIsFoundAndOpenedAgain()
+        {
+            // the CAN stand-in on a link of its own: an adapter whose sensor runs at 250 kbit/s
+            string link = Path.Combine(Path.GetTempPath(), "usb2can-" + Guid.NewGuid().ToString("N"));
+            string exe = Path.Combine(Path.GetDirectoryName(typeof(CanCSharpTests).Assembly.Location), "usb2can");
+            Process standIn = Process.Start(new ProcessStartInfo(exe, "-p " + link + " -b 250") { UseShellExecute = false, RedirectStandardOutput = true });
+            standIn.StandardOutput.ReadLine();
+            string variable = Environment.GetEnvironmentVariable("USB2CAN_DEVICE");
+            Environment.SetEnvironmentVariable("USB2CAN_DEVICE", link);
+            try
+            {
+                uint[] devices;
+                // closed after the wrong rate, the adapter leaves no read behind that takes its
+                // answer to the next search
+                foreach (Baudrate rate in new[] { Baudrate.CAN_BAUDRATE_500K, Baudrate.CAN_BAUDRATE_250K })
+                {
+                    Assert.Equal(ErrorCode.ERROR_NONE, Usb2Can.FindUsbDevices(out devices));
+                    Assert.Equal(ErrorCode.ERROR_NONE, Usb2Can.OpenUsbDevice(devices[0], rate, (d, f) => { }, (d, e) => { }));
+                    Usb2Can.CloseUsbDevice(devices[0]);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("USB2CAN_DEVICE", variable);
+                standIn.Kill();
+                standIn.WaitForExit();
+                File.Delete(link);
             }
         }
     }

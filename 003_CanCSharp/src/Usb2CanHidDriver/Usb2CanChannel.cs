@@ -44,6 +44,8 @@ namespace Usb2CanHidDriver
 
         private bool isOpen;
 
+        private IAsyncResult pendingRead;
+
         private DateTime baseTime;
 
         private AutoResetEvent heartbeatEvent;
@@ -236,7 +238,7 @@ namespace Usb2CanHidDriver
             {
                 // Each read gets its own buffer, passed as the async state, so the next read
                 // cannot overwrite a report that is still being parsed.
-                this.deviceStream.BeginRead(buffer, 0, Usb2CanChannel.ReportLength, new AsyncCallback(this.OnReadCompleted), buffer);
+                this.pendingRead = this.deviceStream.BeginRead(buffer, 0, Usb2CanChannel.ReportLength, new AsyncCallback(this.OnReadCompleted), buffer);
             }
         }
 
@@ -301,11 +303,23 @@ namespace Usb2CanHidDriver
                     return 251658251;
                 }
                 this.isOpen = false;
+                FileStream stream = this.deviceStream;
+                this.deviceStream = null;
+                // On Linux closing the device file does not end a read pending on it, and that read
+                // would take the device's next report, meant for whoever opens it next. The answer
+                // to a heartbeat request ends it first; with the stream gone no read follows.
+                if (this.pendingRead != null && !this.pendingRead.IsCompleted)
+                {
+                    byte[] request = new byte[Usb2CanChannel.ReportLength];
+                    request[1] = 6;
+                    request[2] = byte.MaxValue;
+                    stream.Write(request, 0, Usb2CanChannel.ReportLength);
+                    this.pendingRead.AsyncWaitHandle.WaitOne(2500);
+                }
                 // The FileStream owns the handle through SafeFileHandle, so disposing the stream
                 // already releases it before CloseHandle runs.
-                this.deviceStream.Close();
-                this.deviceStream.Dispose();
-                this.deviceStream = null;
+                stream.Close();
+                stream.Dispose();
                 Usb2CanChannel.CloseHandle(this.deviceHandle);
             }
             catch (Exception)
