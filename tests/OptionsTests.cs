@@ -8,6 +8,7 @@ using Hydrocom6.Data;
 using Hydrocom6.Forms;
 using Hydrocom6.Intern;
 using Xunit;
+using static FormAccess;
 
 // Options and their reset, language, folders, overwrite mode, log file, the view and the
 // toolbar-button chooser kept from one start to the next (Options.xml, General.xml, Main.xml), and
@@ -32,16 +33,6 @@ public class OptionsTests : IDisposable
         foreach (var field in general) field.Key.SetValue(null, field.Value);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
         Directory.Delete(folder, true);
-    }
-
-    static T Field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    static void Invoke(object o, string name, params object[] args)
-    {
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
     }
 
     [Fact]

@@ -9,6 +9,7 @@ using Hydrocom6.Forms.Instruments;
 using Hydrocom6.Intern;
 using Hydrocom6.Intern.Instrument;
 using Xunit;
+using static FormAccess;
 
 // The CAN sensor job: Connect on USB finds the USB-to-CAN adapter and the sensor behind it
 // (the CAN stand-in stubs/out/usb2can, started per test on its own pty link), and FrmPatrick
@@ -76,11 +77,6 @@ public class PatrickTests : IDisposable
         i.InterfaceTyp = CHTComLib.HTCL_TYP_INTERFACE.USB;
         i.CANBaudRate = CanCSharp.Baudrate.CAN_BAUDRATE_1000K;
         return i;
-    }
-
-    static T Field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
     [Fact]

@@ -13,6 +13,7 @@ using Hydrocom6.Intern;
 using Hydrocom6.Report;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Xunit;
+using static FormAccess;
 
 // The table, text and picture elements of the viewer and the report designer,
 // driven from FrmMain's menu handlers with a measurement opened from an .MWF. File dialogs are
@@ -86,22 +87,6 @@ public class TableTextReportTests : IDisposable
             w.AddRecord(new float[] { 1.5f * i, 20.25f - i });
         w.CloseCreate();
         return file;
-    }
-
-    static void Pump()
-    {
-        for (int i = 0; i < 10; i++) Application.DoEvents();
-    }
-
-    static T Field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    static void Invoke(object o, string name, params object[] args)
-    {
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        Pump();
     }
 
     // A menu item of FrmMain clicked: its handler with the item as sender.

@@ -11,6 +11,7 @@ using Hydrocom6.Intern;
 using Hydrocom6.InternControls;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Xunit;
+using static FormAccess;
 using ZedGraph;
 
 // The viewer and its line diagram, driven from FrmMain's menu handlers with a
@@ -82,22 +83,6 @@ public class ViewerTests : IDisposable
             w.AddRecord(new float[] { (float)(50 + 40 * Math.Sin(i / 20.0)), 20f + i * 0.05f });
         w.CloseCreate();
         return file;
-    }
-
-    static void Pump()
-    {
-        for (int i = 0; i < 10; i++) Application.DoEvents();
-    }
-
-    static T Field<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    static void Invoke(object o, string name, params object[] args)
-    {
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        Pump();
     }
 
     static T Find<T>(Form f, string name) where T : Control
