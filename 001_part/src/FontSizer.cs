@@ -14,8 +14,8 @@ public static class FontSizer
         {
             currentHeight = width / aspect_rat * 0.77;
         }
-        // A negative area is clamped to 0.1 because Font needs a positive size.
-        if (currentHeight < 0) { currentHeight = 0.1; }
+        // A zero or negative area is clamped to 0.1 because Font needs a positive size.
+        if (currentHeight <= 0) { currentHeight = 0.1; }
         Font f = new Font(myFont.FontFamily, (float)currentHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return f;
     }
@@ -29,7 +29,7 @@ public static class FontSizer
             currentHeight = width / aspect_rat * 0.77;
         }
         if (currentHeight> maxHeight) { currentHeight = maxHeight; }
-        if (currentHeight < 0) { currentHeight = 0.1; }
+        if (currentHeight <= 0) { currentHeight = 0.1; }
         Font f = new Font(myFont.FontFamily, (float)currentHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return f;
     }
