@@ -720,7 +720,8 @@ namespace BarGraph
 		
 		/// <summary>
 		/// Values go through the setters, so each is clamped against the target's range at the
-		/// moment it is set. BarDownValue and BarUpValue are set before BarMax and BarMin.
+		/// moment it is set. The range fields are copied first, so the limits fit the source's
+		/// range.
 		/// BarOnOff, BarChannel, BarShowFocus, BarSelected and the marker values are not copied.
 		/// </summary>
 		[Category("BarAppereance"),Browsable(true)]
@@ -733,6 +734,8 @@ namespace BarGraph
 			
 			bg.BarAlarmEvent=barAlarmEvent;
 			bg.BarDownColor =barDownColor;
+			bg.barMax =barMax;
+			bg.barMin =barMin;
 			bg.BarDownValue =barDownValue;
 			bg.BarLabel =barLabel;
 			bg.BarLabelAlignement =barLabelAlignement;
@@ -801,9 +804,9 @@ namespace BarGraph
 		}
 
 		/// <summary>
-		/// Fields are set directly, so setter clamping, the digitHeight change of BarShowDigits and
-		/// the repaint do not happen here. A failing element stops the load. Fields read before it
-		/// keep their new values, and later ones keep the old.
+		/// Fields are set directly, so setter clamping and the repaint do not happen here. A
+		/// failing element stops the load. Fields read before it keep their new values, and later
+		/// ones keep the old.
 		/// </summary>
 		public void LoadFromXmlReader(XmlReader xr)
 		{	
@@ -825,9 +828,9 @@ namespace BarGraph
 				barMainsecments		=Convert.ToInt32(xr.ReadElementString("Mainsecments"));
 				barMarkerColor		=Color.FromName (xr.ReadElementString("MarkerColor"));
 				barMarkerShow		=Convert.ToBoolean(xr.ReadElementString("MarkerShow"));
-				barMax				=Convert.ToInt32(xr.ReadElementString("Max"));
+				barMax				=Convert.ToSingle(xr.ReadElementString("Max"));
 				barMiddleColor		=Color.FromName(xr.ReadElementString("MiddleColor"));
-				barMin				=Convert.ToInt32(xr.ReadElementString("Min"));
+				barMin				=Convert.ToSingle(xr.ReadElementString("Min"));
 				barSecments			=Convert.ToInt32(xr.ReadElementString("Secments"));
 				barShowGradientHorizontal=Convert.ToBoolean(xr.ReadElementString("ShowGradientHorizontal"));
 				barShowGradientVertical=	Convert.ToBoolean(xr.ReadElementString("ShowGradientVertical"));
@@ -841,6 +844,7 @@ namespace BarGraph
 				barUpValue				=	Convert.ToDouble(xr.ReadElementString());
 				barVerticalgradientType =	GetAlignementFromString(xr.ReadElementString());
 				barShowDigits			=	Convert.ToBoolean(xr.ReadElementString());
+				digitHeight				=	barShowDigits ? 25 : 0;
 				barDecimals				=	Convert.ToInt32(xr.ReadElementString());
 			}
 			catch{}
@@ -866,9 +870,9 @@ namespace BarGraph
 				barMainsecments		=Convert.ToInt32(xNode.ChildNodes[9].InnerText);
 				barMarkerColor		=Color.FromName (xNode.ChildNodes[10].InnerText);
 				barMarkerShow		=Convert.ToBoolean(xNode.ChildNodes[11].InnerText);
-				barMax				=Convert.ToInt32(xNode.ChildNodes[12].InnerText);
+				barMax				=Convert.ToSingle(xNode.ChildNodes[12].InnerText);
 				barMiddleColor		=Color.FromName(xNode.ChildNodes[13].InnerText);
-				barMin				=Convert.ToInt32(xNode.ChildNodes[14].InnerText);
+				barMin				=Convert.ToSingle(xNode.ChildNodes[14].InnerText);
 				barSecments			=Convert.ToInt32(xNode.ChildNodes[15].InnerText);
 				barShowGradientHorizontal=Convert.ToBoolean(xNode.ChildNodes[16].InnerText);
 				barShowGradientVertical=	Convert.ToBoolean(xNode.ChildNodes[17].InnerText);
@@ -882,6 +886,7 @@ namespace BarGraph
 				barUpValue				=	Convert.ToDouble(xNode.ChildNodes[25].InnerText);
 				barVerticalgradientType =	GetAlignementFromString(xNode.ChildNodes[26].InnerText);
 				barShowDigits			=	Convert.ToBoolean(xNode.ChildNodes[27].InnerText);
+				digitHeight				=	barShowDigits ? 25 : 0;
 				barDecimals				=	Convert.ToInt32(xNode.ChildNodes[28].InnerText);
 			}
 			catch{}
@@ -1097,11 +1102,14 @@ namespace BarGraph
 		{
 			try
 			{
-				// The stops are fractions of barMax alone. With max 200, up 80 and down 20, the
-				// positions are 0, 0.6, 0.75, 0.9 and 1. At angle 90 the gradient runs top to
-				// bottom, so position 0 is the up colour at the top.
-				float lastHeight=(float)((barMax-barUpValue)/barMax);
-				float nextHeight =(float)(barDownValue/barMax);
+				// The stops are fractions of the span from barMin to barMax. With min 0, max 200,
+				// up 80 and down 20, the positions are 0, 0.6, 0.75, 0.9 and 1. At angle 90 the
+				// gradient runs top to bottom, so position 0 is the up colour at the top.
+				float lastHeight=(float)((barMax-barUpValue)/(barMax-barMin));
+				float nextHeight =(float)((barDownValue-barMin)/(barMax-barMin));
+				// Zone heights used by the scale's limit marks.
+				downHeight=(int)(barHeight*nextHeight);
+				middleHeight=(int)(barHeight*(1-lastHeight-nextHeight));
 				RectangleF r1=new RectangleF(panelBar.X,panelBar.Y,barWidth,barHeight);
 				ColorBlend cb = new ColorBlend(5);
 				cb.Colors[0]=barUpColor; 
@@ -1215,7 +1223,7 @@ namespace BarGraph
 						format0.LineAlignment=StringAlignment.Near;
 						g.DrawString(barMax.ToString(),f0,brush0,new PointF (panelScale.X +13 ,panelScale.Y),format0);
 					}
-					// downHeight and middleHeight come from the last draw3 run. BarGraph_Paint
+					// downHeight and middleHeight come from the last draw3 or draw5 run. BarGraph_Paint
 					// calls panelBar_Paint before this method. A limit mark is drawn only when its
 					// colour differs from the middle colour, so BarOnOff, which makes all three
 					// colours equal, shows none.
@@ -1481,9 +1489,10 @@ namespace BarGraph
 				if(barValue>barMaxValue)
 					barMaxValue=barValue;
 				
-				// Marker Y is a fraction of barMax. With scale height 165, Y 5, max 200 and a max
-				// marker of 150, the result is 5 + 165 - 123.75 = 46.25.
-				float valueHeight=(barMaxValue*100)/barMax;
+				// Marker Y is a fraction of the span from barMin to barMax. With scale height 165,
+				// Y 5, min 0, max 200 and a max marker of 150, the result is 5 + 165 - 123.75 =
+				// 46.25.
+				float valueHeight=((barMaxValue-barMin)*100)/(barMax-barMin);
 				
 				float valueY=panelScale.Height*valueHeight/100;
 				
@@ -1497,7 +1506,7 @@ namespace BarGraph
 				if(barValue<barMinValue)
 					barMinValue=barValue;
 
-				valueHeight=(barMinValue*100)/barMax;
+				valueHeight=((barMinValue-barMin)*100)/(barMax-barMin);
 				
 				valueY=panelScale.Height*valueHeight/100;
 				
