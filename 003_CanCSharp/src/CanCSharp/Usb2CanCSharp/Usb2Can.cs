@@ -30,10 +30,14 @@ namespace CanCSharp.Usb2CanCSharp
         [MethodImpl(MethodImplOptions.NoInlining)]
         static public int FindUsbDevices(out uint[] deviceList)
         {
-            if (usb2CanCollection == null)
+            if (usb2CanCollection != null)
             {
-                // This line leaves the field as it was. Every call replaces the collection below,
-                // so any handles it held are no longer reachable through this class.
+                // Closes the devices of the previous collection before it is replaced below,
+                // so no handle it held is left open without a way to reach it.
+                foreach (uint device in usb2CanCollection.GetDeviceList() ?? new uint[0])
+                {
+                    usb2CanCollection.CloseDevice(device);
+                }
                 usb2CanCollection = null;
             }
             usb2CanCollection = new Usb2CanCollection();
