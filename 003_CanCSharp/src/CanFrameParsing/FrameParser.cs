@@ -49,6 +49,7 @@ namespace CanFrameParsing
         {
             List<CANFrame> list = new List<CANFrame>();
             uint num = 0U;
+            uint end = this.bufferLength;
             // Only the VCP path fills pendingBytes. It is the tail of a record cut off at the end
             // of the last read, which is joined to the front of this buffer.
             bool flag = this.pendingBytes != null;
@@ -59,8 +60,9 @@ namespace CanFrameParsing
                     byte[] array = new byte[this.pendingBytes.Length + recBuffer.Length + 1];
                     array[0] = 0;
                     Array.Copy(this.pendingBytes, 0, array, 1, this.pendingBytes.Length);
-                    Array.Copy(recBuffer, 0, array, this.pendingBytes.Length, recBuffer.Length);
+                    Array.Copy(recBuffer, 0, array, this.pendingBytes.Length + 1, recBuffer.Length);
                     recBuffer = array;
+                    end += (uint)this.pendingBytes.Length + 1U;
                     this.pendingBytes = null;
                 }
                 catch (Exception)
@@ -71,7 +73,7 @@ namespace CanFrameParsing
             {
                 // Byte 0 is the report ID, so parsing starts at 1. Each case moves num2 to the
                 // last byte of its record, and the loop then steps past it.
-                for (uint num2 = 1U; num2 < this.bufferLength; num2 += 1U)
+                for (uint num2 = 1U; num2 < end; num2 += 1U)
                 {
                     switch (recBuffer[num2])
                     {
@@ -108,10 +110,10 @@ namespace CanFrameParsing
                                     byte[] array2 = new byte[num4];
                                     for (uint num5 = 0U; num5 < num4; num5 += 1U)
                                     {
-                                        // This stops at bufferLength rather than at the end of the
-                                        // array, so the data bytes of a frame cut off at the
+                                        // This stops at end (bufferLength plus any joined pending
+                                        // bytes), so the data bytes of a frame cut off at the
                                         // report end are left as zero.
-                                        bool flag4 = num2 >= this.bufferLength;
+                                        bool flag4 = num2 >= end;
                                         if (flag4)
                                         {
                                             break;
@@ -190,7 +192,7 @@ namespace CanFrameParsing
                                         bool flag8 = recBuffer[num2 + 1U] == byte.MaxValue;
                                         if (flag8)
                                         {
-                                            num2 = this.bufferLength;
+                                            num2 = end;
                                         }
                                         else
                                         {
@@ -200,7 +202,7 @@ namespace CanFrameParsing
                                     }
                                     catch (Exception)
                                     {
-                                        num2 = this.bufferLength;
+                                        num2 = end;
                                     }
                                 }
                                 break;
@@ -218,7 +220,7 @@ namespace CanFrameParsing
                     try
                     {
                         this.pendingBytes = new byte[recBuffer.Length - (long)num];
-                        Array.Copy(recBuffer, (long)(num + 1U), this.pendingBytes, 0L, recBuffer.Length - (long)num);
+                        Array.Copy(recBuffer, (long)num, this.pendingBytes, 0L, recBuffer.Length - (long)num);
                     }
                     catch (Exception)
                     {
