@@ -168,7 +168,7 @@ namespace Usb2CanHidDriver
                                 // The ID seen before reopening is kept, so the code can check that
                                 // the same path still leads to the same adapter.
                                 uint previousDeviceId = this.deviceId.Value;
-                                this.deviceStream = new FileStream(new SafeFileHandle(this.deviceHandle, true), FileAccess.ReadWrite, (int)this.inputReportLength, true);
+                                this.deviceStream = new FileStream(new SafeFileHandle(this.deviceHandle, false), FileAccess.ReadWrite, (int)this.inputReportLength, true);
                                 this.sendBuffer[0] = 0;
                                 // Command 9 asks for the device ID and command 7 for the firmware
                                 // version, and 0xFF ends the command list.
@@ -316,8 +316,9 @@ namespace Usb2CanHidDriver
                     stream.Write(request, 0, Usb2CanChannel.ReportLength);
                     this.pendingRead.AsyncWaitHandle.WaitOne(2500);
                 }
-                // The FileStream owns the handle through SafeFileHandle, so disposing the stream
-                // already releases it before CloseHandle runs.
+                // A stream that Open made over its own CreateFile handle does not own it, so
+                // CloseHandle releases that handle once. The stream from Usb2CanCollection owns
+                // its file and closes it itself.
                 stream.Close();
                 stream.Dispose();
                 Usb2CanChannel.CloseHandle(this.deviceHandle);
