@@ -290,8 +290,7 @@ public partial class CHTComLib
 			Int64 lRetVal;
 			lRetVal = this.SendAndWaitOnAnswer("PAR", 3, 0x00, HTCL_MAX_WAIT_TIME);
 			// A positive result is the received byte count, which is cast to Int16 for the buffer
-			// copy. A zero or negative result leaves iRetVal at 0, so the method reports success
-			// without parsing.
+			// copy. A zero or negative result is returned as no instrument answer, without parsing.
 			if (lRetVal > 0)
 			{
 				// This is a 4000-byte receive buffer, pinned while the native parser reads the PAR
@@ -304,6 +303,7 @@ public partial class CHTComLib
 					iRetVal = HT_DeviceLib_AnalyzeAnswerOnCommand_PAR(DevIdx, p);
 				}
 			}
+			else { ulong j = HTC_ERR_NO_INSTRUMENT_ANSWER; iRetVal = (int)j; }
 		}
 
 		else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
@@ -328,6 +328,7 @@ public partial class CHTComLib
 					iRetVal = HT_DeviceLib_AnalyzeAnswerOnCommand_PAR(DevIdx, p);
 				}
 			}
+			else { ulong j = HTC_ERR_NO_INSTRUMENT_ANSWER; iRetVal = (int)j; }
 		}
 
 		else iRetVal = HT_DeviceLib_ReadDisplayParameter(DevIdx);
