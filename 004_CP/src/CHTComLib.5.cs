@@ -674,8 +674,8 @@ public partial class CHTComLib
 		int ret;
 		fixed ( byte* pbuf = buf )
 		{
-			// Over TCP the received byte count is not written back through ReceivedBytes, and the
-			// cast passes the pointer value instead of a count.
+			// Over TCP the received byte count is written back through ReceivedBytes and used as
+			// the copy length.
 			fixed ( short* pReceivedBytes = &ReceivedBytes )
 			{
 				if (_InterfaceType == HTCL_TYP_INTERFACE.TCP)
@@ -684,7 +684,8 @@ public partial class CHTComLib
 					if (ret>=0)
 					{
 						//	Kommando ?bergeben
-						cTcp.GetReceiveBuffer ((UInt16)DeviceIndex, ref buf, (short)pReceivedBytes);
+						*pReceivedBytes = (short)ret;
+						cTcp.GetReceiveBuffer ((UInt16)DeviceIndex, ref buf, *pReceivedBytes);
 					}
 				}
 				else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
@@ -693,7 +694,8 @@ public partial class CHTComLib
 					if (ret>=0)
 					{
 						//	Kommando ?bergeben
-						cTcpInt.GetReceiveBuffer ((UInt16)DeviceIndex, ref buf, (short)pReceivedBytes);
+						*pReceivedBytes = (short)ret;
+						cTcpInt.GetReceiveBuffer ((UInt16)DeviceIndex, ref buf, *pReceivedBytes);
 					}
 				}
 				else
@@ -1128,8 +1130,8 @@ public partial class CHTComLib
 		}
 		else
 		{
-			// The file name is passed as UTF-16 chars without an added terminator.
-			c = FileName.ToCharArray(0,FileName.Length);
+			// The file name is passed as UTF-16 chars with an added zero terminator.
+			c = (FileName + '\0').ToCharArray();
 
 			fixed ( char* pbuf = c )
 			{
