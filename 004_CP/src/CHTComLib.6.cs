@@ -520,8 +520,8 @@ public partial class CHTComLib
                 while (len > 0)
                 {
                     pISDSMask = pISDSMask << 8;
-                    pISDSMask = pISDSMask | buf[(2 + Res)];
-                    --Res;
+                    pISDSMask = pISDSMask | buf[(2 + len - 1)];
+                    --len;
                 }
             }
         }
@@ -565,8 +565,8 @@ public partial class CHTComLib
                 while (len > 0)
                 {
                     pISDSMask = pISDSMask << 8;
-                    pISDSMask = pISDSMask | (UInt64) buf[2+Res];
-                    --Res;
+                    pISDSMask = pISDSMask | (UInt64) buf[2+len-1];
+                    --len;
                 }
             }
         }
