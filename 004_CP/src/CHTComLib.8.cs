@@ -149,8 +149,8 @@ public partial class CHTComLib {
           // Waits up to 5000 for the answer. In the reply, byte 1 must be 0 for success.
           long l = cTcp.SendAndWaitOnAnswer((ushort)DevIdx, ref Send, x + 3, 5000);
 
-          // A zero or negative answer length leaves x at the positive build length, and that
-          // length is returned as the result.
+          // A zero or negative answer length is returned as no instrument answer.
+          if (l <= 0) { ulong j = HTC_ERR_NO_INSTRUMENT_ANSWER; x = (int)j; }
           if (l > 0)  // at least 2 bytes received anwser
            {
             byte[] Receive = new byte[l + 1];
@@ -194,7 +194,7 @@ public partial class CHTComLib {
             if (Receive[1] != 0) { ulong j = HTC_ERR_NO_INSTRUMENT_ANSWER; x = (int)j; }
             else x = 0;
            }
-          else if (l == -5)
+          else
           { ulong j = HTC_ERR_NO_INSTRUMENT_ANSWER; x = (int)j; }
          } 
      } 
@@ -1068,14 +1068,13 @@ public partial class CHTComLib {
        { Mem.TriggerMode[i] = 0;  // controlled by trigger time
          Mem.TriggerChannel[i] = (short)i; // channel 1
          Mem.TriggerCondition[i] = 0; // lower than
-         // The current time is formatted as dd.MM.yyyy directly followed by HH:mm, with no space
-         // in between. FillMemoryStructWithParameter puts a space there, so both strings must suit
-         // TimeToSecCounter.
+         // The current time is formatted as dd.MM.yyyy HH:mm, the same form that
+         // FillMemoryStructWithParameter builds, so both strings suit TimeToSecCounter.
          DateTime dv = DateTime.Now;
          string s = dv.Day.ToString("00") + "." +
                     dv.Month.ToString("00") + "."+
                     dv.Year.ToString();
-         s += dv.Hour.ToString("00") + ":" + dv.Minute.ToString("00");  
+         s += " " + dv.Hour.ToString("00") + ":" + dv.Minute.ToString("00");  
          Mem.TriggerTime[i] = TimeToSecCounter(s);  // immediately trigger
          Mem.TriggerValue[i] = 100 + i*100;
         }
