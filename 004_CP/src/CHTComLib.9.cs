@@ -685,6 +685,7 @@ public partial class CHTComLib
          return RetError;
       }
       StationName = StationName.TrimEnd(' '); // delete unnecessary blanks
+      StationName += "\0";
       Char1 = StationName.ToCharArray();
       if (Char1.Length == 0) {
          Char1 = new char[1];
