@@ -226,9 +226,8 @@ public partial class CHTComLib
                     cTcpInt = new CHTTcpIntLib();
                     cTcpInt.SetDebugMask(_DebugMask);
                     RetVal = (int)cTcpInt.Connect(TcpIntDevIndex, _IpAdress, _Password, Port);
-                    // The TCPint connection always reports one instrument, whatever Connect
-                    // returned.
-                    RetVal = 1;
+                    // A successful TCPint connection reports one instrument.
+                    if (RetVal > 0) RetVal = 1;
 
                 }
 
@@ -240,7 +239,7 @@ public partial class CHTComLib
                 cTcpInt = new CHTTcpIntLib();
                 cTcpInt.SetDebugMask(_DebugMask);
                 RetVal = (int)cTcpInt.Connect(TcpIntDevIndex, _IpAdress, _Password, Port);
-                RetVal = 1;
+                if (RetVal > 0) RetVal = 1;
 
                 break;
         }
@@ -250,9 +249,9 @@ public partial class CHTComLib
         if (RetVal > 0)
         {
             _DeviceCounter = RetVal;
-            // An existing array is reused, so its length may differ from RetVal. The loop below
+            // An existing array is reused only if it holds at least RetVal entries. The loop below
             // indexes it up to RetVal - 1.
-            if(_Device == null)
+            if(_Device == null || _Device.Length < RetVal)
             {
                 _Device = new DEVICE[RetVal];
             }
