@@ -72,12 +72,10 @@ public partial class CHTComLib
                                     Byte[] ReceiveBufferTCP = new Byte[lRetVal1 + 1];
                                     cTcp.GetReceiveBuffer((ushort)DevIdx, ref ReceiveBufferTCP, (short)lRetVal1);
 
-                                    // A bad reply on one table does not end the loop. A later
-                                    // table that is accepted resets lRetVal to 0, so only the
-                                    // result of the last table sent reaches the check after the
-                                    // loop.
+                                    // A bad reply on one table ends the method at once with
+                                    // HTC_ERR_WRONG_DEVICE_ANSWER, stored in _LastError.
                                     if ((ReceiveBufferTCP[1]) != 0)
-                                    { lRetVal = HTC_ERR_WRONG_DEVICE_ANSWER; }
+                                    { _LastError = lRetVal = HTC_ERR_WRONG_DEVICE_ANSWER; return lRetVal; }
                                     else
                                     { lRetVal = 0; }
                                 }
@@ -222,11 +220,10 @@ public partial class CHTComLib
                 if (lRetVal > 0)
                 {
                     lRetVal1 = cTcp.SendAndWaitOnAnswer((ushort)DevIdx, ref SendBufferTCP, lRetVal + 4, 5000);
-                    // Over TCP, when no PKW reply arrives, only a trace message is written.
-                    // lRetVal keeps the positive structure length, so the method returns that
-                    // length instead of an error code.
+                    // Over TCP, when no PKW reply arrives, a trace message is written and
+                    // HTC_ERR_WRONG_DEVICE_ANSWER is returned.
                     if (lRetVal1 <= 0)
-                     { Trace.Write("TCP/IP no answer on Command PKW was received"); }
+                     { lRetVal = HTC_ERR_WRONG_DEVICE_ANSWER; Trace.Write("TCP/IP no answer on Command PKW was received"); }
                     else
                     {
                         Byte[] ReceiveBufferTCP = new Byte[lRetVal1 + 1];
@@ -331,11 +328,11 @@ public partial class CHTComLib
                   }
     	        }
 
-		        // Here the analogue-output frame sits inside the DIO branch. It is sent only for a
-		        // channel that is both a DIO output channel and an AA channel.
-		        if(HT_DeviceLib_IsDIOOutChannel (DevIdx, ChnIdx) == 1) 
+		        // Here the analogue-output frame sits inside the DIO branch, which is also entered
+		        // for an AA channel. The DIO frame is sent only for a DIO output channel.
+		        if(HT_DeviceLib_IsDIOOutChannel (DevIdx, ChnIdx) == 1 || HT_DeviceLib_IsAAChannel(DevIdx, ChnIdx) == 1) 
                 {
-                  if ((HTCL_DEV_TYP.DEV_TYP_TEMPCTRL != _Device[DevIdx].Type) && (HTCL_DEV_TYP.DEV_TYP_PORV3_SYSTEM != _Device[DevIdx].Type))     
+                  if ((HT_DeviceLib_IsDIOOutChannel(DevIdx, ChnIdx) == 1) && (HTCL_DEV_TYP.DEV_TYP_TEMPCTRL != _Device[DevIdx].Type) && (HTCL_DEV_TYP.DEV_TYP_PORV3_SYSTEM != _Device[DevIdx].Type))     
                   {
 			        SendBufferTCP[0] = HTC_CMD_CON;
 			        SendBufferTCP[1] = HTC_CMD_DIO_WRITE;
@@ -394,7 +391,7 @@ public partial class CHTComLib
                 if (lRetVal > 0)
                 {
                     lRetVal1 = cTcpInt.SendAndWaitOnAnswer((ushort)DevIdx, ref SendBufferTCP, lRetVal + 4, 5000);
-                    // Unlike TCP, this route turns a missing PKW reply into
+                    // Like TCP, this route turns a missing PKW reply into
                     // HTC_ERR_WRONG_DEVICE_ANSWER. That covers both the explicit no-reply code and
                     // any other non-positive result.
                     if (-ERR_INTERFACE_RX_NO_REPLY == lRetVal1)
