@@ -78,10 +78,10 @@ public class CHTMath
        0xe1000003 = HTMATH_DEFRECORD_EMPTY : data record without variables */
     {
         int ret;
-        // This 200-element buffer is replaced on the next line. The array passed on is exactly the
-        // string's length.
+        // This 200-element buffer is replaced on the next line. The array passed on is the
+        // string followed by a terminating null character.
         char[] out_array = new char[200];
-        out_array = Variables.ToCharArray();
+        out_array = (Variables + "\0").ToCharArray();
         // HT_CHAR*: out_array
         fixed (char* out_ptr = out_array)
         {
@@ -95,7 +95,7 @@ public class CHTMath
     {
         int ret;
         char[] out_array = new char[200];
-        out_array = Formula.ToCharArray();
+        out_array = (Formula + "\0").ToCharArray();
         // HT_CHAR*: out_array
         fixed (char* out_ptr = out_array)
         {
@@ -121,7 +121,7 @@ public class CHTMath
     {
         int ret;
         char[] out_array = new char[200];
-        out_array = Formula.ToCharArray();
+        out_array = (Formula + "\0").ToCharArray();
         // HT_CHAR*: out_array
         fixed (char* out_ptr = out_array)
         {
