@@ -1060,7 +1060,7 @@ public partial class CHTComLib
         { text += "    OFF"; }
         else
         if(Status == (int)MNG.MNG_BIT)
-        { text += "~" + Value.ToString("X"); }
+        { text += "~" + ((int)Value).ToString("X"); }
         else
         if(Status == (int)MNG.MNG_NO_SENSOR)
         { text += "   ----"; }
