@@ -12,6 +12,7 @@ public class CHTTcpIntLib
 {
     public TcpIntCon[] stcTcpIntCon = new TcpIntCon[(int)HTCL_TCP_CONSTANTS.MAX_CONNECTIONS];
     private int DebugMask = 0;
+    private readonly object _libFunctionLock = new object();
 
     //######################################################################################
     // Funktionsdeklaration der DLL externe Funktionen
@@ -566,6 +567,7 @@ public class CHTTcpIntLib
         stcTcpIntCon[TcpIdx].ReceiveBuffer = new byte[(int)HTCL_TCP_CONSTANTS.RECEIVEBUFFER_SIZE];
         stcTcpIntCon[TcpIdx].TmpReceiveBuffer = new byte[(int)HTCL_TCP_CONSTANTS.TMPRECEIVEBUFFER_SIZE];
         stcTcpIntCon[TcpIdx].TmpIdx = 0;
+        stcTcpIntCon[TcpIdx].LastDetectedSeries = -1;
 
         stcTcpIntCon[TcpIdx].kzThreadAktiv = false;
         stcTcpIntCon[TcpIdx].kzCancelMemoryTransfer = false;
@@ -590,7 +592,7 @@ public class CHTTcpIntLib
         stcTcpIntCon[TcpIdx]._MemStartMask[0] = (UInt64)0;
         stcTcpIntCon[TcpIdx]._MemStartMask[1] = (UInt64)0;
         stcTcpIntCon[TcpIdx]._MemStartMask[2] = (UInt64)0;
-        stcTcpIntCon[TcpIdx]._kzBlackboxMode = new Int16[6];
+        stcTcpIntCon[TcpIdx]._kzBlackboxMode = new Int16[(int)HTCL_TCP_CONSTANTS.MAX_CONNECTIONS];
         stcTcpIntCon[TcpIdx]._kzBlackboxMode[0] = 0;
         stcTcpIntCon[TcpIdx]._kzBlackboxMode[1] = 0;
         stcTcpIntCon[TcpIdx]._kzBlackboxMode[2] = 0;
@@ -612,7 +614,7 @@ public class CHTTcpIntLib
         int wLoops = (int)Timeout.THREAD_SYNC_TIMEOUT;
         UInt16 Index = (UInt16)DevIdx;
 
-        while (stcTcpIntCon[Index].kzLibFunctionActive)
+        while (!TryEnterLibFunction(Index))
         {
             wLoops--;
             if (wLoops == 0) break;
@@ -624,8 +626,16 @@ public class CHTTcpIntLib
             Trace.Write("****** timeout (TCP/IP) [" + Index.ToString() + "] ******");
             return (long)HTCLCodes.ERR_LIB_TIMEOUT;
         }
-        stcTcpIntCon[Index].kzLibFunctionActive = true;
         return (long)HTCLCodes.SUCCESS;
+    }
+    private bool TryEnterLibFunction(UInt16 Index)
+    {
+        lock (_libFunctionLock)
+        {
+            if (stcTcpIntCon[Index].kzLibFunctionActive) return false;
+            stcTcpIntCon[Index].kzLibFunctionActive = true;
+            return true;
+        }
     }
     public int SetDebugMask(int Mask)
     {
@@ -822,7 +832,7 @@ public class CHTTcpIntLib
     public long SendAndWaitOnAnswer(UInt16 DevIdx, ref byte[] p, int length, int timeout)
     {
         long result = 0;
-        int maxtimeout = 8000;
+        int maxtimeout = Math.Max(8000, timeout);
         int j = 100; // max waiting-time until not locked
         int tmpTime;
         UInt16 Index = (UInt16)DevIdx;
@@ -1007,8 +1017,9 @@ public class CHTTcpIntLib
         {
             stcTcpIntCon[Index].sockinit = true;
             stcTcpIntCon[Index].sockconnected = true;
+            return 1;
         }
-        return 1;
+        return result;
     }
 
 
@@ -1030,7 +1041,11 @@ public class CHTTcpIntLib
         if (stcTcpIntCon[Index].kzOnlineAktiv)
             StopOnlineMode(Index);
         if (stcTcpIntCon[Index].kzMeasuringAktiv)
+        {
+            stcTcpIntCon[Index].kzLibFunctionActive = false;
             StopMeasuring(Index);
+            _ThreadSynchronisation(Index);
+        }
         try
         {
             HT_TCPintLib_Reset(Index);
@@ -1044,9 +1059,9 @@ public class CHTTcpIntLib
         {
             if ((DebugMask & (int)DEBUGMASK.INTERNAL) != 0)
                 Trace.WriteLine("CHTTcpIntLib.DLL-> TCP/IP: Thread[" + Index.ToString() + "] still active");
-            stcTcpIntCon[Index].MeasuringThread.Abort();
-            stcTcpIntCon[Index].OnlineThread.Abort();
-            stcTcpIntCon[Index].TransferThread.Abort();
+            if (stcTcpIntCon[Index].MeasuringThread != null) stcTcpIntCon[Index].MeasuringThread.Abort();
+            if (stcTcpIntCon[Index].OnlineThread != null) stcTcpIntCon[Index].OnlineThread.Abort();
+            if (stcTcpIntCon[Index].TransferThread != null) stcTcpIntCon[Index].TransferThread.Abort();
             stcTcpIntCon[Index].kzMeasuringThreadIsFinished = true;
             stcTcpIntCon[Index].kzThreadAktiv = false;
         }
@@ -1385,6 +1400,7 @@ public class CHTTcpIntLib
             {
                 tmp = SendAndWaitOnAnswer((UInt16)DevIdx, ref p, (int)tmp, 2000);
                 if (tmp > 0) result = (long)HTCLCodes.SUCCESS;
+                else result = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
             }
             else result = Send(DevIdx, ref p, (int)tmp);
             if (result == (long)HTCLCodes.SUCCESS)
@@ -1774,7 +1790,7 @@ public class CHTTcpIntLib
                         }
                         MaxCh++;
                     } // if
-                    FreeSpace >>= 1;
+                    FreeSpace = (long)((ulong)FreeSpace >> 1);
                     ch++;
                 }// while -- Ende Auswertung der MI:S - Abfrage
             } // if result > 0
@@ -1894,7 +1910,7 @@ public class CHTTcpIntLib
                 if (!stcTcpIntCon[Index].kzThreadAktiv)
                     break;
                 char[] sFile = new char[256];
-                sFile = stcTcpIntCon[Index].FileName.ToCharArray(0, stcTcpIntCon[Index].FileName.Length);
+                sFile = (stcTcpIntCon[Index].FileName + "\0").ToCharArray();
                 // Open File
                 fixed (char* pFileName = sFile)
                 {
@@ -1957,7 +1973,7 @@ public class CHTTcpIntLib
             { // transfer archiv
                   // open file
                 char[] sFile = new char[256];
-                sFile = stcTcpIntCon[Index].FileName.ToCharArray(0, stcTcpIntCon[Index].FileName.Length);
+                sFile = (stcTcpIntCon[Index].FileName + "\0").ToCharArray();
                 fixed (char* pFileName = sFile)
                 {
                     result = HT_DeviceLib_OpenMwfForFileTransfer(stcTcpIntCon[Index].MemSlct[stcTcpIntCon[Index].SlctIndex],
@@ -2125,7 +2141,7 @@ public class CHTTcpIntLib
     public Int64 MultiSeriesToMwf(Int16 DevIdx, ref Int16[] MemIdx, string FName)
     {
         Int64 result = (long)HTCLCodes.SUCCESS;
-        int Index = 0;
+        int Index = (Int32)DevIdx;
         if ((DebugMask & (int)DEBUGMASK.LIB_INFO) != 0)
             Trace.Write("CHTTcpIntLib.DLL-> MultiSeriesToMwf[" + Index.ToString() + "](" + DevIdx.ToString() + "..." + ","
                 + FName + ")");
@@ -2165,7 +2181,7 @@ public class CHTTcpIntLib
     public unsafe Int64 ReadMemoryParameter(Int16 DevIdx)
     {
         Int64 result = (long)HTCLCodes.SUCCESS;
-        int TcpIdx = 0;
+        int TcpIdx = (UInt16)DevIdx;
         if ((DebugMask & (int)DEBUGMASK.LIB_INFO) != 0)
             Trace.Write("CHTTcpIntLib.DLL-> ReadMemory[" + TcpIdx.ToString() + "](" + DevIdx.ToString() + ")");
         result = _ThreadSynchronisation((UInt16)TcpIdx);
