@@ -85,9 +85,9 @@ namespace ElroVio
             // A fresh empty list is created per instance, so channels never share one list of
             // points.
             DataPointItems = new List<DataPoint>();
-            // Defaults to 1 rather than null, so a channel counts as having an individual scan
-            // rate until a caller sets it to null or another value.
-            IndividualScanrate = 1;
+            // Defaults to null, so a channel has no individual scan rate until a caller sets
+            // one.
+            IndividualScanrate = null;
         }
     }
 
