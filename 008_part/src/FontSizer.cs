@@ -45,6 +45,7 @@ public static class FontSizer {
         if (tSize.Height > refSize.Height || tSize.Width > refSize.Width)
             for (double i = fontSize; i >= 0.05; i -= 0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height <= refSize.Height) && (tSize.Width <= refSize.Width))
@@ -53,6 +54,7 @@ public static class FontSizer {
         else
             for (double i = fontSize; i <= 72; i += 0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 // Stops at the first size that reaches either edge, so that size is the one
@@ -77,6 +79,7 @@ public static class FontSizer {
         if (tSize.Height > rec.Height || tSize.Width > rec.Width)
             for (double i = fontSize; i >= 0.05; i-=0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height <= rec.Height) && (tSize.Width <= rec.Width))
@@ -85,6 +88,7 @@ public static class FontSizer {
         else
             for (double i = fontSize; i <= 72; i+=0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height >= rec.Height)||(tSize.Width >= rec.Width))
