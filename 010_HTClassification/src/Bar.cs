@@ -221,6 +221,7 @@ namespace HTClassification
 		public	Bar(PointF[] area, float zMax, float zHeight, int value)
 		{
 			Area = area;
+			this.value = value;
 			base.BackColor = backColor;
             PointF[]	a	= new PointF[5];
 
