@@ -36,6 +36,7 @@ namespace AlmeNex
                     {
                         // If nothing fits down to 0.05 pt, the last and smallest font tried is
                         // kept.
+                        fnt.Dispose();
                         fnt = new Font(myFont.FontFamily, (float)d);
                         size = g.MeasureString(text, fnt);
 
@@ -53,6 +54,7 @@ namespace AlmeNex
                     //find bigger font
                     for (var d = pts; d <= 72; d = d + 0.05)
                     {
+                        fnt.Dispose();
                         fnt = new Font(myFont.FontFamily, (float)d);
                         size = g.MeasureString(text, fnt);
 
@@ -101,6 +103,7 @@ namespace AlmeNex
                     //find smaller font
                     for (var d = pts; d >= 0.05; d = d - 0.05)
                     {
+                        fnt.Dispose();
                         fnt = new Font(myFont.FontFamily, (float)d);
                         size = g.MeasureString(text, fnt);
 
@@ -118,6 +121,7 @@ namespace AlmeNex
                     //find bigger font
                     for (var d = pts; d <= 72; d = d + 0.05)
                     {
+                        fnt.Dispose();
                         fnt = new Font(myFont.FontFamily, (float)d);
                         size = g.MeasureString(text, fnt);
 
