@@ -301,6 +301,8 @@ namespace HTOnOffDisplay
             // The copy is made through property setters, so their side effects (padding, rebuilt
             // brush, channel grid) also run on the new control.
             HTOnOff ht = new HTOnOff();
+            // Style comes first, because its setter resets colours, rim and frame to its preset.
+            ht.Style = this.style;
             ht.AlarmColor = this.alarmColor;
             ht.AlarmMaxValue = this.alarmMaxValue;
             ht.AlarmMinValue = this.alarmMinValue;
@@ -324,14 +326,14 @@ namespace HTOnOffDisplay
             ht.ForeColor = this.ForeColor;
             ht.Font = this.Font;
             ht.FromLeftToRight = this.fromLeftToRight ;
-            ht.Style = this.style;
-            ht.ShowChannelIndex = this.showChannelIndex;
             // This is set after Style, because the Style setter replaces the switch style with its
             // preset.
             ht.SwitchStyle = this.switchStyle ;
             // isMultichannel has no setter; the NoMultiChannels setter derives it from the channel
             // count.
             ht.NoMultiChannels = this.noMultiChannels;
+            // This is set after NoMultiChannels, whose setter sets it from the channel count.
+            ht.ShowChannelIndex = this.showChannelIndex;
             return ht;
         }
 
@@ -341,7 +343,9 @@ namespace HTOnOffDisplay
         /// <param name="copyTo">display that will accept the clone.</param>
         public void Clone(HTOnOff copyTo)
         {
-            // Value, LongValue and Channel of the target stay as they are.
+            // Value, LongValue and Channel of the target stay as they are. Style comes first,
+            // because its setter resets colours, rim and frame to its preset.
+            copyTo.Style = this.style;
             copyTo.AlarmColor = this.alarmColor;
             copyTo.AlarmMaxValue = this.alarmMaxValue;
             copyTo.AlarmMinValue = this.alarmMinValue;
@@ -365,11 +369,11 @@ namespace HTOnOffDisplay
             copyTo.ForeColor = this.ForeColor;
             copyTo.Font = this.Font;
             copyTo.FromLeftToRight = this.fromLeftToRight;
-            copyTo.Style = this.style;
             // This is set after Style, which would otherwise replace it with the style's preset.
             copyTo.SwitchStyle = this.switchStyle;
-            copyTo.ShowChannelIndex = this.showChannelIndex;
             copyTo.NoMultiChannels = this.noMultiChannels;
+            // This is set after NoMultiChannels, whose setter sets it from the channel count.
+            copyTo.ShowChannelIndex = this.showChannelIndex;
         }
 
         /// <summary>
