@@ -46,10 +46,10 @@ namespace SolnoNex
         private Unit CalculateRecursive(string formula)
         {
 
-            // Formulas of length 0 or 1 give the empty unit, so a one-letter variable resolves
-            // only by its key in VariableItems below.
+            // Blank formulas give the empty unit; a one-letter variable resolves by its key in
+            // VariableItems below.
             formula = formula.Trim();
-            if (formula == null || formula.Trim() == "" || formula.Length < 2) return UnitManager.EmptyUnit;
+            if (formula == null || formula.Trim() == "") return UnitManager.EmptyUnit;
 
             string left, right, operatorPos;
 
