@@ -184,7 +184,7 @@ namespace SolnoNex
                 // Induktivität
                 case "L":
                     Typ = UnitType.Inductivity;
-                    Length = 1;
+                    Length = 2;
                     Time = -2;
                     Mass = 1;
                     Amperage = -2;
@@ -199,6 +199,7 @@ namespace SolnoNex
                     Typ = UnitType.Energy;
                     Length = 2;
                     Time = -2;
+                    Mass = 1;
                     break;
                 // Lichtstrom
                 case "Φv":
@@ -247,17 +248,18 @@ namespace SolnoNex
                 // elektrischer Leitwert
                 case "G":
                     Typ = UnitType.Conductance;
-                    Length = 1;
-                    Time = -3;
-                    Mass = 1;
+                    Length = -2;
+                    Time = 3;
+                    Mass = -1;
+                    Amperage = 2;
                     break;
                 // Winkel
                 case "?":
                     Typ = UnitType.None;
                     break;
-                // Wärmehaushalt, Wärmeleistung, Wärmefluss
+                // Äquivalentdosis
                 case "H":
-                    Typ = UnitType.Torque;
+                    Typ = UnitType.DoseEquivalent;
                     Length = 2;
                     Time = -2;
                     break;
@@ -266,6 +268,7 @@ namespace SolnoNex
                     Typ = UnitType.MagneticInduction;
                     Time = -2;
                     Mass = 1;
+                    Amperage = -1;
                     break;
                 // Spannung
                 case "U":
@@ -321,9 +324,10 @@ namespace SolnoNex
                 // Leitfähigkeit
                 case "σ":
                     Typ = UnitType.Conductivity;
-                    Length = 1;
-                    Time = -3;
-                    Mass = 1;
+                    Length = -3;
+                    Time = 3;
+                    Mass = -1;
+                    Amperage = 2;
                     break;
                 // Permativität
                 case "εr":
@@ -524,17 +528,17 @@ namespace SolnoNex
 
 
         /// <summary>
-        /// This unit to base. The offset is subtracted after dividing, so it exactly inverts
-        /// CalculateValueFromBase only when OffSet is 0. Factor 0 gives Infinity or NaN.
+        /// This unit to base. The offset is subtracted before dividing, so it exactly inverts
+        /// CalculateValueFromBase. Factor 0 gives Infinity or NaN.
         /// </summary>
         public double CalculateBaseValue(double value)
         {
-            return value / Factor - OffSet;
+            return (value - OffSet) / Factor;
         }
 
         public float CalculateBaseValue(float value)
         {
-            return (float)(value / Factor - OffSet);
+            return (float)((value - OffSet) / Factor);
         }
 
         /// <summary>
@@ -575,8 +579,8 @@ namespace SolnoNex
         {
 
             string left = "", right = "";
-            // Name.IndexOf at 0 would be treated as "no slash"; a Name that starts with "/" is
-            // taken as having none.
+            // A Name without "/" is all numerator. A null Name, or one that starts with "/", gives
+            // empty sides.
             int pos = Name == null ? 0 : Name.IndexOf("/");
             if (pos >= 1)
             {
@@ -585,6 +589,7 @@ namespace SolnoNex
                 right = Name.Substring(pos + 1, Name.Length - (pos + 1));
 
             }
+            else if (pos < 0) left = Name;
 
 
             if (value != 0)
