@@ -210,9 +210,9 @@ namespace Hydrocom6.Data
             
             newRow.AxisAutoScale = this.axisAutoScale;
             newRow.AxisChannels = this.axisChannels;
-            // A List is a reference type, so the copy and this row share one channel list, and a
-            // change made through either row shows in both.
-            newRow.AxisChannelsList = this.axisChannelsList;
+            // The channel list is copied, so adding or removing channels on the copy leaves this
+            // row's list alone.
+            newRow.AxisChannelsList = this.axisChannelsList == null ? null : new System.Collections.Generic.List<string>(this.axisChannelsList);
             newRow.AxisColor = this.axisColor;
             newRow.AxisFormat = this.axisFormat;
             newRow.AxisMajorStep = this.axisMajorStep;
