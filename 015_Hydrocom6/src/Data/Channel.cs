@@ -1465,7 +1465,7 @@ namespace Hydrocom6.Data
                 else
                     eofChannel = false;
 
-                return new PointD(xValues[listindex], yValues[listindex]);
+                return eofChannel ? new PointD(double.NaN, double.NaN) : new PointD(xValues[listindex], yValues[listindex]);
             }
             else
             {
@@ -1474,7 +1474,7 @@ namespace Hydrocom6.Data
                 else
                     eofChannel = false;
 
-                return new PointD(measurepoints[0].X, measurepoints[0].Y);
+                return eofChannel ? new PointD(double.NaN, double.NaN) : new PointD(measurepoints[0].X, measurepoints[0].Y);
             }
 		}
 
@@ -1484,6 +1484,7 @@ namespace Hydrocom6.Data
 		/// <returns></returns>
 		public PointD ReadLast()
 		{
+            if ((xValues != null ? xValues.Length : measurepoints.Count) == 0) return SetFirst();
             if (xValues != null)
             {
                 listindex = xValues.Length - 1;
@@ -1961,7 +1962,7 @@ namespace Hydrocom6.Data
                     double pth = this.SetFirst().X;
 
                     double r = ptl - pth;
-                    double a = Math.Abs(pth) + xValue;
+                    double a = xValue - pth;
 
                     // The fast path assumes equally spaced X values and computes the index from
                     // the position of xValue in the X range. With first X 0, last X 10, 101
@@ -2030,7 +2031,7 @@ namespace Hydrocom6.Data
                 double pth = this.SetFirst().X;
 
                 double r = ptl - pth;
-                double a = Math.Abs(pth) + xValue;
+                double a = xValue - pth;
 
                 int i = (int)((NoRecords - 1) * a / r);
                 // Als Korrektur wird noch getrundet 
@@ -2211,7 +2212,7 @@ namespace Hydrocom6.Data
                 else
                 {
                     min = middle;
-                    middle = (middle + max) / 2;
+                    middle = (middle + max + 1) / 2;
                     return SearchRecursive(min, middle, max, xValue, skipToMeasurepoint);
                 }
 
