@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using Hydrocom6.Intern;
 
@@ -75,7 +76,7 @@ namespace Hydrocom6.Data
         {
             xr.MoveToFirstAttribute();
             xr.ReadAttributeValue();
-            gridColor = Color.FromName(xr.Value);
+            gridColor = ParseColor(xr.Value);
             xr.MoveToNextAttribute();
             xr.ReadAttributeValue();
             DashOff = Convert.ToSingle(xr.Value);
@@ -89,9 +90,17 @@ namespace Hydrocom6.Data
             xr.ReadAttributeValue();
             majorVisible = Convert.ToBoolean(xr.Value);
         }
+        private static Color ParseColor(string name)
+        {
+            Color c = Color.FromName(name);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                return Color.FromArgb(argb);
+            return c;
+        }
         public void Load(XmlNode xNode)
         {
-            gridColor = Color.FromName(xNode.Attributes[0].Value);
+            gridColor = ParseColor(xNode.Attributes[0].Value);
             DashOff = Convert.ToSingle(xNode.Attributes[1].Value);
             penWidth = Convert.ToSingle(xNode.Attributes[2].Value);
             minorVisible = Convert.ToBoolean(xNode.Attributes[3].Value);
