@@ -126,9 +126,8 @@ namespace Hydrocom6.Data
 		{
 			try
 			{
-				// Throws when no channel is linked, so a bar without a channel always clones to
-				// the blank bar.
-				HistoBar NewHistoBar = new HistoBar(channel.Variable);
+				// Works whether or not a channel is linked.
+				HistoBar NewHistoBar = new HistoBar(this.variable);
 				NewHistoBar.barColor = this.BarColor;
 				NewHistoBar.channel = this.Channel;
 				// The range arrays are copied by reference, so the copy and this bar share them
@@ -140,7 +139,7 @@ namespace Hydrocom6.Data
 				NewHistoBar.scaleMax = scaleMax;
 				NewHistoBar.scaleMin = scaleMin;
 				NewHistoBar.show = this.show;
-				// Replaces the channel's variable passed to the constructor with this bar's own.
+				// Sets this bar's own variable on the copy.
 				NewHistoBar.variable = this.variable;
 				return NewHistoBar;
 			}
