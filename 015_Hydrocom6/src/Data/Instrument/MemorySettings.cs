@@ -386,8 +386,8 @@ namespace Hydrocom6.Data.Instrument
                 xw.WriteAttributeString("Pretrigger", pretrigger.ToString());
                 xw.WriteAttributeString("Condition", condition.ToString());
                 xw.WriteAttributeString("ConditionValue", conditionValue.ToString());
-                // The separator is recorded for information only. ConditionValue above uses the
-                // current culture as well, and Load parses with whatever culture is current then.
+                // ConditionValue above uses the current culture, so its separator is recorded
+                // here and Load parses the value with it.
                 xw.WriteAttributeString("DecimalSeparator", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 xw.WriteAttributeString("StoringTimeUnit", storingTimeUnit.ToString());
                 xw.WriteAttributeString("ScanRateUnit", scanningRateUnit.ToString());
@@ -436,7 +436,7 @@ namespace Hydrocom6.Data.Instrument
             {
                 // Load reads attributes by position, not by name, so it depends on the order that
                 // Save writes them in. Index 0 is Version, which is never read back, and index 10
-                // is DecimalSeparator, which is skipped. Reordering, inserting or removing an
+                // is DecimalSeparator, read for ConditionValue. Reordering, inserting or removing an
                 // attribute in Save shifts every later index here.
                 name = xNode.Attributes[1].Value;
                 channelsDescription = xNode.Attributes[2].Value;
@@ -450,11 +450,11 @@ namespace Hydrocom6.Data.Instrument
                 // This goes through the Condition property, unlike the other fields. The setter
                 // has no side effects, so the result is the same.
                 Condition = (eCondition)Enum.Parse(typeof(eCondition), xNode.Attributes[8].Value);
-                // The value is parsed with the current culture, the same culture Save used to
-                // format it. A file written where the separator is "," but read where it is "."
-                // gives a different number or a FormatException. The stored DecimalSeparator
-                // attribute is not consulted.
-                conditionValue = float.Parse(xNode.Attributes[9].Value);
+                // The value is parsed with the DecimalSeparator stored at index 10, the separator
+                // Save used to format it.
+                NumberFormatInfo nfi = (NumberFormatInfo)NumberFormatInfo.InvariantInfo.Clone();
+                nfi.NumberDecimalSeparator = xNode.Attributes[10].Value;
+                conditionValue = float.Parse(xNode.Attributes[9].Value, NumberStyles.Float, nfi);
                 // Index 11 follows ConditionValue at index 9 because index 10 holds
                 // DecimalSeparator.
                 storingTimeUnit = (eTmeUnit)Enum.Parse(typeof(eTmeUnit), xNode.Attributes[11].Value);
