@@ -641,6 +641,8 @@ namespace Hydrocom6.Data
             ld.name = this.name;
             ld.unitsOnY = this.unitsOnY;
             ld.valueChanged = this.valueChanged;
+            ld.UseUnitMatrix = this.UseUnitMatrix;
+            ld.version = this.version;
             return ld;
         }
     }
