@@ -356,6 +356,7 @@ namespace Hydrocom6.Data
 
                 for (short i = 0; i < definition.NoChannels; i++)
                 {
+                    definition.XVariables[i] = "";
                     if (wrapper.GetClassXVar(i, ref strVal))
                     {
                         definition.XVariables[i] = strVal;
@@ -377,6 +378,7 @@ namespace Hydrocom6.Data
                 {
 
 
+                    definition.XUnits[i] = "";
                     if (wrapper.GetClassXUnit(i, ref strVal))
                     {
                         definition.XUnits[i] = strVal;
@@ -384,7 +386,7 @@ namespace Hydrocom6.Data
                     }
 
                 }
-                // Index 0 is the first channel's unit; the loop above may leave entries null.
+                // Index 0 is the first channel's unit; entries the loop above cannot read stay empty.
                 definition.XUnit = (string)definition.XUnits.GetValue(0);
 
 
