@@ -339,6 +339,7 @@ namespace Hydrocom6.Data
             {
                 this.ToolTipText = strError;
                 this.IsCorrupt = true;
+                measurement = null;
                 return false;
             }
             else
