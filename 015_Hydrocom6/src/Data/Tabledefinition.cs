@@ -401,8 +401,8 @@ namespace Hydrocom6.Data
 
                 isSection = Convert.ToBoolean(xNode.Attributes[4].Value);
                 timeUnit = Convert.ToInt32(xNode.Attributes[5].Value);
-                sectionBegin = Convert.ToInt32(xNode.Attributes[6].Value);
-                sectionEnd = Convert.ToInt32(xNode.Attributes[7].Value);
+                sectionBegin = Convert.ToDouble(xNode.Attributes[6].Value);
+                sectionEnd = Convert.ToDouble(xNode.Attributes[7].Value);
                 isPlaning = Convert.ToBoolean(xNode.Attributes[8].Value);
                 planingValue = Convert.ToByte(xNode.Attributes[9].Value);
                 isEveryItem = Convert.ToBoolean(xNode.Attributes[10].Value);
