@@ -68,10 +68,10 @@ namespace Hydrocom6.Data
 
         #region Konstructoren
         /// <summary>
-        /// Sets only pane and parent and does not register with the pane; CLone copies the
+        /// Copies the line state from rhs, sets pane and parent and does not register with the pane; CLone copies the
         /// remaining state and adds the line itself.
         /// </summary>
-        internal ZGraphDifferenceLine(LineObj rhs,GraphPane gPane,ZGraphDifference parent)
+        internal ZGraphDifferenceLine(LineObj rhs,GraphPane gPane,ZGraphDifference parent) : base(rhs)
         {
             this.gPane = gPane;
             Parent = parent;
@@ -142,7 +142,7 @@ namespace Hydrocom6.Data
             }
             else
             {
-                yValue += parent.SpotDef.YIncrement;
+                yValue += parent.SpotDef.YIncrement * direction;
                 Location.Y = yValue;
                 double width = System.Math.Abs(gPane.XAxis.Scale.Max) + System.Math.Abs(gPane.XAxis.Scale.Min);
                 Location.Rect = new System.Drawing.RectangleF((float)gPane.XAxis.Scale.Min, (float)yValue, (float)width, 0);
