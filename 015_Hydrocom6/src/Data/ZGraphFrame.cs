@@ -141,9 +141,11 @@ namespace Hydrocom6.Data
         /// <param name="toPoint">PointD zum verschieben</param>
         public void Move(PointD toPoint)
         {
-            // Only lastPoint changes, and it ends up equal to toPoint. Location is left as it is.
+            // Location is shifted by the distance from lastPoint to toPoint, and lastPoint ends up equal to toPoint.
             double dx = this.lastPoint.X - toPoint.X;
             double dy = this.lastPoint.Y - toPoint.Y;
+            this.Location.X -= dx;
+            this.Location.Y -= dy;
             this.lastPoint.X -= (float)dx;
             this.lastPoint.Y -= (float)dy;
         }
@@ -238,10 +240,10 @@ namespace Hydrocom6.Data
             try
             {
                 // The attributes are read by index in the order Save writes them. Colors
-                // round-trip by name only.
-                Border.Color = Color.FromName(xNode.Attributes[0].Value);
+                // round-trip by name, or by ARGB hex value for colors without a name.
+                Border.Color = ParseColor(xNode.Attributes[0].Value);
                 Border.Width = float.Parse(xNode.Attributes[1].Value);
-                fillColor = Color.FromName(xNode.Attributes[2].Value);
+                fillColor = ParseColor(xNode.Attributes[2].Value);
                 opacity = int.Parse(xNode.Attributes[3].Value);
                 // Errors are swallowed, so a partially read file leaves the fields set so far and
                 // keeps the remaining values.
@@ -252,6 +254,14 @@ namespace Hydrocom6.Data
             catch
             {
             }
+        }
+
+        private static Color ParseColor(string value)
+        {
+            Color c = Color.FromName(value);
+            if (!c.IsKnownColor && int.TryParse(value, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out int argb))
+                return Color.FromArgb(argb);
+            return c;
         }
 
         #region Löschen
