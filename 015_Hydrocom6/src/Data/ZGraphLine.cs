@@ -219,7 +219,14 @@ namespace Hydrocom6.Data
                 }
 
                 if (count == 1)
+                {
                     gPane.YAxisList.Remove(ax);
+                    foreach (CurveItem ci in gPane.CurveList)
+                    {
+                        if (!ci.IsY2Axis && ci.YAxisIndex > YAxisIndex)
+                            ci.YAxisIndex--;
+                    }
+                }
             }
 
             gPane.CurveList.Remove(this);
