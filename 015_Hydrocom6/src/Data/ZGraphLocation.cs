@@ -13,9 +13,8 @@ namespace Hydrocom6.Data
     {
         internal static Location ToLocation(double x, double y, LineItem line, GraphPane gPane)
         {
-            Axis fromAxis = gPane.YAxisList[line.YAxisIndex];
+            Axis fromAxis = line.IsY2Axis ? (Axis)gPane.Y2AxisList[line.YAxisIndex] : gPane.YAxisList[line.YAxisIndex];
             Axis toAxis = gPane.YAxisList[0];
-            if (line.IsY2Axis) fromAxis = gPane.Y2AxisList[line.YAxisIndex];
             return ToLocation(x, y, fromAxis, toAxis);
         }
         internal static Location ToLocation(double x, double y, Axis fromAxis, Axis toAxis)
