@@ -376,7 +376,11 @@ namespace Hydrocom6.Data
 
                 if (fi.Extension.ToUpper() == ".TXT")
                 {
-                    this.LoadTXT(filename);
+                    if (this.LoadTXT(filename))
+                    {
+                        this.filename = filename;
+                        return true;
+                    }
                 }
 
                 return false;
@@ -630,6 +634,9 @@ namespace Hydrocom6.Data
                 // The colour is set on the field, bypassing the property, so Fill and Border are
                 // rebuilt below once opacity is known.
                 shapeColor = Color.FromName(xNode.Attributes[3].Value);
+                int argb;
+                if (!shapeColor.IsKnownColor && Int32.TryParse(xNode.Attributes[3].Value, System.Globalization.NumberStyles.HexNumber, null, out argb))
+                    shapeColor = Color.FromArgb(argb);
                 // Opacity and InFront go through their properties, and InFront thereby updates
                 // ZOrder.
                 Opacity = Convert.ToInt32(xNode.Attributes[4].Value);
