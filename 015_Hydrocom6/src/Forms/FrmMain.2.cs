@@ -186,13 +186,14 @@ namespace Hydrocom6.Forms
 			
 			
 			// A separate reader supplies the top node; the XmlDocument is only used to build it.
-			XmlReader reader = XmlReader.Create(General.AppDataFolder + "Main.xml");
-			XmlDocument doc  = new XmlDocument();
-			doc.Load(General.AppDataFolder + "Main.xml");
-			XmlNode top = doc.ReadNode(reader);
-			reader.Close();
+			XmlReader reader = null;
 			try
 			{
+				reader = XmlReader.Create(General.AppDataFolder + "Main.xml");
+				XmlDocument doc  = new XmlDocument();
+				doc.Load(General.AppDataFolder + "Main.xml");
+				XmlNode top = doc.ReadNode(reader);
+				reader.Close();
 				// Main
 				// 0. Location
 				ReadFormSizeXML(top.ChildNodes[0]);
