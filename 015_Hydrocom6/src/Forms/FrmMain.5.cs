@@ -667,7 +667,7 @@ namespace Hydrocom6.Forms
             DriveInfo di = new DriveInfo(General.WorkingFolder);
             // we start with the rootitems
             int ManCount = 0;
-            TreeNode newNode = new TreeNode();
+            TreeNode newNode = null;
             foreach (TreeNode viewerNode in trvExplorer.Nodes)
             {
                 // Only the drive node whose text equals the root of WorkingFolder is expanded, for
