@@ -260,7 +260,7 @@ namespace Hydrocom6.Forms
 							// rows.
 							if(lvi.Group.Header == sp.Name)
 							{
-								if(lvi.SubItems[0].Text == xv.Text[0])
+								if(lvi.SubItems[0].Text == xv.Text[0].Trim())
 								{
 									lvi.SubItems[1].Text = xv.Text[1];
 									livStatistics.RedrawItems(lvi.Index, lvi.Index, false);
@@ -270,7 +270,7 @@ namespace Hydrocom6.Forms
 								{
 									if(yv.Measurement == measurementNode.Measurement)
 									{
-										if(lvi.SubItems[0].Text == yv.Text[0])
+										if(lvi.SubItems[0].Text == yv.Text[0].Trim())
 										{
 											lvi.SubItems[1].Text = yv.Text[1];
 											livStatistics.RedrawItems(lvi.Index, lvi.Index, false);
