@@ -152,10 +152,10 @@ namespace Hydrocom6.Forms
                 {
                     int focusedIndex = livColors.FocusedItem.Index;
                     string nameFocusIndex = livColors.Items[focusedIndex].Text;
-                    Color colorFocusIndex = (Color)livColors.Items[focusedIndex + 1].Tag;
+                    Color colorFocusIndex = (Color)livColors.Items[focusedIndex].Tag;
 
                     string nameFocusIndexN = livColors.Items[focusedIndex + 1].Text;
-                    Color colorFocusIndexN = (Color)livColors.Items[focusedIndex].Tag;
+                    Color colorFocusIndexN = (Color)livColors.Items[focusedIndex + 1].Tag;
 
                     livColors.Items[focusedIndex].Text = nameFocusIndexN;
                     livColors.Items[focusedIndex].Tag = colorFocusIndexN;
@@ -268,10 +268,10 @@ namespace Hydrocom6.Forms
                 {
                     int focusedIndex = livColors.FocusedItem.Index;
                     string nameFocusIndex = livColors.Items[focusedIndex].Text;
-                    Color colorFocusIndex = (Color)livColors.Items[focusedIndex - 1].Tag;
+                    Color colorFocusIndex = (Color)livColors.Items[focusedIndex].Tag;
 
                     string nameFocusIndexN = livColors.Items[focusedIndex - 1].Text;
-                    Color colorFocusIndexN = (Color)livColors.Items[focusedIndex].Tag;
+                    Color colorFocusIndexN = (Color)livColors.Items[focusedIndex - 1].Tag;
 
                     livColors.Items[focusedIndex].Text = nameFocusIndexN;
                     livColors.Items[focusedIndex].Tag = colorFocusIndexN;
