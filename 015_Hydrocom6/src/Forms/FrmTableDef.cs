@@ -238,10 +238,14 @@ namespace Hydrocom6.Forms
             this.chkFrame.Checked = this.tableDef.IsFrame;
             
             // delete tab pages for option (mainly tabledef)
+            tacDefinition.TabPages.Clear();
+            tacDefinition.TabPages.AddRange(new TabPage[] { this.tabTableoptions, this.tabFilteroptions, this.tabCompacttable, this.tabPrintoptions });
             if (this.tableDef.IsCompacttable) 
             {
                 tacDefinition.TabPages.Remove(this.tabTableoptions);
                 tacDefinition.TabPages.Remove(this.tabFilteroptions);
+                this.grpCompact.Enabled = true;
+                this.livCompact.Enabled = true;
             }
             else
             {
