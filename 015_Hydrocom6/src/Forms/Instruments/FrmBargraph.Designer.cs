@@ -109,7 +109,9 @@ namespace Hydrocom6.Forms.Instruments
 
             numStartvalue.Value = (decimal)newBar.BarMin;
             numEndvalue.Value = (decimal)newBar.BarMax;
+            numSegment.Maximum = System.Math.Max(numSegment.Maximum, newBar.BarSecments);
             numSegment.Value = newBar.BarSecments;
+            numMainSegment.Maximum = System.Math.Max(numMainSegment.Maximum, newBar.BarMainsecments);
             numMainSegment.Value = newBar.BarMainsecments;
 
             //Gradient-Art laden
