@@ -264,6 +264,8 @@ namespace Hydrocom6.Forms.Instruments {
 					butCancel.Enabled = butSearch.Enabled = butOK.Enabled = numCOM.Enabled = cobBaudrate.Enabled = radRS232.Enabled = radRS485.Enabled = radTCPIP.Enabled = radUSB.Enabled = chkAllowAutoUSB.Enabled = true;
 				}
 			} catch (Exception ex) {
+				Cursor.Current = Cursors.Default;
+				butCancel.Enabled = butSearch.Enabled = butOK.Enabled = numCOM.Enabled = cobBaudrate.Enabled = radRS232.Enabled = radRS485.Enabled = radTCPIP.Enabled = radUSB.Enabled = chkAllowAutoUSB.Enabled = true;
 				HTErrorHandler.Show (ex);
 			}
 		}
