@@ -361,6 +361,8 @@ namespace Hydrocom6.Forms.Instruments
 							this.cobInstrument.SelectedIndex = 2;
 							break;
 					}
+					foreach (ListViewItem item in this.livChannels.Items)
+						item.Checked = false;
 					// cobInstrument is set before this call because changing it clears and
 					// rebuilds livChannels. Doing it the other way round would wipe the channel
 					// checks.
