@@ -46,6 +46,8 @@ namespace Hydrocom6.Forms.Instruments
 
             currentUser = null;
 
+            currentInstrument = null;
+
             htTrackusers.Load();
 
             foreach (Data.Instrument.HTTrackUsers.User user in htTrackusers.Users)
@@ -109,8 +111,8 @@ namespace Hydrocom6.Forms.Instruments
 
         {
 
-            // Stores the typed entries before sending. For a newly typed number this also sets
-            // currentInstrument, which the client below reads.
+            // Stores the typed entries before sending. This also sets currentInstrument to the
+            // typed number, which the client below reads.
             this.SaveUser();
 
             // Stays disabled while DoEvents pumps messages, so a second click cannot start another
@@ -170,9 +172,10 @@ namespace Hydrocom6.Forms.Instruments
 
             }
 
-            catch
+            catch (Exception ex)
 
             {
+                this.labMessages.Text = ex.Message;
             }
 
             finally
@@ -280,6 +283,8 @@ namespace Hydrocom6.Forms.Instruments
             {
                 found = false;
 
+                this.currentUser = user;
+
                 Data.Instrument.HTTrackUsers.HTTRackInstrument instrument = null;
 
                 foreach (Data.Instrument.HTTrackUsers.HTTRackInstrument i in user.Instruments)
@@ -319,6 +324,8 @@ namespace Hydrocom6.Forms.Instruments
                 {
 
                     instrument.DeviceName = this.txtDeviceName.Text;
+
+                    this.currentInstrument = instrument;
 
                 }
 
