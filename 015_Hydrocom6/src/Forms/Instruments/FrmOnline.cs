@@ -488,6 +488,10 @@ namespace Hydrocom6.Forms.Instruments
 
 		private void mitStart_Click(object sender, System.EventArgs e)
 		{
+			if (mustSave)
+			{
+				if (MessageBox.Show(RMain.UnsavedOnline, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
+			}
 			//Filenamen erzeugen
 			if(onlineParameter.SelectFileFirst)
 			{
@@ -551,10 +555,6 @@ namespace Hydrocom6.Forms.Instruments
 				prbOnline.Maximum = (int)onlineParameter.NoRecords;
 			}
 
-			if (mustSave)
-			{
-				if (MessageBox.Show(RMain.UnsavedOnline, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
-			}
 			try
 			{
 				int ret = this.onlineParameter.ComLib.StartOnlineMode(this.onlineParameter.DeviceIndex, this.channelMask, (uint)this.onlineParameter.Measurement.Scanrate, this.onlineParameter.NoRecords);
@@ -930,6 +930,9 @@ namespace Hydrocom6.Forms.Instruments
 				catch (Exception error)
 				{
 					HTErrorHandler.Show(error);
+					prbOnline.Visible = false;
+					this.Text = caption;
+					return;
 				}
 			}
 			else
