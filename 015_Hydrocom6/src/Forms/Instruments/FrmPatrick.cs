@@ -272,6 +272,7 @@ namespace Hydrocom6.Forms.Instruments
 
 				String snapFilename = localMemoryFolder + txtReadMemory.Text + ".xMWF";
 				bool fillExists = false;
+				bool historySaved = true;
 
 				if (chkAppendMemory.Checked)
 				{
@@ -336,6 +337,7 @@ namespace Hydrocom6.Forms.Instruments
 						dr = MessageBox.Show(Resources.RExceptionsIO.FileExits, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 						fillExists = true;
 					}
+					historySaved = (dr == DialogResult.Yes);
 					if (dr == DialogResult.Yes)
 					{
 						if (fillExists) File.Delete(snapFilename);
@@ -369,7 +371,7 @@ namespace Hydrocom6.Forms.Instruments
 				// Reached only when nothing above threw, so a failed save leaves the device
 				// history in place. The local count is zeroed too, which locks the memory group
 				// and rewrites its title.
-				if (chkDeleteHistory.Checked)
+				if (chkDeleteHistory.Checked && historySaved)
 				{
 					instrument.PatrickDevice.DeleteHistory();
 					instrument.PatrickDevice.NoHistoryData = 0;
@@ -772,6 +774,7 @@ else {
 			}
 			catch{}
 			SaveProperties();
+			Close();
 			Dispose();
 		}
 
@@ -779,7 +782,15 @@ else {
 		{
 			// Stops polling and blinking and stops device receiving before the form goes away.
 			timGetData.Enabled = timOnlineBlinker.Enabled = false;
-			if(instrument.PatrickDevice != null) instrument.PatrickDevice.AllowReceiving = false;
+			if(instrument.PatrickDevice != null)
+			{
+				instrument.PatrickDevice.AllowReceiving = false;
+				instrument.PatrickDevice.OnSentData -= new Hydrocom6.Intern.Instrument.PatrickCANDevice.PatrickEventHandler(PatrickDevice_OnSentData);
+				instrument.PatrickDevice.OnError -= new Hydrocom6.Intern.Instrument.PatrickCANDevice.PatrickErrorHandler(PatrickDevice_OnError);
+				instrument.PatrickDevice.OnEndReadingMemory -= new EventHandler(PatrickDevice_OnEndReadingMemory);
+				instrument.PatrickDevice.OnSentHistoryData -= new Intern.Instrument.PatrickCANDevice.PatrickEventHandler(PatrickDevice_OnSentHistoryData);
+				instrument.PatrickDevice.OnSentFlow -= new Hydrocom6.Intern.Instrument.PatrickCANDevice.PatrickSentFlow(PatrickDevice_OnSentFlow);
+			}
 			instrument.IsOnline = false;
 		}
 
@@ -1273,8 +1284,10 @@ else {
         {
             String[] cobSaveClassesText = new string[3];
             for (int i = 0; i < 3; i++) cobSaveClassesText[i] = cobSaveClasses.Items[i].ToString();
+            int selectedClass = cobSaveClasses.SelectedIndex;
             cobSaveClasses.Items.Clear();
             for (int i = 0; i < 3; i++) cobSaveClasses.Items.Add(cobSaveClassesText[i]);
+            if (selectedClass >= 0 && selectedClass < 3) cobSaveClasses.SelectedIndex = selectedClass;
             if (toolStripMenuItemGOSTNAS.Checked)
             {
                 radioButtonGOST.Visible = true;
@@ -1282,6 +1295,7 @@ else {
                 cobSaveClasses.Items.Add("GOST");
                 cobSaveClasses.Items.Add("NAS");
                 cobSaveClasses.Items.Add("GOST & NAS");
+                if (selectedClass >= 3 && selectedClass < cobSaveClasses.Items.Count) cobSaveClasses.SelectedIndex = selectedClass;
             }
             else
             {
