@@ -533,6 +533,8 @@ namespace Hydrocom6.Forms.ViewerZGraph
                     gPane.YAxisList.Remove(yAxis);
                     y2Axis.IsVisible = true;
                     gPane.Y2AxisList.Add(y2Axis);
+                    a = y2Axis;
+                    axis = y2Axis;
 
                     foreach (ZGraphLine line in lines)
                     {
