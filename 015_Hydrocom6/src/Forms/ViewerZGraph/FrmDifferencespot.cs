@@ -31,6 +31,8 @@ namespace Hydrocom6.Forms.ViewerZGraph {
         private double oldX2;
         private string oldText = "";
         private string oldName = "";
+        private bool oldUseBothSpots;
+        private Color oldSpotColor;
 
         #endregion
 
@@ -51,12 +53,14 @@ namespace Hydrocom6.Forms.ViewerZGraph {
             totDifferenceSpot.SetToolTip(butDeleteDef, RMain.PropertiesDelete);
             totDifferenceSpot.SetToolTip(butSaveDef, RMain.PropertiesDefault);
 
-            // Text, name and both positions live outside SpotDef, so restoring the definition
-            // alone would not undo them.
+            // Text, name, both positions, the both-spots option and the spot colour live outside
+            // SpotDef, so restoring the definition alone would not undo them.
             oldText = zDifferenceSpot.ZTVertical.Text;
             oldName = zDifferenceSpot.Spot.Name;
             oldX1   = zDifferenceSpot.X1Line.XValue;
             oldX2   = zDifferenceSpot.X2Line.XValue;
+            oldUseBothSpots = zDifferenceSpot.UseBothSpots;
+            oldSpotColor    = zDifferenceSpot.Spot.SpotColor;
 
             LoadValues();
             acceptChanges = true;
@@ -137,6 +141,7 @@ namespace Hydrocom6.Forms.ViewerZGraph {
             chkShowChannelname.Checked = !oldDefinition.ShowVariableOnly;
             chkBoth.Checked            = zDifferenceSpot.UseBothSpots;
             chkShowNumber.Checked      = zDifferenceSpot.SpotDef.ShowNumberOnly;
+            numStepvalue.Value         = Convert.ToDecimal(oldDefinition.StepValue);
 
         }
 
@@ -157,6 +162,8 @@ namespace Hydrocom6.Forms.ViewerZGraph {
             zDifferenceSpot.X2Line.XValue = oldX2;
             zDifferenceSpot.SpotDef = oldDefinition.Clone();
             zDifferenceSpot.Spot.Name = oldName;
+            zDifferenceSpot.UseBothSpots = oldUseBothSpots;
+            zDifferenceSpot.Spot.SpotColor = oldSpotColor;
             zDifferenceSpot.Refresh();
             zControl.Refresh();
             Dispose();
