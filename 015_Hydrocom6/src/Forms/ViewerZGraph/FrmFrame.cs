@@ -112,8 +112,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
         /// <summary>
         /// Start points are set before end points. The end handlers compute width and height
         /// against the current X and Y, e.g. X = 2 and end X = 5 give a width of 3. Each assignment
-        /// throws ArgumentOutOfRangeException outside that control's Minimum..Maximum, and the
-        /// end-point controls keep the default minimum of 0.
+        /// throws ArgumentOutOfRangeException outside that control's Minimum..Maximum.
         /// </summary>
         private void LoadValues()
         {
@@ -499,6 +498,11 @@ namespace Hydrocom6.Forms.ViewerZGraph
             0,
             0,
             0});
+            this.numEndPointY.Minimum = new decimal(new int[] {
+            999999999,
+            0,
+            0,
+            -2147483648});
             this.numEndPointY.Name = "numEndPointY";
             this.totFrame.SetToolTip(this.numEndPointY, resources.GetString("numEndPointY.ToolTip"));
             this.numEndPointY.ValueChanged += new System.EventHandler(this.numEndPointY_ValueChanged);
@@ -523,6 +527,11 @@ namespace Hydrocom6.Forms.ViewerZGraph
             0,
             0,
             0});
+            this.numEndpointX.Minimum = new decimal(new int[] {
+            999999999,
+            0,
+            0,
+            -2147483648});
             this.numEndpointX.Name = "numEndpointX";
             this.totFrame.SetToolTip(this.numEndpointX, resources.GetString("numEndpointX.ToolTip"));
             this.numEndpointX.ValueChanged += new System.EventHandler(this.numEndpointX_ValueChanged);
