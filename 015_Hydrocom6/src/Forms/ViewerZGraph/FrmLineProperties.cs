@@ -99,24 +99,28 @@ namespace Hydrocom6.Forms.ViewerZGraph
         private void LoadValues()
         {
             //The axis is only visible in the graph pane (if the graph pane is used)
-            if (gPane == null)
+            ckhVisibleWithAxis.Enabled = (gPane != null);
+            if (gPane != null)
             {
-                ckhVisibleWithAxis.Enabled = false;
                 if (yAxis != null)
                 {
+                    // Loaded without its handler, which would turn a mixed state into Unchecked.
+                    setCheckboxes = false;
                     if (lineItem.IsVisible && yAxis.IsVisible)
                         ckhVisibleWithAxis.CheckState = System.Windows.Forms.CheckState.Checked;
                     else if (!lineItem.IsVisible && !yAxis.IsVisible)
                         ckhVisibleWithAxis.CheckState = System.Windows.Forms.CheckState.Unchecked;
                     else
                         ckhVisibleWithAxis.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+                    setCheckboxes = true;
                 }
             }
 
-            // Channel is dereferenced here, so this dialog expects a line that has a channel.
+            // The line may have no channel; the title shows the variable only when there is one.
             Hydrocom6.Data.Channel ch = zLine.Channel;
             //Values
-            this.Text = this.Text +  ch.Variable;
+            if (ch != null)
+                this.Text = this.Text +  ch.Variable;
             cobColor.Text = lineItem.Color.Name;
             cobColor.SelectedColor = lineItem.Color;
             cobWidth.Text = lineItem.Line.Width.ToString();
