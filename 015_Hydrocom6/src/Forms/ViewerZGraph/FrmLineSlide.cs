@@ -120,12 +120,12 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 // Offsets may span the whole visible X range in either direction; e.g. an axis
                 // from 10 to 30 allows -20 to 20.
                 numTime.Maximum = (decimal)(zControl.GraphPane.XAxis.Scale.Max - zControl.GraphPane.XAxis.Scale.Min);
+                numTime.Minimum = numTime.Maximum * -1;
                 // Selecting fires livMesaurements_SelectedIndexChanged, which loads this item's
                 // slide value into numTime and, if it differs, runs DoSlide. With no ZGraphLine in
                 // the pane this index throws and the catch reports it.
                 livMesaurements.Items[0].Selected = true;
                 trbSlide.Value = 0;
-                numTime.Minimum = numTime.Maximum * -1;
 
                 // The step follows the finest scanrate and is at most 1; e.g. 5000 gives 0.005
                 // with 3 decimal places.
@@ -148,7 +148,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 if (scanrate < 10.0)
                     numTime.DecimalPlaces = 6;
 
-                trbSlide.Value = Convert.ToInt32(numTime.Value * numTime.Maximum / 100);
+                trbSlide.Value = Convert.ToInt32(numTime.Value * 100 / numTime.Maximum);
                 totSlider.SetToolTip(labTime, RMain.RangeFrom + " " + numTime.Minimum.ToString() + " -" + numTime.Maximum.ToString());
                 // A scanrate of 0 marks irregular sampling; the form is disposed after the notice.
                 if (mea.Scanrate == 0)
