@@ -538,6 +538,14 @@ namespace Hydrocom6.Forms.ViewerZGraph {
                     }
                 }
             }
+            // Without any started thread the timer never runs, so the UI is restored here.
+            if (!timSmooth.Enabled) {
+                smoothBreak = false;
+                currentTrackbarValue = trbSmooth.Value;
+                isSmoothing = false;
+                Cursor = Cursors.Default;
+                EnableAll(true);
+            }
         }
 
         /// <summary>
