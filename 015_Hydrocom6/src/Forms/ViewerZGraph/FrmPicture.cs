@@ -181,7 +181,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
   {
    // Setting the width raises numWidth_ValueChanged, which computes 30 / 1.5 = 20 back. An
    // unchanged value raises no event, so the pair stops there.
-   if (this.chkAspectRatio.Checked) this.numWidth.Value = this.numHeight.Value * (decimal)ZPicture.Aspectratio;
+   if (changes && this.chkAspectRatio.Checked) this.numWidth.Value = this.numHeight.Value * (decimal)ZPicture.Aspectratio;
    SetPosition(sender, e);
   }
 
@@ -189,7 +189,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
   {
    try
    {
-    if (chkAspectRatio.Checked) this.numHeight.Value = this.numWidth.Value / (decimal)ZPicture.Aspectratio;
+    if (changes && chkAspectRatio.Checked) this.numHeight.Value = this.numWidth.Value / (decimal)ZPicture.Aspectratio;
     SetPosition(sender, e);
    }
    catch {}
