@@ -161,12 +161,15 @@ namespace Hydrocom6.Forms.ViewerZGraph
                         }
                         else
                         {
-                                // A new shape takes its abscissa from the current x axis. An axis
-                                // from 0 to 100 with minor step 2 gives start 0, end 100 and rate
-                                // 2, which is 50 points.
-                                numStart.Value = (decimal) gPane.XAxis.Scale.Min;
-                                numEnd.Value = (decimal) gPane.XAxis.Scale.Max;
-                                numScanrate.Value = (decimal) gPane.XAxis.Scale.MinorStep;
+                                // A new shape takes its abscissa from the current x axis when a
+                                // pane exists. An axis from 0 to 100 with minor step 2 gives start
+                                // 0, end 100 and rate 2, which is 50 points.
+                                if (gPane != null)
+                                {
+                                        numStart.Value = (decimal) gPane.XAxis.Scale.Min;
+                                        numEnd.Value = (decimal) gPane.XAxis.Scale.Max;
+                                        numScanrate.Value = (decimal) gPane.XAxis.Scale.MinorStep;
+                                }
                                 txtName.Text = shape.GetName();
                         }
                         //Delete button
