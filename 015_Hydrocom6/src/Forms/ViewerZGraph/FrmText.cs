@@ -286,6 +286,10 @@ namespace Hydrocom6.Forms.ViewerZGraph
                         if (!zText.IsArrow) // new arrow
                         {
                             gPane.GraphObjList.Add(oldText.Arrow);
+                            if (oldText.Arrow.Start != null)
+                                gPane.GraphObjList.Add(oldText.Arrow.Start);
+                            if (oldText.Arrow.Head != null)
+                                gPane.GraphObjList.Add(oldText.Arrow.Head);
                         }
                         else            // overwrite arrow
                         {
@@ -299,7 +303,11 @@ namespace Hydrocom6.Forms.ViewerZGraph
                     else        // old item without arrow
                     {
                         if (zText.IsArrow)
+                        {
+                            gPane.GraphObjList.Remove(zText.Arrow.Start);
+                            gPane.GraphObjList.Remove(zText.Arrow.Head);
                             gPane.GraphObjList.Remove(zText.Arrow);
+                        }
                     }   
                     // The spot line and the difference object hold a reference to their text. They
                     // are pointed at the restored clone so that they no longer refer to the edited
@@ -446,9 +454,10 @@ namespace Hydrocom6.Forms.ViewerZGraph
 
         private void cobChannels_SelectedIndexChanged(object sender, EventArgs e)
         {
-            foreach (LineItem li in lines)
+            foreach (CurveItem li in lines)
             {
-                ZGraphLine c = (ZGraphLine)li;
+                ZGraphLine c = li as ZGraphLine;
+                if (c == null) continue;
 
                 // SelectedItem is typed object, so this is a reference comparison. It matches
                 // because the items are the Channel objects themselves.
@@ -501,7 +510,9 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 zText.FontSpec.DropShadowColor = Color.LightGray;
                 zText.FontSpec.Angle = Convert.ToSingle(numAngle.Value);
                 zText.FontSpec.Border.Color = cobFrameColor.SelectedColor;
-                zText.FontSpec.Border.Width = Convert.ToSingle(cobWidth.Text);
+                float borderWidth;
+                if (float.TryParse(cobWidth.Text, out borderWidth))
+                    zText.FontSpec.Border.Width = borderWidth;
                 if (zText.FontSpec.Border.Width > 0)
                     zText.FontSpec.Border.IsVisible = true;
                 else
