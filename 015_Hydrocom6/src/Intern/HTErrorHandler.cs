@@ -41,9 +41,10 @@ namespace Hydrocom6.Intern
         ii = substr.IndexOf(")");
         string method = substr.Substring(0, ii + 1);
         stackOneLine   = stackOneLine + "\nMethode : " + method;
-        var charArray = substr.ToCharArray();
-        // Walks backwards from the end of the remaining text and collects digits and dots until
-        // the first other character, so a trace ending in ":line 123" yields "123".
+        int nl = substr.IndexOf('\n');
+        var charArray = (nl >= 0 ? substr.Substring(0, nl) : substr).TrimEnd('\r').ToCharArray();
+        // Walks backwards from the end of that frame's line and collects digits and dots until
+        // the first other character, so a frame ending in ":line 123" yields "123".
         for (int jj = charArray.Length - 1; jj >= 0; jj--)
         {
           char c = charArray[jj];
