@@ -334,6 +334,9 @@ namespace Hydrocom6.Intern
         /// </summary>
         private void mitSmoothMeasurepoint_Click(object sender, EventArgs e)
         {
+            // The menu is shared by every line chart and undo snapshot; only the chart it was
+            // opened on acts.
+            if (ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
             try
             {
                 if (Currentobject is ZGraphLine)
@@ -385,9 +388,7 @@ namespace Hydrocom6.Intern
                         ZGraphLine zl = l as ZGraphLine;
                         if (General.Mainoptions.ShowFullChannelDescription)
                         {
-                            // YAxisIndex is looked up in YAxisList even for lines on a Y2 axis, so
-                            // such labels show a Y axis range.
-                            ZedGraph.Axis y = GraphPane.YAxisList[zl.YAxisIndex];
+                            ZedGraph.Axis y = zl.IsY2Axis ? (ZedGraph.Axis)GraphPane.Y2AxisList[zl.YAxisIndex] : GraphPane.YAxisList[zl.YAxisIndex];
                             zl.Label.Text = zl.Channel.Title 
                                 + " " + y.Scale.Min.ToString(General.Mainoptions.DecimalsFormat) + " - " + y.Scale.Max.ToString(General.Mainoptions.DecimalsFormat) ;
                         }
@@ -427,7 +428,7 @@ namespace Hydrocom6.Intern
                     }
                     if (General.Mainoptions.ShowFullChannelDescription)
                     {
-                        ZedGraph.Axis y = GraphPane.YAxisList[zl.YAxisIndex];
+                        ZedGraph.Axis y = zl.IsY2Axis ? (ZedGraph.Axis)GraphPane.Y2AxisList[zl.YAxisIndex] : GraphPane.YAxisList[zl.YAxisIndex];
                         zl.Label.Text = zl.Channel.Title + " " 
                             + y.Scale.Min.ToString(General.Mainoptions.DecimalsFormat)
                             + " - " + y.Scale.Max.ToString(General.Mainoptions.DecimalsFormat);
@@ -1798,7 +1799,13 @@ namespace Hydrocom6.Intern
                     FrmLineDef frm = new FrmLineDef(false);
                     frm.LineDef = ld;
                     if (frm.ShowDialog() == DialogResult.OK)
-                        SaveForUndo(false);
+                    {
+                        cloneAll = true;
+                        SaveForUndo(true);
+                        ld = frm.LineDef;
+                        ld.ValueChanged = true;
+                        Definition = ld;
+                    }
                 }
             }
             else
@@ -1885,7 +1892,7 @@ namespace Hydrocom6.Intern
 
         /// <summary>
         /// With the filter off, the point cap becomes the largest record count, so every point is
-        /// drawn. FilteredPoints must not be null for any curve.
+        /// drawn. Curves without FilteredPoints (f(x) or unsorted) keep their points.
         /// </summary>
         public void FilterOn(bool state)
         {
@@ -1909,8 +1916,11 @@ namespace Hydrocom6.Intern
                 if (l is ZGraphLine)
                 {
                     ZGraphLine zl = (ZGraphLine)l;
-                    zl.Channel.FilteredPoints.SetBounds(GraphPane.XAxis.Scale.Min, GraphPane.XAxis.Scale.Max, noFilterPoints);
-                    zl.Points = zl.Channel.FilteredPoints;
+                    if (zl.Channel.FilteredPoints != null)
+                    {
+                        zl.Channel.FilteredPoints.SetBounds(GraphPane.XAxis.Scale.Min, GraphPane.XAxis.Scale.Max, noFilterPoints);
+                        zl.Points = zl.Channel.FilteredPoints;
+                    }
                 }
             }
             Invalidate();
@@ -2967,9 +2977,9 @@ namespace Hydrocom6.Intern
                 record += c.Variable + " ";
             int result = math.DefineDataRecord(record);
             int calcIdx = math.GenerateCalculation(calcChannel.Formula);
-            // The array length is NoChannels + 1, so it matches m.Channels.Count only when
-            // Channels holds exactly the time channel plus NoChannels data channels.
-            float[] values = new float[m.NoChannels + 1];
+            // The array holds one value per channel in m.Channels, in the order of the data
+            // record.
+            float[] values = new float[m.Channels.Count];
             if (OnBeginAddMeasurement != null)
                 OnBeginAddMeasurement(m, new EventArgs());
             if (OnSendMessage != null)
