@@ -144,16 +144,19 @@ namespace Hydrocom6.Intern
 		public void Load(XmlReader xr)
 		{	try
 			{	xr.Read();
+				bool isData = xr.Name == "ViewerPictureData";
 				//-------  Anfang des Textblocks -------------------
 				xr.MoveToFirstAttribute();
 				// Attribute order is positional here: the first attribute is read as the Stretch
-				// flag, the second as a file path. A missing file ends up in the catch and is only
-				// logged, not shown.
+				// flag, the second as a file path, or as the image itself for a ViewerPictureData
+				// element. A missing file ends up in the catch and is only logged, not shown.
 				Stretch = Convert.ToBoolean(xr.ReadContentAsString());
 				xr.MoveToNextAttribute();
 				string path = xr.ReadContentAsString();
 				//-------  Picture ---------------
-				if(System.IO.File.Exists(path))
+				if(isData)
+					Image = (System.Drawing.Image)(System.Drawing.Bitmap)Utils.GetImageFromString(path);
+				else if(System.IO.File.Exists(path))
 					Image = System.Drawing.Image.FromFile(path);
 				else throw new System.IO.IOException(path + "\n" + Hydrocom6.Resources.RExceptionsIO.FileNotExists);
 				xr.Close();
@@ -266,6 +269,7 @@ namespace Hydrocom6.Intern
 		public void DrawPicture(System.Drawing.Printing.PrintPageEventArgs e)
 		{	System.Drawing.Graphics g = e.Graphics;
 			System.Drawing.Rectangle rect = e.MarginBounds;
+			if(Image == null) return;
 
 			if(SizeMode == PictureBoxSizeMode.Zoom)
 			{	double ratioimage = (double)Image.Width / (double)Image.Height;
@@ -297,7 +301,8 @@ namespace Hydrocom6.Intern
 		/// Event on checking menu item 'center'.
 		/// </summary>
 		private void mitCenter_CheckedChanged(object sender, System.EventArgs e)
-		{	if(mitCenter.Checked)
+		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+			if(mitCenter.Checked)
 			{	SizeMode = PictureBoxSizeMode.CenterImage;
 				// Center, Stretch and Zoom act as a radio group: checking one clears the other
 				// two. Unchecking the active one falls back to Normal.
@@ -309,7 +314,8 @@ namespace Hydrocom6.Intern
 		/// Event on checking menu item 'stretch'.
 		/// </summary>
 		private void mitStretch_CheckedChanged(object sender, System.EventArgs e)
-		{	if(mitStretch.Checked)
+		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+			if(mitStretch.Checked)
 			{	SizeMode = PictureBoxSizeMode.StretchImage;
 				mitCenter.Checked = mitZoom.Checked = false;
 			}
@@ -319,7 +325,8 @@ namespace Hydrocom6.Intern
 		/// Event on checking menu item 'zoom'.
 		/// </summary>
 		private void mitZoom_CheckedChanged(object sender, System.EventArgs e)
-		{	if(mitZoom.Checked)
+		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+			if(mitZoom.Checked)
 			{	SizeMode = PictureBoxSizeMode.Zoom;
 				mitCenter.Checked = mitStretch.Checked = false;
 			}
@@ -329,7 +336,8 @@ namespace Hydrocom6.Intern
 		/// Event on 'paste' menu item.
 		/// </summary>
 		private void mitPaste_Click(object sender, System.EventArgs e)
-		{	if(Clipboard.ContainsImage())
+		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+			if(Clipboard.ContainsImage())
 			{	Image = Clipboard.GetImage();
 			}
 		}
