@@ -279,12 +279,12 @@ namespace Hydrocom6.Intern.Instrument
     /// </summary>
     public void Connect(bool deviceChangeEvent)
     {
+      // Guards against re-entry. The Application.DoEvents calls below can run a second click or
+      // device-change event while this one is still connecting. The flag is reset in finally
+      // only by the call that got past this check.
+      if (!allowConnect) return;
       try
       {
-        // Guards against re-entry. The Application.DoEvents calls below can run a second click or
-        // device-change event while this one is still connecting. The flag is always reset in
-        // finally.
-        if (!allowConnect) return;
         // Connecting while online would close the interface under a running measurement.
         if (isOnline) return;
         allowConnect = false;
@@ -334,6 +334,7 @@ namespace Hydrocom6.Intern.Instrument
           if (deviceCount < 0) deviceCount = 0;
           if (interfaceTyp == HTCL_TYP_INTERFACE.USB)
           {
+            if (patrickDevice != null) patrickDevice.Disconnect();
             patrickDevice = new PatrickCANDevice(canBaudRate);
             PatrickCANDevice.eDetectError err = patrickDevice.Connect();
             if (err == PatrickCANDevice.eDetectError.None)
@@ -346,6 +347,7 @@ namespace Hydrocom6.Intern.Instrument
             else
             {
               patrickDevice = null;
+              patrickDeviceIndex = -32768;
             }
             HTErrorHandler.Writeln("Patrick detectet : " + err.ToString());
           }
@@ -362,9 +364,8 @@ namespace Hydrocom6.Intern.Instrument
             int k = 0;
             // Retries only while DetectInstrument returns E0000045, sleeping 100 ms each time, so
             // at most about 100 retries (roughly 10 s); any other result, including success,
-            // leaves the loop at once. The "k != 0" part never keeps it running, because every
-            // non-retry result breaks.
-            while (j < 100 || k != 0)
+            // leaves the loop at once.
+            while (j < 100)
             {
               k = comLib.DetectInstrument(deviceIndex);
               IsUnitMatrix = true;
@@ -750,7 +751,7 @@ namespace Hydrocom6.Intern.Instrument
             }
             Cursor.Current = Cursors.Default;
             if (OnShowMessage != null) OnShowMessage(this, new ViewerElementArgs("", false, false, true));
-            if (!isConnected)
+            if (hResult != 0)
             {
               // If detection fails, the previous index is restored.
               deviceIndex = olddeviceIndex;
