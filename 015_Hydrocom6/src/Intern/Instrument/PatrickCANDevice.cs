@@ -387,6 +387,7 @@ namespace Hydrocom6.Intern.Instrument
 				HTErrorHandler.Writeln("Connect Patrick (OpenUSBDevice) : No Error");
 
 				detectLoop = 0;
+				nodeIDDec = -1;
 				connectTimer = new System.Timers.Timer(1000);
 				connectTimer.Elapsed += new ElapsedEventHandler(connectTimer_Elapsed);
 				connectTimer.Start();
