@@ -12,22 +12,25 @@ namespace Hydrocom6.Intern
 	internal class UndoStack
 	{
 		/// <summary>
-		/// Field order and uint widths must match the native layout GlobalMemoryStatus fills in.
+		/// Field order and widths must match the native layout GlobalMemoryStatusEx fills in.
 		/// </summary>
-		public struct MEMORYSTATUS 
-		{ 
-			public uint dwLength; 
-			public uint dwMemoryLoad; 
-			public uint dwTotalPhys; 
-			public uint dwAvailPhys; 
-			public uint dwTotalPageFile; 
-			public uint dwAvailPageFile; 
-			public uint dwTotalVirtual; 
-			public uint dwAvailVirtual; 
-		} 
+		[StructLayout(LayoutKind.Sequential)]
+		private struct MEMORYSTATUSEX
+		{
+			public uint dwLength;
+			public uint dwMemoryLoad;
+			public ulong ullTotalPhys;
+			public ulong ullAvailPhys;
+			public ulong ullTotalPageFile;
+			public ulong ullAvailPageFile;
+			public ulong ullTotalVirtual;
+			public ulong ullAvailVirtual;
+			public ulong ullAvailExtendedVirtual;
+		}
 
 		[DllImport("kernel32")]
-		private static extern void GlobalMemoryStatus(ref MEMORYSTATUS buf);
+		[return: MarshalAs(UnmanagedType.Bool)]
+		private static extern bool GlobalMemoryStatusEx(ref MEMORYSTATUSEX buf);
 		public event EventHandler OnStackEmpty;
 		public event Viewer.ViewerEventHandler OnStackFilled;
 		public event Viewer.ViewerEventHandler OnIsRedo;
@@ -77,14 +80,15 @@ namespace Hydrocom6.Intern
 
 		public UndoStack()
 		{
-			MEMORYSTATUS m_mem;
-			m_mem = new MEMORYSTATUS();
+			MEMORYSTATUSEX m_mem;
+			m_mem = new MEMORYSTATUSEX();
+			m_mem.dwLength = (uint)Marshal.SizeOf(typeof(MEMORYSTATUSEX));
 			
-			GlobalMemoryStatus(ref m_mem); 
+			GlobalMemoryStatusEx(ref m_mem); 
 			// Step count follows physical memory: under 1,000,000,000 bytes gives 5 steps, under
 			// 2,000,000,000 gives 10, otherwise 20.
-			if (m_mem.dwTotalPhys < 1000000000) maxItems = 5;
-			else if(m_mem.dwTotalPhys < 2000000000) maxItems = 10;
+			if (m_mem.ullTotalPhys < 1000000000) maxItems = 5;
+			else if(m_mem.ullTotalPhys < 2000000000) maxItems = 10;
 			else maxItems = 20;
 		}
 		public void Clear()
