@@ -1379,10 +1379,10 @@ namespace Hydrocom6.Intern
                         if (!fromUndo) // redo from undo
                             if (vl.RecoverData.RedoPoint != null)
                             {
-                                if (vl.RecoverData.UndoChannel.YValues != null)
+                                if (vl.RecoverData.RedoChannel.YValues != null)
                                     vl.RecoverData.RedoChannel.YValues[vl.RecoverData.RedoIndex] = vl.RecoverData.RedoPoint.Y;
                                 else
-                                    vl.RecoverData.UndoChannel.Measurepoints[vl.RecoverData.RedoIndex].Y = vl.RecoverData.RedoPoint.Y;
+                                    vl.RecoverData.RedoChannel.Measurepoints[vl.RecoverData.RedoIndex].Y = vl.RecoverData.RedoPoint.Y;
                             }
                         // After a mouse zoom, filtered point sets are re-bounded to the restored X
                         // range.
@@ -1463,7 +1463,7 @@ namespace Hydrocom6.Intern
                 if (ec.Panel2.Controls[0] is SplitContainer)
                 {
                     SplitContainer right = (SplitContainer)ec.Panel2.Controls[0];
-                    CreateViewerNodes(right, false, vn, e);
+                    if (!CreateViewerNodes(right, false, vn, e)) return false;
                 }
                 else
                 {
@@ -1476,7 +1476,7 @@ namespace Hydrocom6.Intern
                 if (ec.Panel1.Controls[0] is SplitContainer)
                 {
                     SplitContainer leftContainer = (SplitContainer)ec.Panel1.Controls[0];
-                    CreateViewerNodes(leftContainer, true, vn, e);
+                    if (!CreateViewerNodes(leftContainer, true, vn, e)) return false;
                 }
                 else
                 {
@@ -2053,6 +2053,7 @@ namespace Hydrocom6.Intern
                 SetFocus = true; // enable GotFocus event
                 Viewer_GotFocus(curControl, new EventArgs());
             }
+            SetFocus = true;
 
         }
 
