@@ -377,15 +377,14 @@ namespace Hydrocom6.Intern
 				OnEndAddMeasurement?.Invoke(m,new ViewerElementArgs(RMain.ReadyLoadMeasurement));
 				
 				XmlNode xn1=xn.ChildNodes[0];//Channels
+				// Every channel of the measurement is added to the group once.
+				foreach(Channel channel in m.Channels)
+					gi.Channels.Add(channel);
 				foreach(XmlNode xn2 in xn1)
 				{
 					string var=xn2.Attributes[1].Value;
 					foreach(Channel c in m.Channels)
 					{
-						// Every channel of the measurement is added again for each saved channel
-						// node. With n saved nodes, the group therefore holds each channel n
-						// times.
-						gi.Channels.Add(c);
 						if(var==c.Variable)
 						{
 							// Saved channel settings are applied only to the channel whose
@@ -398,8 +397,9 @@ namespace Hydrocom6.Intern
 				groups.GroupItems.Add(gi);
 				System.Windows.Forms.Application.DoEvents();
 			}
-			catch
+			catch(System.Exception e)
 			{
+				HTErrorHandler.Show(e);
 				return false;
 			}
 			return true;
@@ -440,9 +440,9 @@ namespace Hydrocom6.Intern
 				{
 					definition=new Classifications();
 					// The definition node is serialized again and read back through its own
-					// reader, so Classifications.Load can parse it like a file. It is encoded with
-					// the system default code page.
-					Byte[] bytes=Encoding.GetEncoding(0).GetBytes(xnDef.OuterXml);
+					// reader, so Classifications.Load can parse it like a file. It is encoded as
+					// UTF-8, which the reader assumes.
+					Byte[] bytes=Encoding.UTF8.GetBytes(xnDef.OuterXml);
 					MemoryStream ms=new MemoryStream(bytes);
 					XmlTextReader xr=new XmlTextReader(ms);
 					definition.Load(xr);
