@@ -122,8 +122,8 @@ namespace Hydrocom6.Intern
 				HTTracer.Writeln("\tAddMeasurement(Histogram) " + m.Name);
 
 			// The state is saved for undo first, and further undo saves are then blocked until the
-			// end. This way the whole add becomes a single undo step. The early return from a
-			// cancelled dialog leaves undo locked.
+			// end. This way the whole add becomes a single undo step. A cancelled dialog releases
+			// the lock before returning.
 			base.SaveForUndo(false);
             base.LockUndo(true);
 
@@ -132,12 +132,13 @@ namespace Hydrocom6.Intern
             catch { }
             int cl = 0;
             // Colours are taken from HTColors in order, for non-time channels only. With more such
-            // channels than colours, the index runs out of range.
+            // channels than colours, the extra channels keep their own colour.
             foreach (Channel c in m.Channels)
 			{
 				if (!c.IsTimechannel)
 				{
-					c.Color = Color.FromName(mo.HTColors[cl]);
+					if (cl < mo.HTColors.Length)
+						c.Color = Color.FromName(mo.HTColors[cl]);
 					cl++;
 				}
 
@@ -156,7 +157,11 @@ namespace Hydrocom6.Intern
 					hc.Dispose();
 				}
 				else
+				{
+					hc.Dispose();
+					LockUndo(false);
 					return;
+				}
 			}
 			else
 			{
@@ -185,10 +190,10 @@ namespace Hydrocom6.Intern
 
             //Show filename
 
-            if (General.Mainoptions.ShowFilenameAbove)
+            if (General.Mainoptions.ShowFilenameAbove && measurement.FileMeasurement != null)
             {
                 ZGraphProtectedText zgpt;
-                // FileMeasurement is used here without a null check, unlike the title code above.
+                // The filename is shown only when a file is behind the measurement.
                 zgpt = new ZGraphProtectedText(Utils.GetFilenameOnly(measurement.FileMeasurement.FullName, false) + " ");
                 if (General.Mainoptions.ShowFiledate)
                     zgpt.Text += "(" + measurement.Date + ") ";
@@ -247,8 +252,10 @@ namespace Hydrocom6.Intern
 		{
 			try
 			{
+				string file = measurement.FileMeasurement != null ? measurement.FileMeasurement.FullName : null;
 				xw.WriteStartElement("ViewerHistoData");
-				xw.WriteAttributeString("Measurement", measurement.FileMeasurement.FullName);
+				if (file != null)
+					xw.WriteAttributeString("Measurement", file);
 				hd.Save(xw);
 
 				Save(this, xw);
