@@ -363,7 +363,7 @@ namespace Hydrocom6.Intern
             }
             catch (Exception ex)
             {
-                HTErrorHandler.Writeln(ex);
+                HTErrorHandler.Show(ex);
             }
         }
 
