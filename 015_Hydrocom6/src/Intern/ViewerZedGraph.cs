@@ -468,14 +468,13 @@ namespace Hydrocom6.Intern
                 MyDoc.Info.Subject = "Created from HYDROcom6 " + General.Versionnumber.ToString();
                 PdfPage MyPage = new PdfPage();
                 MyDoc.AddPage(MyPage);
+                if (this.Height > this.Width) MyPage.Orientation = PageOrientation.Portrait;
+                else MyPage.Orientation = PageOrientation.Landscape;
                 XGraphics gfx = XGraphics.FromPdfPage(MyPage);
                 gfx.SmoothingMode = XSmoothingMode.HighQuality;
 
                 try
                 {
-                    if (this.Height > this.Width) MyPage.Orientation = PageOrientation.Portrait;
-                    else MyPage.Orientation = PageOrientation.Landscape;
-
                     Image img = this.GetImage();
                     Rectangle r = Printer.GetImageSize(img.Height, img.Width, MyPage.Height.Point, MyPage.Width.Point);
                     gfx.DrawImage(img, r);
@@ -599,11 +598,23 @@ namespace Hydrocom6.Intern
             if (!File.Exists(propertieFile)) return false;
 
             XmlReader xReader = null;
-            xReader = XmlReader.Create(propertieFile);
-            XmlDocument xdoc = new XmlDocument();
-            xdoc.Load(propertieFile);
-            XmlNode xNode = xdoc.ReadNode(xReader);
-            xReader.Close();
+            XmlNode xNode;
+            try
+            {
+                xReader = XmlReader.Create(propertieFile);
+                XmlDocument xdoc = new XmlDocument();
+                xdoc.Load(propertieFile);
+                xNode = xdoc.ReadNode(xReader);
+            }
+            catch (Exception ex)
+            {
+                HTErrorHandler.Writeln(ex);
+                return false;
+            }
+            finally
+            {
+                if (xReader != null) xReader.Close();
+            }
             bool ret = Load(xNode,true);
             this.GraphPane.Title.Text = "";
             
@@ -1373,7 +1384,7 @@ namespace Hydrocom6.Intern
                             g1.GraphObjList.Add(zt.Arrow);
                             g1.GraphObjList.Add(zt.Arrow.Head);
                             g1.GraphObjList.Add(zt.Arrow.Start);
-                            foreach (LineItem li in GraphPane.CurveList)
+                            foreach (CurveItem li in GraphPane.CurveList)
                             {
                                 if (li is ZGraphLine)
                                 {
@@ -1381,7 +1392,7 @@ namespace Hydrocom6.Intern
                                     if (zgl.Tag is Channel)
                                     {
                                         Channel c = (Channel)zgl.Tag;
-                                        if (zt.Arrow.SelectedVariable == c.Variable) zt.Arrow.SelectedLine = li;
+                                        if (zt.Arrow.SelectedVariable == c.Variable) zt.Arrow.SelectedLine = zgl;
                                     }
                                 }
                             }
@@ -2131,8 +2142,8 @@ namespace Hydrocom6.Intern
                     {
 
                         currentObject = obj;
-                        ZedGraph.GraphObj gg = (ZedGraph.GraphObj)currentObject;
-                        if (!gg.IsVisible)
+                        ZedGraph.GraphObj gg = currentObject as ZedGraph.GraphObj;
+                        if (gg != null && !gg.IsVisible)
                         {
                             currentObject = null;
                             return false;
