@@ -242,7 +242,7 @@ namespace Hydrocom6.InternControls
 
         private void dagHeadlineGrid_KeyDown(object sender, KeyEventArgs e)
 		{
-			if(OnInsertKeyPressed != null)
+			if(e.KeyCode == Keys.Insert && OnInsertKeyPressed != null)
 				OnInsertKeyPressed(this, e);
 
 			if(e.Alt && e.Control && e.KeyCode == Keys.L)
