@@ -92,14 +92,16 @@ namespace ReflectionSample
         {
             try
             {
-                // If the folder is missing or unreadable, assemblyNames stays null and no count
-                // event is raised, so the later foreach in GetAllTypes throws.
+                // If the folder is missing or unreadable, no count event is raised and
+                // assemblyNames is left empty, so GetAllTypes finds no files.
                 assemblyNames = Directory.GetFiles(BASEPATH, "*.dll", SearchOption.TopDirectoryOnly);
                 assemblyCount = assemblyNames.Length;
                 OnAssemblyFilesCounted(assemblyCount);
             }
             catch
             {
+                if (assemblyNames == null)
+                    assemblyNames = new string[0];
             }
         }
 
