@@ -776,7 +776,8 @@ namespace Hydrocom6.Report
                             // Subscribed so the picture can request its own repaint through
                             // OnRedraw.
                             rp.OnRedraw += new ReportItem.ItemEventHandler(OnRedraw);
-                            rp.Image = (Bitmap)Bitmap.FromFile(f.FullName);
+                            using (Image img = Image.FromFile(f.FullName))
+                                rp.Image = new Bitmap(img);
                             rep.AddItem(rp);
                             SetSelItem();
                         }
@@ -1238,6 +1239,8 @@ namespace Hydrocom6.Report
 				pdfDoc.Info.Creator = "HYDROcom6";
 				pdfDoc.Info.Subject = "Created from HYDROcom6 " + Hydrocom6.Intern.General.Versionnumber.ToString();
 				PdfSharp.Pdf.PdfPage page = new PdfSharp.Pdf.PdfPage();
+				if (rep.IsLandscape)
+					page.Orientation = PdfSharp.PageOrientation.Landscape;
 				pdfDoc.AddPage(page);
 
 				PdfSharp.Drawing.XGraphics gr = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
