@@ -216,7 +216,7 @@ namespace Hydrocom6.Report
 		{
 			foreach (Control control in controlList)
 			{
-				if (reportPicture.TypeOfViewer == ReportItem.ViewerType.Histo || reportPicture.TypeOfViewer == ReportItem.ViewerType.Chart)
+				if (reportPicture.TypeOfViewer == ReportItem.ViewerType.Histo || reportPicture.TypeOfViewer == ReportItem.ViewerType.Chart || reportPicture.TypeOfViewer == ReportItem.ViewerType.Classification)
 				{
 					if (control is ViewerHisto)
 					{
@@ -229,6 +229,12 @@ namespace Hydrocom6.Report
 						ViewerLine chart = (ViewerLine)control;
 						cobPicture.Items.Add(chart.Title);
 						images.Add(chart.GetImage());
+					}
+					if (control is ViewerClassifikation)
+					{
+						ViewerClassifikation classification = (ViewerClassifikation)control;
+						cobPicture.Items.Add(classification.Title);
+						images.Add(classification.Image);
 					}
 				}
 				else
