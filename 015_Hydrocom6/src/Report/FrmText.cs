@@ -461,10 +461,11 @@ namespace Hydrocom6.Report
               
                 decimal d= oldWidth- numWidth.Value;
                 oldWidth = numWidth.Value;
-                numHeight.Value -= d;
+                numHeight.Value = Math.Max(numHeight.Minimum, numHeight.Value - d);
                  oldHeight = numHeight.Value;
                 changes = true;
             }
+            else oldWidth = numWidth.Value;
            panPage.Refresh();
         }
         private void numHeight_ValueChanged(object sender, EventArgs e)
@@ -474,10 +475,11 @@ namespace Hydrocom6.Report
                 changes = false;
                 decimal d = oldHeight - numHeight.Value;
                 oldHeight = numHeight.Value;
-                numWidth.Value -= d;
+                numWidth.Value = Math.Max(numWidth.Minimum, numWidth.Value - d);
                 oldWidth = numWidth.Value;
                 changes = true;
             }
+            else oldHeight = numHeight.Value;
             panPage.Refresh();
         }
 
