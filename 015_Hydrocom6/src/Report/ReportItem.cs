@@ -95,6 +95,8 @@ namespace Hydrocom6.Report
 
                 //Save the rectangle it is currently to calculate the right refresh
                 startArea = new Rectangle(area.X, area.Y, area.Width, area.Height);
+                restX = 0;
+                restY = 0;
             }
             // Return true if the point denoted by x and y is contained within the rectangle defined by this Rectangle structure; otherwise false.
 
@@ -116,13 +118,17 @@ namespace Hydrocom6.Report
             {
                 // The screen delta is divided by zoom to get page units. Example: at zoom 2 a 7
                 // pixel move is 3.5, which Math.Round takes to 4 (midpoints go to the even value).
-                double xmove = (moveTo.X - clickPoint.X) / zoomfaktor;
-                double ymove = (moveTo.Y - clickPoint.Y) / zoomfaktor;
+                double xmove = (moveTo.X - clickPoint.X) / zoomfaktor + restX;
+                double ymove = (moveTo.Y - clickPoint.Y) / zoomfaktor + restY;
+                int xstep = (int)Math.Round(xmove, 0);
+                int ystep = (int)Math.Round(ymove, 0);
+                restX = xmove - xstep;
+                restY = ymove - ystep;
 
-                X = x + (int)Math.Round(xmove, 0);
-                Y = y + (int)Math.Round(ymove, 0);
+                X = x + xstep;
+                Y = y + ystep;
 
-                // Each call applies only the movement since the previous call.
+                // Each call applies the movement since the previous call plus the carried remainder.
                 clickPoint = moveTo;
                 // The X and Y setters write unscaled values into area, so CalculateByZoom must run
                 // after them to rescale it.
@@ -335,15 +341,12 @@ namespace Hydrocom6.Report
             int ww = old.Width + 4;
             int hh = old.Height + 4;
 
-            // When the left or top edge moved left or up, the new bounds replace the old ones;
-            // otherwise the old bounds are kept.
-            if (dx > 0 || dy > 0)
-            {
-                xx = X - 2;
-                yy = y - 2;
-                ww = width + 4;
-                hh = height + 4;
-            }
+            // The refresh area covers both the old and the new bounds.
+            Rectangle u = Rectangle.Union(old, new Rectangle(x, y, width, height));
+            xx = u.X - 2;
+            yy = u.Y - 2;
+            ww = u.Width + 4;
+            hh = u.Height + 4;
 
             xx = (int)(xx * zoomfaktor);
             yy = (int)(yy * zoomfaktor);
@@ -744,6 +747,12 @@ namespace Hydrocom6.Report
         /// Stores the point where the item is clicked
         /// </summary>
         private Point clickPoint;
+
+        /// <summary>
+        /// Fractional drag movement in page units not yet applied
+        /// </summary>
+        private double restX = 0;
+        private double restY = 0;
 
         /// <summary>
         /// Stores the start location
