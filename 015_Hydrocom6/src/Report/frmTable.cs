@@ -724,7 +724,6 @@ namespace Hydrocom6.Report
 					g.DrawRectangle(pen, tableRectangle);
 				}
 				brush.Dispose();
-				g.Dispose();
 			}
 			catch
 			{ }
