@@ -85,9 +85,8 @@ namespace MWCLibrary
                 DLLPath = Assembly.GetExecutingAssembly().Location;
                 DLLPath = new FileInfo(DLLPath).DirectoryName;
 
-                // The choice follows the operating system's bitness, not the bitness of the
-                // running process.
-                if (Environment.Is64BitOperatingSystem)
+                // The choice follows the bitness of the running process.
+                if (Environment.Is64BitProcess)
                 {
                     DLLPath = Path.Combine(DLLPath, "runtimes\\win-x64\\native", "HTMWCLibraryx64.dll");
                 }
@@ -113,7 +112,7 @@ namespace MWCLibrary
         {
             try
             {
-                if (Environment.Is64BitOperatingSystem)
+                if (Environment.Is64BitProcess)
                 {
                     DLLPath = Path.Combine(path, "runtimes\\win-x64\\native", "HTMWCLibraryx64.dll");
                 }
@@ -440,8 +439,9 @@ namespace MWCLibrary
                 HTMWC_SetStringDelegate fnHTMWC = (HTMWC_SetStringDelegate)Marshal.GetDelegateForFunctionPointer(
                                                pFunction, typeof(HTMWC_SetStringDelegate));
                 var c = value.ToCharArray();
-                // Pinning an empty array yields a null pointer, so an empty string reaches the
-                // native side as null.
+                Array.Resize(ref c, c.Length + 1);
+                // The array ends with a NUL char, so an empty string reaches the native side as
+                // an empty string.
                 fixed (char* pC = c)
                 {
                     bool ok = fnHTMWC(pC);
@@ -471,6 +471,7 @@ namespace MWCLibrary
                 HTMWC_SetStringDelegateByBool fnHTMWC = (HTMWC_SetStringDelegateByBool)Marshal.GetDelegateForFunctionPointer(
                                                pFunction, typeof(HTMWC_SetStringDelegateByBool));
                 var c = value.ToCharArray();
+                Array.Resize(ref c, c.Length + 1);
                 fixed (char* pC = c)
                 {
                     bool ok = fnHTMWC(pC,kz);
@@ -497,6 +498,7 @@ namespace MWCLibrary
                 HTMWC_SetStringDelegateByIndex fnHTMWC = (HTMWC_SetStringDelegateByIndex)Marshal.GetDelegateForFunctionPointer(
                                                pFunction, typeof(HTMWC_SetStringDelegateByIndex));
                 var c = value.ToCharArray();
+                Array.Resize(ref c, c.Length + 1);
                 fixed (char* pC = c)
                 {
                     bool ok = fnHTMWC(index,pC);
@@ -832,6 +834,7 @@ namespace MWCLibrary
                     {
                         // Negates [0,0] before the scan. For example, a read value of 5 becomes
                         // -5, and 0 stays 0.
+                        double first = matrix[0, 0];
                         matrix[0, 0] *= -1; // to check whether values can be set/are different
                         for (int line = 0; line < dim1; line++)
                         {
@@ -863,11 +866,12 @@ namespace MWCLibrary
                                 {
                                     LastError = string.Format("Error {0} {1}", ok, entrypoint);
                                 }
+                                first = matrix[0, 0];
                              }
                         }
-                        // Forces [0,0] non-negative whichever path was taken. So a value that was
-                        // genuinely negative in the file always comes back positive.
-                        matrix[0,0] = Math.Abs(matrix[0,0] );   // restore without faults
+                        // Puts back the [0,0] value last read from the file, whichever path was
+                        // taken, sign included.
+                        matrix[0,0] = first;   // restore without faults
                     }
                 }
 
