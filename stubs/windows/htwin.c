@@ -9,9 +9,7 @@
  *                      the assemblies), as Windows looks in the program's folder first.
  *   GetProcAddress  -> dlsym
  *   FreeLibrary     -> dlclose
- *   GlobalMemoryStatus   -> this machine's memory from /proc/meminfo (MEMORYSTATUS with 32-bit
- *                           fields, as UndoStack declares it; values above 4 GiB read 0xFFFFFFFF,
- *                           as Windows reports an overflow)
+ *   GlobalMemoryStatusEx -> this machine's memory from /proc/meminfo (MEMORYSTATUSEX)
  *   GetVolumeInformation -> the file system holding the given root (a "X:\" drive suffix, as the
  *                           caller builds it from a DriveInfo name, is cut off): serial number from
  *                           its statvfs f_fsid (derived from the file system's UUID), or from
@@ -101,15 +99,14 @@ int FreeLibrary(void *module)
     return module && dlclose(module) == 0;
 }
 
-/* MEMORYSTATUS as the caller declares it: eight 32-bit fields. */
+/* MEMORYSTATUSEX: two 32-bit fields, then seven 64-bit ones. */
 typedef struct {
-    uint32_t dwLength, dwMemoryLoad, dwTotalPhys, dwAvailPhys,
-             dwTotalPageFile, dwAvailPageFile, dwTotalVirtual, dwAvailVirtual;
-} MEMORYSTATUS;
+    uint32_t dwLength, dwMemoryLoad;
+    uint64_t ullTotalPhys, ullAvailPhys, ullTotalPageFile, ullAvailPageFile,
+             ullTotalVirtual, ullAvailVirtual, ullAvailExtendedVirtual;
+} MEMORYSTATUSEX;
 
-static uint32_t clamp32(unsigned long long v) { return v > 0xFFFFFFFFull ? 0xFFFFFFFFu : (uint32_t)v; }
-
-void GlobalMemoryStatus(MEMORYSTATUS *m)
+int GlobalMemoryStatusEx(MEMORYSTATUSEX *m)
 {
     unsigned long long total = 0, avail = 0, free_ = 0, swapTotal = 0, swapFree = 0, vmSize = 0, v;
     char line[256];
@@ -133,14 +130,15 @@ void GlobalMemoryStatus(MEMORYSTATUS *m)
     }
     /* user address space of a 64-bit process: 128 TiB */
     unsigned long long space = 1ull << 47;
-    m->dwLength = sizeof(MEMORYSTATUS);
     m->dwMemoryLoad = total ? (uint32_t)((total - avail) * 100 / total) : 0;
-    m->dwTotalPhys = clamp32(total);
-    m->dwAvailPhys = clamp32(avail);
-    m->dwTotalPageFile = clamp32(total + swapTotal);
-    m->dwAvailPageFile = clamp32(avail + swapFree);
-    m->dwTotalVirtual = clamp32(space);
-    m->dwAvailVirtual = clamp32(space - vmSize);
+    m->ullTotalPhys = total;
+    m->ullAvailPhys = avail;
+    m->ullTotalPageFile = total + swapTotal;
+    m->ullAvailPageFile = avail + swapFree;
+    m->ullTotalVirtual = space;
+    m->ullAvailVirtual = space - vmSize;
+    m->ullAvailExtendedVirtual = 0;
+    return 1;
 }
 
 static void put_string(char *buf, uint32_t size, const char *s)
