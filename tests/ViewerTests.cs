@@ -464,4 +464,42 @@ public class ViewerTests : IDisposable
         Pump();
         Assert.Same(Viewer.ControlList[1], Viewer.CurControl);
     }
+
+    // A line layout file left cut short by a failed save: File > New still makes the line diagram.
+    [Fact]
+    public void NewViewerStartsWithATruncatedLineLayoutFile()
+    {
+        File.WriteAllText(folder + "/ViewerLine.xml", "<ViewerLine><Title Font=");
+        Invoke(main, "viewer_Initialize");
+        Assert.Equal("ViewerLine", Tree());
+        Assert.Empty(messageBoxes);
+    }
+
+    // A histogram opened from an archive holds its measurement without a file; saved again, the
+    // archive opens with the same bars.
+    [Fact]
+    public void HistogramOpenedFromAnArchiveIsSavedAndOpenedAgain()
+    {
+        General.DefHistoFolder = folder + "/";
+        var m = new Measurement(Path.Combine(folder, "Pump.MWF"));
+        string message = "";
+        m.LoadHeader(ref message);
+        var hd = new Histodefinition { NoSections = 5 };
+        foreach (Channel c in m.Channels)
+            if (!c.IsTimechannel)
+                hd.Bars.Add(new HistoBar(c.Variable) { Channel = c, ScaleMin = 0, ScaleMax = 100, Show = true });
+        hd.Save(folder + "/Default.HIC");
+        Click("mitViewer_Element_Click", "mitViewer_Histogram");
+        AnswerFile(Path.Combine(folder, "Pump.MWF"));
+        Click("File_Open_Measurement_Click", "mitFile_Open_Measurement");
+        Assert.Equal(2, ((ViewerHisto)Viewer.CurControl).GraphPane.CurveList.Count);
+        foreach (string name in new[] { "First.HYW", "Second.HYW" })
+        {
+            string archive = Path.Combine(folder, name);
+            Assert.True(Viewer.Save(archive, false));
+            Assert.True(Viewer.Load(archive, false));
+            Assert.Equal(2, ((ViewerHisto)Viewer.CurControl).GraphPane.CurveList.Count);
+        }
+        Assert.Empty(messageBoxes);
+    }
 }
