@@ -403,7 +403,7 @@ namespace Hydrocom6.Report
 					pen.DashStyle = DashStyle.Dot;
 					g.DrawRectangle(pen, imageRectangle);
 				}
-				g.Dispose(); b.Dispose();
+				b.Dispose();
 			}
 			catch { }
 		}
