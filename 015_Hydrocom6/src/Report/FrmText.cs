@@ -370,7 +370,7 @@ namespace Hydrocom6.Report
                 format.Alignment = textAlignement;
                 brush = new SolidBrush(fc);
                 g.DrawString(s, font, brush, rectangleText, format);
-                brush.Dispose(); format.Dispose(); g.Dispose();
+                brush.Dispose(); format.Dispose();
             }
             catch { }
         }
