@@ -551,7 +551,6 @@ namespace Hydrocom6.Forms
 			// job ends.
 			if(curPageNumber < maxPageNumber) e.HasMorePages = true; else e.HasMorePages = false;
 			curPageNumber++;
-			g.Dispose();
 		}
 
 		#endregion
