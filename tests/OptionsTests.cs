@@ -171,4 +171,62 @@ public class OptionsTests : IDisposable
         Assert.Equal(new[] { "Run 1.MWF", "Run 1.MWI" }, Directory.GetFiles(Path.Combine(folder, "data", "Trash", "files")).Select(Path.GetFileName).OrderBy(n => n));
         Assert.Empty(folderNode.Nodes);
     }
+
+    // A color moved down or up in the options takes its name along, and the new order is saved.
+    [Fact]
+    public void AMovedColorKeepsItsNameAndItsPlaceIsSaved()
+    {
+        General.DefFolder = folder + "/";
+        General.CreateDefSubFolders();
+        string[] colors = (string[])General.Mainoptions.HTColors.Clone();
+        using (var dialog = new FrmMainOptions())
+        {
+            dialog.Show();
+            Pump();
+            var list = Field<ListView>(dialog, "livColors");
+            list.FocusedItem = list.Items[0];
+            Invoke(dialog, "butDown_Click", dialog, EventArgs.Empty);
+            list.FocusedItem = list.Items[list.Items.Count - 1];
+            Invoke(dialog, "butUp_Click", dialog, EventArgs.Empty);
+            Invoke(dialog, "butOK_Click", dialog, EventArgs.Empty);
+            foreach (ListViewItem item in list.Items)
+                Assert.Equal(MainOptions.GetColorname(((System.Drawing.Color)item.Tag).Name), item.Text);
+        }
+        int last = colors.Length - 1;
+        string[] moved = (string[])colors.Clone();
+        moved[0] = colors[1]; moved[1] = colors[0];
+        moved[last - 1] = colors[last]; moved[last] = colors[last - 1];
+        Assert.Equal(moved, General.Mainoptions.HTColors);
+    }
+
+    // A Main.xml cut short is reported, and the start goes on with the designer's defaults.
+    [Fact]
+    public void ACutShortMainXmlIsReportedAndTheStartGoesOn()
+    {
+        File.WriteAllText(Path.Combine(folder, "Main.xml"), "<Main><Location X=\"10\" Y=");
+        var boxes = new List<string>();
+        var closer = new Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+            {
+                boxes.Add(box.Text);
+                box.Close();
+            }
+        };
+        closer.Start();
+        var main = new FrmMain(new string[0]);
+        try
+        {
+            main.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { "Error" }, boxes);
+            Assert.True(main.ControlBox);
+        }
+        finally
+        {
+            closer.Stop();
+            main.Close();
+        }
+    }
 }

@@ -392,4 +392,74 @@ public class TableTextReportTests : IDisposable
             report.Close();
         }
     }
+
+    // A dropped metafile becomes a picture item, and a landscape report gives a landscape PDF page.
+    [Fact]
+    public void ReportTakesADroppedMetafileAndWritesALandscapePdf()
+    {
+        Invoke(main, "mitReport_Click", main, EventArgs.Empty);
+        FrmHTReport report = Application.OpenForms.OfType<FrmHTReport>().Single();
+        try
+        {
+            var rep = Field<Hydrocom6.Report.Report>(report, "rep");
+            string wmf = Path.Combine(folder, "Logo.WMF");                    // a placeable metafile of 100 x 50
+            File.WriteAllBytes(wmf, Convert.FromBase64String("183GmgAAAAAAAGQAMgCgBQAAAADnUgEACQAAAwwAAAAAAAMAAAAAAAMAAAAAAA=="));
+            Invoke(report, "panReport_DragDrop", report, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { wmf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Equal(new Size(100, 50), rep.Items.Single().Image.Size);
+
+            Field<ToolStripMenuItem>(report, "mitShow_Landscape").Checked = true;
+            Invoke(report, "tbuLandscape_Click", report, EventArgs.Empty);
+            string pdf = Path.Combine(folder, "Landscape.PDF");
+            answers.Add(f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = pdf;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                return true;
+            });
+            Invoke(report, "mitFile_SavePDF_Click", report, EventArgs.Empty);
+            var page = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
+            Assert.True(page.MediaBox.Width > page.MediaBox.Height);
+            Assert.Empty(messageBoxes);
+        }
+        finally
+        {
+            Field<Hydrocom6.Report.Report>(report, "rep").Items.Clear();
+            report.Close();
+        }
+    }
+
+    // With width and height coupled, the other side follows by the same difference from the last
+    // value (also one set while uncoupled) and stops at 0, and the coupling goes on working.
+    [Fact]
+    public void ReportTextSizeFollowsTheLastWidthAndStopsAtZero()
+    {
+        var text = new ReportText(1, new Rectangle(20, 20, 100, 20)) { Text = "Pump" };
+        using (var dialog = new Hydrocom6.Report.FrmText(new List<Control>(), text, false, false))
+        {
+            var width = Field<NumericUpDown>(dialog, "numWidth");
+            var height = Field<NumericUpDown>(dialog, "numHeight");
+            Field<CheckBox>(dialog, "chkAspectRatio").Checked = false;
+            width.Value = 60;
+            Field<CheckBox>(dialog, "chkAspectRatio").Checked = true;
+            width.Value = 50;
+            Assert.Equal(10, height.Value);
+            width.Value = 20;
+            Assert.Equal(0, height.Value);
+            height.Value = 5;
+            Assert.Equal(25, width.Value);
+        }
+    }
+
+    // The selected rows of the explorer's detail list are printed.
+    [Fact]
+    public void ExplorerDetailsArePrinted()
+    {
+        FieldInfo status = main.GetType().GetField("workstatus", BindingFlags.Instance | BindingFlags.NonPublic);
+        status.SetValue(main, Enum.Parse(status.FieldType, "Details"));
+        Invoke(main, "Explorer_FillDetail");
+        foreach (ListViewItem item in Field<ListView>(main, "livDetail").Items) item.Selected = true;
+        Invoke(main, "prdExplorer_BeginPrint", main, new PrintEventArgs());
+        Assert.NotEmpty(Field<List<string>>(main, "printList"));
+        Assert.Contains("%%Pages: 1", PrintToFile(main, "prdExplorer_PrintPage", Path.Combine(folder, "Details.ps")));
+    }
 }
