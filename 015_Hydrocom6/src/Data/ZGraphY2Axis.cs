@@ -290,8 +290,10 @@ namespace Hydrocom6.Data
 
                     //Read the Atributes
                     Color = Color.FromName(xNode.Attributes[2].Value);
-                    // A colour name that System.Drawing does not know loads as black.
-                    if (!Color.IsKnownColor) {Color = Color.Black;}
+                    // A colour that is neither a known name nor an ARGB hex value loads as black.
+                    int argb;
+                    if (!Color.IsKnownColor && int.TryParse(xNode.Attributes[2].Value, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb)) {Color = Color.FromArgb(argb);}
+                    else if (!Color.IsKnownColor) {Color = Color.Black;}
                     IsVisible = Convert.ToBoolean(xNode.Attributes[3].Value);
                     Scale.IsVisible = Convert.ToBoolean(xNode.Attributes[4].Value);
                     IsAxisSegmentVisible = Convert.ToBoolean(xNode.Attributes[5].Value);
