@@ -958,8 +958,10 @@ namespace Hydrocom6.Data
                 variable = xNode.Attributes[1].Value;
                 description = xNode.Attributes[2].Value;
                 color = Color.FromName(xNode.Attributes[3].Value);
-                // Color names not known to the system fall back to black.
-                if (!color.IsKnownColor) color = Color.Black;
+                // Colors that are neither known names nor ARGB hex values fall back to black.
+                int argb;
+                if (!color.IsKnownColor && int.TryParse(xNode.Attributes[3].Value, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb)) color = Color.FromArgb(argb);
+                else if (!color.IsKnownColor) color = Color.Black;
                 Width = Convert.ToByte(xNode.Attributes[4].Value);
                 style = ComboBoxTemplates.GetDashStyle(xNode.Attributes[5].Value);
                 symbol = GetSymboltype(xNode.Attributes[6].Value);
