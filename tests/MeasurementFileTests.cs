@@ -119,4 +119,19 @@ public class MeasurementFileTests : IDisposable
         Assert.Contains(RMeasurement.Comment + " : pump run", hits);
         Assert.Empty(m.Search("valve"));
     }
+
+    // The viewer's cursor, table and difference tools read a curve at an X through Find and
+    // FindNearestPoint: by index on an evenly spaced channel, by bisection on a smoothed one.
+    [Fact]
+    public void ChannelIsReadAtAnXAlsoWhenItStartsLaterOrIsSmoothed()
+    {
+        Channel p1 = Open(Write("Run.MWF", 11, 0)).Channels[1];          // 0 .. 10 every 10 ms
+        p1.XValues = p1.XValues.Select(x => x + 1).ToArray();            // from 1 s on
+        Assert.Equal(5.5, p1.Find(1.055).Y, 6);
+        Assert.Equal(6.0, p1.FindNearestPoint(1.058).Y);
+
+        p1.IsSmooth = true;
+        Assert.Equal(9.5, p1.Find(1.095).Y, 6);
+        Assert.Equal(10.0, p1.FindNearestPoint(p1.XValues.Last()).Y);   // the last X
+    }
 }

@@ -502,4 +502,38 @@ public class ViewerTests : IDisposable
         }
         Assert.Empty(messageBoxes);
     }
+
+    // Layouts keep colours by name; a colour without one (e.g. from a number) is saved as its
+    // ARGB hex name and must load back as that colour.
+    [Fact]
+    public void ColoursWithoutANameComeBackFromASavedLayout()
+    {
+        Color custom = Color.FromArgb(255, 10, 120, 200);
+        var channel = new Channel(1) { Variable = "p1", Description = "", Unit = "bar", Color = custom };
+        var frame = new ZGraphFrame { FillColor = custom };
+        frame.Border.Color = custom;
+        var text = new StringWriter();
+        using (var xw = new System.Xml.XmlTextWriter(text))
+        {
+            xw.WriteStartElement("Layout");
+            new Gridproperties(custom, 5, 1, false, true).Save(xw);
+            frame.Save(xw);
+            channel.Save(xw, false);
+            xw.WriteEndElement();
+        }
+        var doc = new System.Xml.XmlDocument();
+        doc.LoadXml(text.ToString());
+        System.Xml.XmlNodeList nodes = doc.DocumentElement.ChildNodes;
+
+        var grid = new Gridproperties();
+        grid.Load(nodes[0]);
+        var loadedFrame = new ZGraphFrame();
+        loadedFrame.Load(nodes[1]);
+        var loadedChannel = new Channel(1);
+        loadedChannel.Load(nodes[2], false);
+        Assert.Equal(custom.ToArgb(), grid.GridColor.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedFrame.FillColor.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedFrame.Border.Color.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedChannel.Color.ToArgb());
+    }
 }
