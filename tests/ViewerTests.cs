@@ -536,4 +536,109 @@ public class ViewerTests : IDisposable
         Assert.Equal(custom.ToArgb(), loadedFrame.Border.Color.ToArgb());
         Assert.Equal(custom.ToArgb(), loadedChannel.Color.ToArgb());
     }
+
+    // The line diagram's dialogs open on the values their elements hold and keep them: a frame's
+    // negative end point, the difference spot's step value, a hidden curve's axis; Cancel puts
+    // back the spot option the dialog set.
+    [Fact]
+    public void LineDialogsOpenOnTheStoredValuesAndKeepThem()
+    {
+        RightClick(0.01, 60);
+        Click("v_AddFrame_Click");
+        ZGraphFrame frame = Line.GraphPane.GraphObjList.OfType<ZGraphFrame>().Single();
+        frame.Location.X = -0.01;                                           // end point about (-0.006, -30)
+        frame.Location.Y = -10;
+        double endX = frame.Location.X2;
+        using (new Hydrocom6.Forms.ViewerZGraph.FrmFrame(frame, Line)) { }
+        Assert.Equal(endX, frame.Location.X2, 3);
+
+        RightClick(0.01, 60);
+        Click("v_DifferenceSpot_Click");
+        var spot = Line.GraphPane.GraphObjList.OfType<ZGraphDifferenceSpotline>().First().Parent;
+        spot.SpotDef.StepValue = 5;
+        spot.SpotDef.XIncrement = 0.001f;                                   // the least the dialog shows
+        var dlg = new Hydrocom6.Forms.ViewerZGraph.FrmDifferencespot(spot, Line);
+        Find<CheckBox>(dlg, "chkShowSpotname").Checked ^= true;
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
+        Assert.Equal(5, spot.SpotDef.StepValue);
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmDifferencespot(spot, Line);
+        Find<CheckBox>(dlg, "chkBoth").Checked = true;
+        Invoke(dlg, "butCancel_Click", dlg, EventArgs.Empty);
+        Assert.False(spot.UseBothSpots);
+
+        var t1 = (ZGraphLine)Line.GraphPane.CurveList[1];
+        t1.IsVisible = false;
+        var lineDlg = new Hydrocom6.Forms.ViewerZGraph.FrmLineProperties(t1, Line);
+        Invoke(lineDlg, "butOK_Click", lineDlg, EventArgs.Empty);
+        Assert.True(t1.GetYAxis(Line.GraphPane).IsVisible);
+        Assert.Empty(messageBoxes);
+    }
+
+    // Save and then OK in the axis dialog move the axis to the right once.
+    [Fact]
+    public void AxisMovedRightBySaveAndOkIsMovedOnce()
+    {
+        General.DefKBFFolder = General.DefKBFFolderUpper = folder + "/";
+        GraphPane pane = Line.GraphPane;
+        Axis t1 = pane.CurveList[1].GetYAxis(pane);
+        int left = pane.YAxisList.Count, right = pane.Y2AxisList.Count;
+        answers.Add(f =>
+        {
+            Find<CheckBox>(f, "chkAxisRight").Checked = true;
+            Find<Button>(f, "butSave").PerformClick();
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        new Hydrocom6.Forms.ViewerZGraph.FrmAxisProperties(t1, pane).ShowDialog();
+        Assert.Equal(left - 1, pane.YAxisList.Count);
+        Assert.Equal(right + 1, pane.Y2AxisList.Count);
+        Assert.Same(pane.Y2AxisList.Last(), pane.CurveList[1].GetYAxis(pane));
+        Assert.Empty(answers);
+    }
+
+    // Smoothing again after the smooth channels were removed gives the dialog back to the user.
+    [Fact]
+    public void SmoothingWithTheSmoothChannelsRemovedLeavesTheDialogUsable()
+    {
+        bool busy = true, ok = false;
+        answers.Add(f =>
+        {
+            ListView items = Find<ListView>(f, "livMesaurements");
+            items.Items[0].Selected = items.Items[1].Selected = true;
+            Pump();
+            for (int i = 0; i < 500 && Field<bool>(f, "isSmoothing"); i++) { System.Threading.Thread.Sleep(20); Pump(); }
+            Invoke(f, "removeSmoothchannelToolStripMenuItem_Click", f, EventArgs.Empty);
+            TrackBar level = Find<TrackBar>(f, "trbSmooth");
+            Invoke(f, "trbSmooth_KeyUp", level, new KeyEventArgs(Keys.Right));   // any key on the level smooths again
+            busy = Field<bool>(f, "isSmoothing");
+            ok = Find<Button>(f, "butOK").Enabled;
+            f.Dispose();
+        });
+        Click("v_Planing_Click");
+        Assert.False(busy);
+        Assert.True(ok);
+        Assert.Empty(answers);
+    }
+
+    // The text dialog's Cancel takes away an arrow it connected, and a frame width that is no
+    // number leaves the label editable.
+    [Fact]
+    public void TextDialogCancelRemovesItsArrowAndAnUnreadableWidthIsIgnored()
+    {
+        answers.Add(f => { Find<TextBox>(f, "txtLabel").Text = "Peak"; Find<Button>(f, "butOK").PerformClick(); });
+        RightClick(0.01, 60);
+        Click("v_AddText_Click");
+        Func<ZGraphText> label = () => Line.GraphPane.GraphObjList.OfType<ZGraphText>().Single(t => t.GetType() == typeof(ZGraphText));
+        var dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<CheckBox>(dlg, "chkConnectWith").Checked = true;
+        Assert.Contains(Line.GraphPane.GraphObjList, o => o is ZGraphArrowEnd);
+        Invoke(dlg, "butCancel_Click", dlg, EventArgs.Empty);
+        Assert.DoesNotContain(Line.GraphPane.GraphObjList, o => o is ZGraphArrow || o is ZGraphArrowEnd);
+
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<ComboBox>(dlg, "cobWidth").Text = "x";
+        Find<TextBox>(dlg, "txtLabel").Text = "Peak 2";
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
+        Assert.Equal("Peak 2", label().Text);
+        Assert.Empty(messageBoxes);
+    }
 }
