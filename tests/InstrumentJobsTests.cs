@@ -296,6 +296,15 @@ public class InstrumentJobsTests : IDisposable
         Call(online, "mitStop_Click");
         Pump(300);
         string file = Path.Combine(folder, "Online test.MWF");
+        // a move that fails (no such folder) leaves the recording unsaved and Save offered
+        using (var boxes = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            boxes.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+            boxes.Start();
+            Call(online, "StartSaving", Path.Combine(folder, "none", "x.MWF"), "");
+        }
+        Assert.True(Get<ToolStripMenuItem>(online, "mitSave").Enabled);
+        Assert.True(Get<bool>(online, "mustSave"));
         Call(online, "StartSaving", file, "pump run");                         // as Save as does after its dialog
         online.Close();
 
@@ -373,6 +382,11 @@ public class InstrumentJobsTests : IDisposable
         Get<NumericUpDown>(bg, "numEndvalue").Value = 250;
         Call(bg, "butOK_Click");
         Assert.Equal(250f, bar.BarMax);
+        // a bar of more than 100 segments, as the dialog allows over a wide range, opens again
+        bar.BarSecments = 200;
+        var bg2 = new FrmBargraph(bar, true);
+        Assert.Equal(200, Get<NumericUpDown>(bg2, "numSegment").Value);
+        bg2.Dispose();
         var am = new FrmAnalogmeter(analog, true);
         am.Show();
         Get<NumericUpDown>(am, "numEndvalue").Value = 250;
@@ -498,5 +512,16 @@ public class InstrumentJobsTests : IDisposable
         settings.Show();
         Assert.Equal("MS5060", Get<ComboBox>(settings, "cobInstrument").Text);
         Assert.Equal(24, Get<ListView>(settings, "livChannels").Items.Count);
+
+        // a cfg written where the decimal separator is a comma loads with the same trigger level
+        ms.ConditionValue = 1.5f;
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try { ms.Save(cfg); }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
+        Assert.Contains("ConditionValue=\"1,5\"", File.ReadAllText(cfg));
+        MemorySettings loaded = new MemorySettings();
+        loaded.Load(cfg);
+        Assert.Equal(1.5f, loaded.ConditionValue);
     }
 }
