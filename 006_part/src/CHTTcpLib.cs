@@ -1882,7 +1882,7 @@ public class CHTTcpLib
                         }
                         act++;
                     }
-                    Soll >>= 1;
+                    Soll = (Int64)((UInt64)Soll >> 1);
                     SollIncrement++;
                 }
             }
