@@ -161,8 +161,8 @@ public partial class CHTComLib
         uint Counter = 0;
 
         // A null Time throws here, before any native call is made. The native side receives the
-        // text as UTF-16 chars.
-        char[] pTime = Time.ToCharArray();
+        // text as UTF-16 chars with a zero terminator.
+        char[] pTime = Time.PadRight(Time.Length + 1, '\0').ToCharArray();
 
         fixed(char* pBuf = pTime)
         {
