@@ -984,8 +984,8 @@ public class CHTTcpIntLib
         char[] cIPadr = new char[80];
         char[] cPassword = new char[255];
         
-        cIPadr = sIPadr.ToCharArray();
-        cPassword = sPassword.ToCharArray();
+        cIPadr = sIPadr.PadRight(sIPadr.Length + 1, '\0').ToCharArray();
+        cPassword = sPassword.PadRight(sPassword.Length + 1, '\0').ToCharArray();
 
         InitTcpIntStruct(Index);
 
