@@ -9,4 +9,10 @@ public class CHTComLibTests
         Assert.Equal("No instrument is connected", CHTComLib.ErrorCodeToString(unchecked((int)0xE0000012)));
         Assert.Equal("", CHTComLib.ErrorCodeToString(0x7777));
     }
+
+    [Fact]
+    public void ValueToTextShowsADigitalChannelsBitsInHex()
+    {
+        Assert.Equal("~1A", CHTComLib.ValueToText(26f, (short)CHTComLib.MNG.MNG_BIT));
+    }
 }

@@ -51,6 +51,23 @@ namespace Hydrocom6.Tests
         }
 
         [Fact]
+        public void ParseFrames_VcpRecordCutAtTheBufferEnd_IsCompletedByTheNextRead()
+        {
+            FrameParser parser = new FrameParser(65, DateTime.Now, null, new DeviceStatusState(), new DeviceIdState(), new FirmwareVersionState(), new AutoResetEvent(false));
+            byte[] first = new byte[65], second = new byte[65];
+            for (int i = 1; i < 65; i++) first[i] = 1;        // bytes without a record
+            // 0xFF starts a record (its next byte skipped); the frame of ID 0x705 is cut after its first ID byte
+            first[61] = 0xFF; first[63] = 0; first[64] = 0xE0;
+            byte[] rest = { 0xA0, 2, 0x11, 0x22, 0xFF, 0xFF };
+            Array.Copy(rest, 0, second, 0, rest.Length);
+
+            Assert.Empty(parser.ParseFrames(first, DriverType.Vcp));
+            CANFrame frame = Assert.Single(parser.ParseFrames(second, DriverType.Vcp));
+            Assert.Equal(0x705, frame.Id);
+            Assert.Equal(new byte[] { 0x11, 0x22 }, frame.Data);
+        }
+
+        [Fact]
         public void SendFrames_ReportsParseBackToTheSameFrames()
         {
             string path = Path.GetTempFileName();
