@@ -14,6 +14,8 @@ public static class FontSizer {
         // Narrow areas bound the height by width too, e.g. height 100, width 200, aspect 3:
         // 77*3=231 > 154, so the size becomes 200/3*0.77 ≈ 51.3 pixels.
         if (fontHeight * widAspect > (width * 0.77)) fontHeight = (width / widAspect) * 0.77;
+        // A zero or negative area is clamped to 0.1 because Font needs a positive size.
+        if (fontHeight <= 0) fontHeight = 0.1;
         Font newFont = new Font(myFont.FontFamily, (float)fontHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return newFont;
     }
@@ -26,6 +28,7 @@ public static class FontSizer {
         if (fontHeight * widAspect > (width * 0.77)) fontHeight = (width / widAspect) * 0.77;
         // Same as the overload above, with the result capped at maxHeight.
         if (fontHeight > maxHeight) fontHeight = maxHeight;
+        if (fontHeight <= 0) fontHeight = 0.1;
         Font newFont = new Font(myFont.FontFamily, (float)fontHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return newFont;
     }
