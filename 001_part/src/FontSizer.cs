@@ -47,6 +47,7 @@ public static class FontSizer
         if (cSizef.Height > refSize.Height || cSizef.Width > refSize.Width)
         {   for (double x = currentFontHeight; x >= 0.05; x = x - 0.05)
             {
+                f.Dispose();
                 f = new Font(myFont.FontFamily, (float)x);
                 cSizef = g.MeasureString(text, f);
                 if (!(cSizef.Height > refSize.Height) && !(cSizef.Width > refSize.Width))
@@ -58,6 +59,7 @@ public static class FontSizer
         else
         {   for (double x = currentFontHeight; x <= 72; x = x + 0.05)
             {
+                f.Dispose();
                 f = new Font(myFont.FontFamily, (float)x);
                 cSizef = g.MeasureString(text, f);
                 // The upward search stops at the first size whose text no longer fits strictly
@@ -70,6 +72,7 @@ public static class FontSizer
         }
         if (f.Size> maxSize)
         {
+            f.Dispose();
             f = new Font(myFont.FontFamily, maxSize);
             return f;
         }
