@@ -98,6 +98,7 @@ namespace Hydrocom6.Intern
             {
                 for (double i = hh; i >= 0.05; i -= 0.05)
                 {
+                    tmpFont.Dispose();
                     tmpFont = new Font(myFont.FontFamily, (float)i);
                     s = g.MeasureString(text, tmpFont);
                     if (s.Height <= refSize.Height && s.Width <= refSize.Width)
@@ -108,6 +109,7 @@ namespace Hydrocom6.Intern
             {
                 for (double i = hh; i <= 72.00; i += 0.05)
                 {
+                    tmpFont.Dispose();
                     tmpFont = new Font(myFont.FontFamily, (float)i);
                     s = g.MeasureString(text, tmpFont);
                     if (s.Height >= refSize.Height || s.Width >= refSize.Width)
