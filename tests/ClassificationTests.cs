@@ -151,4 +151,26 @@ public class ClassificationTests : IDisposable
             for (int i = 0; i < 5; i++)
                 Assert.Equal(bar.Label.Text == "p1" ? p1[i] : q1[i], bar.Points[i].Y);
     }
+
+    [Fact]
+    public void MwcRecordsReadBackWithTheSignOfTheirFirstValue()
+    {
+        string file = Path.Combine(folder, "Signed.MWC");
+        var w = new MWCLibrary.MWCWrapper();
+        Assert.True(w.Create(file));
+        w.SetNumberXVariables(1);
+        w.SetClassXNumber(2);
+        w.SetClassYNumber(2);
+        Assert.True(w.AddRecord(new double[,] { { -3, 2 } }));
+        Assert.True(w.AddRecord(new double[,] { { 4, 1 } }));
+        Assert.True(w.CloseCreate());
+
+        Assert.True(w.OpenRead(file));
+        var m = new double[1, 2];
+        Assert.Equal(0, w.ReadFirstRecord(m));
+        Assert.Equal(new double[,] { { -3, 2 } }, m);
+        Assert.Equal(0, w.ReadNextRecord(m));
+        Assert.Equal(new double[,] { { 4, 1 } }, m);
+        w.CloseRead();
+    }
 }

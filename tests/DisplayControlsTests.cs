@@ -155,4 +155,36 @@ public class DisplayControlsTests
         Assert.Equal("Q (l/min)", loaded.CapText);
         Assert.Equal(Analogmeter.CapAutoPositions.BottomLeft, loaded.DigitAutoPosition);
     }
+
+    [Fact]
+    public void BarGraphSettingsSurviveSaveLoadAndClone()
+    {
+        var bar = new BarGraph.BarGraph { Size = new Size(200, 200) };
+        bar.BarMax = 500.5f;
+        bar.BarMin = 300;
+        bar.BarUpValue = 480;
+        bar.BarDownValue = 400;
+        bar.BarSecments = 8;
+        bar.BarShowDigits = true;
+        var sw = new StringWriter();
+        using (var xw = new XmlTextWriter(sw))
+            bar.Save(xw);
+
+        // as OnlineParameter reads the bar graph template of an online configuration
+        var loaded = new BarGraph.BarGraph { Size = new Size(200, 200) };
+        loaded.LoadFromXmlReader(XmlReader.Create(new StringReader(sw.ToString())));
+        Assert.Equal(500.5f, loaded.BarMax);
+        Assert.Equal(8, loaded.BarSecments);
+        Assert.True(loaded.BarShowDigits);
+        // the readout takes the top 25 px, so the red up zone of a full bar starts below it
+        loaded.BarValue = loaded.BarMax;
+        Bitmap image = Draw(loaded);
+        Assert.Equal(0, CountPixels(image.Clone(new Rectangle(5, 5, 150, 20), image.PixelFormat), IsRed));
+
+        // as FrmOnline makes a bar graph from the template
+        BarGraph.BarGraph clone = loaded.Clone();
+        Assert.Equal(300f, clone.BarMin);
+        Assert.Equal(400, clone.BarDownValue, 3);
+        Assert.Equal(480, clone.BarUpValue, 3);
+    }
 }

@@ -10,4 +10,25 @@ public class SolnoNexTests
         // FrmCalculatedChannel converts a calculated channel's result
         Assert.Equal(80.33, UnitManager.Items.Find(x => x.Name == "°F").CalculateValueFromBase(300.0), 2);
     }
+
+    [Fact]
+    public void TemperatureWithOffsetConvertsBackToItsBaseUnit()
+    {
+        // as FrmCalculatedChannel turns an input channel's value into the base unit
+        Unit f = UnitManager.Items.Find(x => x.Name == "°F");
+        Assert.Equal(100.0, UnitManager.Items.Find(x => x.Name == "°C").ConvertFrom(f, 212.0), 2);
+    }
+
+    [Fact]
+    public void FormulaUnitsFollowTheSiDimensions()
+    {
+        // the unit FrmCalculatedChannel gives a calculated channel
+        var interpreter = new SolnoNex.Interpreter();
+        interpreter.VariableItems.Add("W1", UnitManager.Find("J"));
+        interpreter.VariableItems.Add("t1", UnitManager.Find("s"));
+        interpreter.VariableItems.Add("s1", UnitManager.Find("m"));
+        interpreter.VariableItems.Add("m1", UnitManager.Find("kg"));
+        Assert.Equal("W", interpreter.Calculate("W1/t1").Name);
+        Assert.Equal("m/kg", interpreter.Calculate("s1/m1").Name);
+    }
 }
