@@ -464,4 +464,181 @@ public class ViewerTests : IDisposable
         Pump();
         Assert.Same(Viewer.ControlList[1], Viewer.CurControl);
     }
+
+    // A line layout file left cut short by a failed save: File > New still makes the line diagram.
+    [Fact]
+    public void NewViewerStartsWithATruncatedLineLayoutFile()
+    {
+        File.WriteAllText(folder + "/ViewerLine.xml", "<ViewerLine><Title Font=");
+        Invoke(main, "viewer_Initialize");
+        Assert.Equal("ViewerLine", Tree());
+        Assert.Empty(messageBoxes);
+    }
+
+    // A histogram opened from an archive holds its measurement without a file; saved again, the
+    // archive opens with the same bars.
+    [Fact]
+    public void HistogramOpenedFromAnArchiveIsSavedAndOpenedAgain()
+    {
+        General.DefHistoFolder = folder + "/";
+        var m = new Measurement(Path.Combine(folder, "Pump.MWF"));
+        string message = "";
+        m.LoadHeader(ref message);
+        var hd = new Histodefinition { NoSections = 5 };
+        foreach (Channel c in m.Channels)
+            if (!c.IsTimechannel)
+                hd.Bars.Add(new HistoBar(c.Variable) { Channel = c, ScaleMin = 0, ScaleMax = 100, Show = true });
+        hd.Save(folder + "/Default.HIC");
+        Click("mitViewer_Element_Click", "mitViewer_Histogram");
+        AnswerFile(Path.Combine(folder, "Pump.MWF"));
+        Click("File_Open_Measurement_Click", "mitFile_Open_Measurement");
+        Assert.Equal(2, ((ViewerHisto)Viewer.CurControl).GraphPane.CurveList.Count);
+        foreach (string name in new[] { "First.HYW", "Second.HYW" })
+        {
+            string archive = Path.Combine(folder, name);
+            Assert.True(Viewer.Save(archive, false));
+            Assert.True(Viewer.Load(archive, false));
+            Assert.Equal(2, ((ViewerHisto)Viewer.CurControl).GraphPane.CurveList.Count);
+        }
+        Assert.Empty(messageBoxes);
+    }
+
+    // Layouts keep colours by name; a colour without one (e.g. from a number) is saved as its
+    // ARGB hex name and must load back as that colour.
+    [Fact]
+    public void ColoursWithoutANameComeBackFromASavedLayout()
+    {
+        Color custom = Color.FromArgb(255, 10, 120, 200);
+        var channel = new Channel(1) { Variable = "p1", Description = "", Unit = "bar", Color = custom };
+        var frame = new ZGraphFrame { FillColor = custom };
+        frame.Border.Color = custom;
+        var text = new StringWriter();
+        using (var xw = new System.Xml.XmlTextWriter(text))
+        {
+            xw.WriteStartElement("Layout");
+            new Gridproperties(custom, 5, 1, false, true).Save(xw);
+            frame.Save(xw);
+            channel.Save(xw, false);
+            xw.WriteEndElement();
+        }
+        var doc = new System.Xml.XmlDocument();
+        doc.LoadXml(text.ToString());
+        System.Xml.XmlNodeList nodes = doc.DocumentElement.ChildNodes;
+
+        var grid = new Gridproperties();
+        grid.Load(nodes[0]);
+        var loadedFrame = new ZGraphFrame();
+        loadedFrame.Load(nodes[1]);
+        var loadedChannel = new Channel(1);
+        loadedChannel.Load(nodes[2], false);
+        Assert.Equal(custom.ToArgb(), grid.GridColor.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedFrame.FillColor.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedFrame.Border.Color.ToArgb());
+        Assert.Equal(custom.ToArgb(), loadedChannel.Color.ToArgb());
+    }
+
+    // The line diagram's dialogs open on the values their elements hold and keep them: a frame's
+    // negative end point, the difference spot's step value, a hidden curve's axis; Cancel puts
+    // back the spot option the dialog set.
+    [Fact]
+    public void LineDialogsOpenOnTheStoredValuesAndKeepThem()
+    {
+        RightClick(0.01, 60);
+        Click("v_AddFrame_Click");
+        ZGraphFrame frame = Line.GraphPane.GraphObjList.OfType<ZGraphFrame>().Single();
+        frame.Location.X = -0.01;                                           // end point about (-0.006, -30)
+        frame.Location.Y = -10;
+        double endX = frame.Location.X2;
+        using (new Hydrocom6.Forms.ViewerZGraph.FrmFrame(frame, Line)) { }
+        Assert.Equal(endX, frame.Location.X2, 3);
+
+        RightClick(0.01, 60);
+        Click("v_DifferenceSpot_Click");
+        var spot = Line.GraphPane.GraphObjList.OfType<ZGraphDifferenceSpotline>().First().Parent;
+        spot.SpotDef.StepValue = 5;
+        spot.SpotDef.XIncrement = 0.001f;                                   // the least the dialog shows
+        var dlg = new Hydrocom6.Forms.ViewerZGraph.FrmDifferencespot(spot, Line);
+        Find<CheckBox>(dlg, "chkShowSpotname").Checked ^= true;
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
+        Assert.Equal(5, spot.SpotDef.StepValue);
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmDifferencespot(spot, Line);
+        Find<CheckBox>(dlg, "chkBoth").Checked = true;
+        Invoke(dlg, "butCancel_Click", dlg, EventArgs.Empty);
+        Assert.False(spot.UseBothSpots);
+
+        var t1 = (ZGraphLine)Line.GraphPane.CurveList[1];
+        t1.IsVisible = false;
+        var lineDlg = new Hydrocom6.Forms.ViewerZGraph.FrmLineProperties(t1, Line);
+        Invoke(lineDlg, "butOK_Click", lineDlg, EventArgs.Empty);
+        Assert.True(t1.GetYAxis(Line.GraphPane).IsVisible);
+        Assert.Empty(messageBoxes);
+    }
+
+    // Save and then OK in the axis dialog move the axis to the right once.
+    [Fact]
+    public void AxisMovedRightBySaveAndOkIsMovedOnce()
+    {
+        General.DefKBFFolder = General.DefKBFFolderUpper = folder + "/";
+        GraphPane pane = Line.GraphPane;
+        Axis t1 = pane.CurveList[1].GetYAxis(pane);
+        int left = pane.YAxisList.Count, right = pane.Y2AxisList.Count;
+        answers.Add(f =>
+        {
+            Find<CheckBox>(f, "chkAxisRight").Checked = true;
+            Find<Button>(f, "butSave").PerformClick();
+            Find<Button>(f, "butOK").PerformClick();
+        });
+        new Hydrocom6.Forms.ViewerZGraph.FrmAxisProperties(t1, pane).ShowDialog();
+        Assert.Equal(left - 1, pane.YAxisList.Count);
+        Assert.Equal(right + 1, pane.Y2AxisList.Count);
+        Assert.Same(pane.Y2AxisList.Last(), pane.CurveList[1].GetYAxis(pane));
+        Assert.Empty(answers);
+    }
+
+    // Smoothing again after the smooth channels were removed gives the dialog back to the user.
+    [Fact]
+    public void SmoothingWithTheSmoothChannelsRemovedLeavesTheDialogUsable()
+    {
+        bool busy = true, ok = false;
+        answers.Add(f =>
+        {
+            ListView items = Find<ListView>(f, "livMesaurements");
+            items.Items[0].Selected = items.Items[1].Selected = true;
+            Pump();
+            for (int i = 0; i < 500 && Field<bool>(f, "isSmoothing"); i++) { System.Threading.Thread.Sleep(20); Pump(); }
+            Invoke(f, "removeSmoothchannelToolStripMenuItem_Click", f, EventArgs.Empty);
+            TrackBar level = Find<TrackBar>(f, "trbSmooth");
+            Invoke(f, "trbSmooth_KeyUp", level, new KeyEventArgs(Keys.Right));   // any key on the level smooths again
+            busy = Field<bool>(f, "isSmoothing");
+            ok = Find<Button>(f, "butOK").Enabled;
+            f.Dispose();
+        });
+        Click("v_Planing_Click");
+        Assert.False(busy);
+        Assert.True(ok);
+        Assert.Empty(answers);
+    }
+
+    // The text dialog's Cancel takes away an arrow it connected, and a frame width that is no
+    // number leaves the label editable.
+    [Fact]
+    public void TextDialogCancelRemovesItsArrowAndAnUnreadableWidthIsIgnored()
+    {
+        answers.Add(f => { Find<TextBox>(f, "txtLabel").Text = "Peak"; Find<Button>(f, "butOK").PerformClick(); });
+        RightClick(0.01, 60);
+        Click("v_AddText_Click");
+        Func<ZGraphText> label = () => Line.GraphPane.GraphObjList.OfType<ZGraphText>().Single(t => t.GetType() == typeof(ZGraphText));
+        var dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<CheckBox>(dlg, "chkConnectWith").Checked = true;
+        Assert.Contains(Line.GraphPane.GraphObjList, o => o is ZGraphArrowEnd);
+        Invoke(dlg, "butCancel_Click", dlg, EventArgs.Empty);
+        Assert.DoesNotContain(Line.GraphPane.GraphObjList, o => o is ZGraphArrow || o is ZGraphArrowEnd);
+
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<ComboBox>(dlg, "cobWidth").Text = "x";
+        Find<TextBox>(dlg, "txtLabel").Text = "Peak 2";
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
+        Assert.Equal("Peak 2", label().Text);
+        Assert.Empty(messageBoxes);
+    }
 }

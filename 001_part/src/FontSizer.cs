@@ -14,8 +14,8 @@ public static class FontSizer
         {
             currentHeight = width / aspect_rat * 0.77;
         }
-        // A negative area is clamped to 0.1 because Font needs a positive size.
-        if (currentHeight < 0) { currentHeight = 0.1; }
+        // A zero or negative area is clamped to 0.1 because Font needs a positive size.
+        if (currentHeight <= 0) { currentHeight = 0.1; }
         Font f = new Font(myFont.FontFamily, (float)currentHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return f;
     }
@@ -29,7 +29,7 @@ public static class FontSizer
             currentHeight = width / aspect_rat * 0.77;
         }
         if (currentHeight> maxHeight) { currentHeight = maxHeight; }
-        if (currentHeight < 0) { currentHeight = 0.1; }
+        if (currentHeight <= 0) { currentHeight = 0.1; }
         Font f = new Font(myFont.FontFamily, (float)currentHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return f;
     }
@@ -47,6 +47,7 @@ public static class FontSizer
         if (cSizef.Height > refSize.Height || cSizef.Width > refSize.Width)
         {   for (double x = currentFontHeight; x >= 0.05; x = x - 0.05)
             {
+                f.Dispose();
                 f = new Font(myFont.FontFamily, (float)x);
                 cSizef = g.MeasureString(text, f);
                 if (!(cSizef.Height > refSize.Height) && !(cSizef.Width > refSize.Width))
@@ -58,6 +59,7 @@ public static class FontSizer
         else
         {   for (double x = currentFontHeight; x <= 72; x = x + 0.05)
             {
+                f.Dispose();
                 f = new Font(myFont.FontFamily, (float)x);
                 cSizef = g.MeasureString(text, f);
                 // The upward search stops at the first size whose text no longer fits strictly
@@ -70,6 +72,7 @@ public static class FontSizer
         }
         if (f.Size> maxSize)
         {
+            f.Dispose();
             f = new Font(myFont.FontFamily, maxSize);
             return f;
         }

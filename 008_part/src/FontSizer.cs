@@ -14,6 +14,8 @@ public static class FontSizer {
         // Narrow areas bound the height by width too, e.g. height 100, width 200, aspect 3:
         // 77*3=231 > 154, so the size becomes 200/3*0.77 ≈ 51.3 pixels.
         if (fontHeight * widAspect > (width * 0.77)) fontHeight = (width / widAspect) * 0.77;
+        // A zero or negative area is clamped to 0.1 because Font needs a positive size.
+        if (fontHeight <= 0) fontHeight = 0.1;
         Font newFont = new Font(myFont.FontFamily, (float)fontHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return newFont;
     }
@@ -26,6 +28,7 @@ public static class FontSizer {
         if (fontHeight * widAspect > (width * 0.77)) fontHeight = (width / widAspect) * 0.77;
         // Same as the overload above, with the result capped at maxHeight.
         if (fontHeight > maxHeight) fontHeight = maxHeight;
+        if (fontHeight <= 0) fontHeight = 0.1;
         Font newFont = new Font(myFont.FontFamily, (float)fontHeight, FontStyle.Regular, GraphicsUnit.Pixel);
         return newFont;
     }
@@ -45,6 +48,7 @@ public static class FontSizer {
         if (tSize.Height > refSize.Height || tSize.Width > refSize.Width)
             for (double i = fontSize; i >= 0.05; i -= 0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height <= refSize.Height) && (tSize.Width <= refSize.Width))
@@ -53,6 +57,7 @@ public static class FontSizer {
         else
             for (double i = fontSize; i <= 72; i += 0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 // Stops at the first size that reaches either edge, so that size is the one
@@ -77,6 +82,7 @@ public static class FontSizer {
         if (tSize.Height > rec.Height || tSize.Width > rec.Width)
             for (double i = fontSize; i >= 0.05; i-=0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height <= rec.Height) && (tSize.Width <= rec.Width))
@@ -85,6 +91,7 @@ public static class FontSizer {
         else
             for (double i = fontSize; i <= 72; i+=0.05)
             {
+                newFont.Dispose();
                 newFont = new Font(myFont.FontFamily, (float)i);
                 tSize = g.MeasureString(text, newFont);
                 if ((tSize.Height >= rec.Height)||(tSize.Width >= rec.Width))
