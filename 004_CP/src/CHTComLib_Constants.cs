@@ -3,8 +3,8 @@ using System;
 /// <summary>
 /// Constants that the other parts of CHTComLib use by name. The error codes are the HTCLCodes
 /// values whose texts (ErrorCodeToStringDE/EN) say the same; the value tables follow the parallel
-/// enums of CHTComLib.11.cs and CP/HTCL4/DotNetLib/DrameVo.cs and the numbers of the EN text
-/// functions in DrameVo.4.cs. Case labels need constants, so the tables are classes of consts.
+/// enums of CHTComLib.SharedTypes.cs and CHTComLib.CodesAndStructures.cs and the numbers of the EN text
+/// functions in CHTComLib.TextsEN.cs. Case labels need constants, so the tables are classes of consts.
 /// </summary>
 public partial class CHTComLib
 {

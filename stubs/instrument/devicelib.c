@@ -56,7 +56,7 @@ typedef uint16_t char16;
 #define SERIES_NAME_SIZE   20
 #define MAXCH              64
 
-/* CHTComLib's DEVICE struct (CP/HTCL4/DotNetLib/DrameVo.cs), sequential layout. */
+/* CHTComLib's DEVICE struct (CHTComLib.CodesAndStructures.cs), sequential layout. */
 typedef struct {
     int16_t kzValid, DeviceIndex;
     uint8_t Name[31];
@@ -72,7 +72,7 @@ typedef struct {
 } DEVICE;
 _Static_assert(sizeof(DEVICE) == 68, "DEVICE layout");
 
-/* CHTComLib.ONLINE_CHN (CHTComLib.11.cs). */
+/* CHTComLib.ONLINE_CHN (CHTComLib.SharedTypes.cs). */
 typedef struct {
     uint64_t ChannelMask, RealChannelMask;
     uint8_t Variable[5];
