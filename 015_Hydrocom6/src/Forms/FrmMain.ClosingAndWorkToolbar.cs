@@ -8,12 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Cursor = System.Windows.Forms.Cursor;
 
-using Anyviewer = Hydrocom6.Intern.Viewer;
-using Anygeneral = Hydrocom6.Intern.General;
-using Anytracer = Hydrocom6.Intern.HTTracer;
-using Anyerrorhandler = Hydrocom6.Intern.HTErrorHandler;
-using Anyinstrument = Hydrocom6.Intern.Instrument.Instrument;
-
 using Hydrocom6.Data;
 using Hydrocom6.Resources;
 using Hydrocom6.Intern;
@@ -61,7 +55,7 @@ namespace Hydrocom6.Forms
                 {
                     // With the Basedemo license the save prompt is never shown, so changes in the
                     // viewer are dropped on close.
-                    if (viewer.IsChanged && Anygeneral.Licenstype != HTLicense.VersionType.Basedemo)
+                    if (viewer.IsChanged && General.Licenstype != HTLicense.VersionType.Basedemo)
                     {
                         DialogResult ret = MessageBox.Show(RMain.SavePresentation, "HYDROcom", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (ret == DialogResult.Yes)
@@ -70,7 +64,7 @@ namespace Hydrocom6.Forms
                             // closes the window without a save.
                             SaveFileDialog dlg = new SaveFileDialog();
                             dlg.Filter = RMain.ArchivFiles + " (*.HYW)|*.HYW";
-                            dlg.InitialDirectory = Anygeneral.ArchivFolder;
+                            dlg.InitialDirectory = General.ArchivFolder;
                             if (dlg.ShowDialog() == DialogResult.OK)
                             {
                                 viewer.Save(dlg.FileName, false);
@@ -94,13 +88,13 @@ namespace Hydrocom6.Forms
                 // settings.
                 MainSave();
                 ToolStripManager.SaveSettings(this);
-                Anygeneral.Save();
+                General.Save();
 
                 // Flush comes before removing the listener so the closing line reaches the log
                 // file before it is closed.
-                if (Anygeneral.WriteLog)
+                if (General.WriteLog)
                 {
-                    Anytracer.Writeln("Application ends");
+                    HTTracer.Writeln("Application ends");
                     Trace.WriteLine("");
                     Trace.Flush();
                     Trace.Listeners.Remove(listener);
@@ -108,7 +102,7 @@ namespace Hydrocom6.Forms
                     logFile?.Close();
                 }
 
-                if (Anygeneral.Mainoptions.AllowInternetConnection)
+                if (General.Mainoptions.AllowInternetConnection)
                 {
                     // Builds the other Program Files folder from the current one, e.g. "C:\Program
                     // Files (x86)" minus its last 6 characters gives "C:\Program Files", and
@@ -137,7 +131,7 @@ namespace Hydrocom6.Forms
                 // After any failure above, the error is logged and shown and the form still
                 // closes.
                 e.Cancel = false;
-                Anyerrorhandler.Writeln(exc);
+                HTErrorHandler.Writeln(exc);
                 MessageBox.Show(exc.Message);
             }
         }
@@ -147,7 +141,7 @@ namespace Hydrocom6.Forms
         /// button on, and then enables items for the given status. Unlisted item types, such as
         /// separators, keep their state.
         /// </summary>
-        void SetWorktoolbar(Anygeneral.Workstatus ws)
+        void SetWorktoolbar(General.Workstatus ws)
         {
             foreach (ToolStripItem tsi in tstWork.Items)
             {
@@ -163,26 +157,26 @@ namespace Hydrocom6.Forms
             switch (ws)
             {
                 // Explorer jumps into the Search case, so it also receives everything set there.
-                case Anygeneral.Workstatus.Explorer:
+                case General.Workstatus.Explorer:
                     tbuAllFolder.Enabled = mitExplorer_ShowAllfolders.Enabled;
                     tbuCurrentFolder.Enabled = mitExplorer_ShowCurrentFolder.Enabled;
                     tbuCalculatedChannel.Enabled = mitExplorer_Add.Enabled;
                     tbuDeleteMeasurement.Enabled = mitExplorer_Delete.Enabled;
                     mitDataexchange_Export.Enabled = true;
-                    goto case Anygeneral.Workstatus.Search;
-                case Anygeneral.Workstatus.Search:
+                    goto case General.Workstatus.Search;
+                case General.Workstatus.Search:
                     tbuDeleteMeasurement.Enabled = true;
                     break;
-                case Anygeneral.Workstatus.Details:
-				case Anygeneral.Workstatus.Statistic:
+                case General.Workstatus.Details:
+				case General.Workstatus.Statistic:
                     tbuGroupview.Enabled = tbuPrint.Enabled = tbuCopy.Enabled = true;
                     break;
-                case Anygeneral.Workstatus.Text:
-                case Anygeneral.Workstatus.Picture:
-                case Anygeneral.Workstatus.Table:
-                case Anygeneral.Workstatus.Linediagram:
-                case Anygeneral.Workstatus.Histogram:
-                case Anygeneral.Workstatus.Classification:
+                case General.Workstatus.Text:
+                case General.Workstatus.Picture:
+                case General.Workstatus.Table:
+                case General.Workstatus.Linediagram:
+                case General.Workstatus.Histogram:
+                case General.Workstatus.Classification:
                     tbuPrint.Enabled = tbuCopy.Enabled = true;
                     tbuFormat.Enabled = true;
                     break;
@@ -195,12 +189,12 @@ namespace Hydrocom6.Forms
 
             switch (ws)
             {
-                case Anygeneral.Workstatus.Text:
+                case General.Workstatus.Text:
                     tbuFont.Enabled = tbuStatistic.Enabled = true;
                     mitFormat_New.Enabled = true;
                     mitFormat_Change.Visible = false;
                     break;
-                case Anygeneral.Workstatus.Picture:
+                case General.Workstatus.Picture:
                     tbuStretch.Enabled = true;
                     mitFormat_New.Enabled = false;
                     mitFormat_New.Visible = false;
@@ -208,7 +202,7 @@ namespace Hydrocom6.Forms
                     mitFormat_Change.Visible = false;
                     mitFormat_Clear.Visible = false;
                     break;
-                case Anygeneral.Workstatus.Table:
+                case General.Workstatus.Table:
                     tbuFilteroptions.Enabled = tbuCompacttable.Enabled = tbuStatistic.Enabled = true;
                     mitFormat_New.Enabled = true;
                     mitFormat_Change.Enabled = true;
@@ -217,7 +211,7 @@ namespace Hydrocom6.Forms
                     mitDataexchange_Import.Enabled = true;
                     mitDataexchange_Export.Enabled = true;
                     break;
-                case Anygeneral.Workstatus.Histogram:
+                case General.Workstatus.Histogram:
                     mitFormat_Clear.Visible = false;
                     mitFormat_New.Visible = false;
                     tbuResetScale.Enabled = tbuOriginal.Enabled = tbuSaveAs.Enabled = true;
@@ -227,7 +221,7 @@ namespace Hydrocom6.Forms
                     mitDataexchange_Import.Enabled = true;
                     mitZgraph_AddElement_Frame.Visible = false;
                     break;
-                case Anygeneral.Workstatus.Linediagram:
+                case General.Workstatus.Linediagram:
                     tbuResetScale.Enabled = tbuOriginal.Enabled = tbuSaveAs.Enabled = true;
                     tbuAddElement.Enabled = tbuScaleManual.Enabled = true;
                     mitFormat_New.Enabled = true;
@@ -239,7 +233,7 @@ namespace Hydrocom6.Forms
                     mitZgraph_AddElement_Frame.Visible = true;
                     break;
 
-                case Anygeneral.Workstatus.Classification:
+                case General.Workstatus.Classification:
                     mitFormat_New.Visible = false;
                     mitFormat_Clear.Visible = false;
                     tbuSaveAs.Enabled = true;
@@ -250,7 +244,7 @@ namespace Hydrocom6.Forms
 
             // Only the line diagram gets the cursor tools, and its license-dependent settings are
             // applied after them.
-            if (ws == Anygeneral.Workstatus.Linediagram)
+            if (ws == General.Workstatus.Linediagram)
             {
                 tbuPlaning.Enabled = tbuSpot.Enabled = tbuMove.Enabled = tbuDifference.Enabled = true;
                 tbuZoom.Enabled = true;
@@ -260,16 +254,16 @@ namespace Hydrocom6.Forms
             // Statistic shares the Details context menu as the Processing drop-down.
             switch (workstatus)
             {
-                case Anygeneral.Workstatus.Details: mitProcessing.DropDown = conDetails; break;
-                case Anygeneral.Workstatus.Explorer: mitProcessing.DropDown = conExplorer; break;
-                case Anygeneral.Workstatus.Histogram: mitProcessing.DropDown = conHisto; break;
-                case Anygeneral.Workstatus.Linediagram: mitProcessing.DropDown = conLine; break;
-                case Anygeneral.Workstatus.Picture: mitProcessing.DropDown = conPicture; break;
-                case Anygeneral.Workstatus.Search: mitProcessing.DropDown = conSearch; break;
-				case Anygeneral.Workstatus.Statistic: mitProcessing.DropDown = conDetails; break;
-                case Anygeneral.Workstatus.Table: mitProcessing.DropDown = conTable; break;
-                case Anygeneral.Workstatus.Text: mitProcessing.DropDown = conText; break;
-                case Anygeneral.Workstatus.Classification: mitProcessing.DropDown = conClassification; break;
+                case General.Workstatus.Details: mitProcessing.DropDown = conDetails; break;
+                case General.Workstatus.Explorer: mitProcessing.DropDown = conExplorer; break;
+                case General.Workstatus.Histogram: mitProcessing.DropDown = conHisto; break;
+                case General.Workstatus.Linediagram: mitProcessing.DropDown = conLine; break;
+                case General.Workstatus.Picture: mitProcessing.DropDown = conPicture; break;
+                case General.Workstatus.Search: mitProcessing.DropDown = conSearch; break;
+				case General.Workstatus.Statistic: mitProcessing.DropDown = conDetails; break;
+                case General.Workstatus.Table: mitProcessing.DropDown = conTable; break;
+                case General.Workstatus.Text: mitProcessing.DropDown = conText; break;
+                case General.Workstatus.Classification: mitProcessing.DropDown = conClassification; break;
             }
             // While the loupe is checked, all context menus, the View menu, the work toolbar and
             // the main options button stay disabled.
@@ -320,7 +314,7 @@ namespace Hydrocom6.Forms
             if (e.ShowErroricon)
             {
                 mitStatus_General.Image = imlExpXP.Images[14];
-                Anyerrorhandler.Writeln(new Exception("Errorstatus : " + e.Message));
+                HTErrorHandler.Writeln(new Exception("Errorstatus : " + e.Message));
             }
             else
             {
@@ -338,11 +332,11 @@ namespace Hydrocom6.Forms
             splMain.Panel1.BackColor=System.Drawing.SystemColors.Highlight;
             switch (tacExplorer.SelectedIndex)
             {
-                case 0: workstatus = Anygeneral.Workstatus.Explorer; break;
-                case 1: workstatus = Anygeneral.Workstatus.Search; break;
-                case 2: workstatus = Anygeneral.Workstatus.Details; break;
-				case 3: workstatus = Anygeneral.Workstatus.Statistic; break;
-                default: workstatus = Anygeneral.Workstatus.Explorer; break;
+                case 0: workstatus = General.Workstatus.Explorer; break;
+                case 1: workstatus = General.Workstatus.Search; break;
+                case 2: workstatus = General.Workstatus.Details; break;
+				case 3: workstatus = General.Workstatus.Statistic; break;
+                default: workstatus = General.Workstatus.Explorer; break;
             }
             SetWorktoolbar(workstatus);
         }
@@ -418,15 +412,15 @@ namespace Hydrocom6.Forms
         #region Event handling viewer ////////////////////////////////////////////////////////////////
 
         #region 1. Format
-        private void v_Format_New(object sender, EventArgs e)           { viewer.DoAction(Anyviewer.Actions.FormatNew, null); }
-        private void v_Format_Change(object sender, EventArgs e)        { viewer.DoAction(Anyviewer.Actions.FormatEdit, null); }
-        private void v_Format_Choose(object sender, EventArgs e)        { viewer.DoAction(Anyviewer.Actions.FormatSelect, null); }
-        private void v_Format_Clear(object sender, EventArgs e)         { viewer.DoAction(Anyviewer.Actions.FormatClear, null); }
+        private void v_Format_New(object sender, EventArgs e)           { viewer.DoAction(Viewer.Actions.FormatNew, null); }
+        private void v_Format_Change(object sender, EventArgs e)        { viewer.DoAction(Viewer.Actions.FormatEdit, null); }
+        private void v_Format_Choose(object sender, EventArgs e)        { viewer.DoAction(Viewer.Actions.FormatSelect, null); }
+        private void v_Format_Clear(object sender, EventArgs e)         { viewer.DoAction(Viewer.Actions.FormatClear, null); }
         #endregion
 
-        private void v_SaveAsGraphic_Click(object sender, EventArgs e)  { viewer.DoAction(Anyviewer.Actions.SaveAsGraphic, null); }
-        private void v_SaveAsFile_Click(object sender, EventArgs e)     { viewer.DoAction(Anyviewer.Actions.SaveAsFile, null); }
-        private void v_SaveAsPDF(object sender, EventArgs e)            { viewer.DoAction(Anyviewer.Actions.SaveAsPDF, null); }
+        private void v_SaveAsGraphic_Click(object sender, EventArgs e)  { viewer.DoAction(Viewer.Actions.SaveAsGraphic, null); }
+        private void v_SaveAsFile_Click(object sender, EventArgs e)     { viewer.DoAction(Viewer.Actions.SaveAsFile, null); }
+        private void v_SaveAsPDF(object sender, EventArgs e)            { viewer.DoAction(Viewer.Actions.SaveAsPDF, null); }
 
         /// <summary>
         /// Statistic is not in this list, so printing there goes to the viewer.
@@ -435,33 +429,33 @@ namespace Hydrocom6.Forms
         {
             switch (workstatus) // Ausnahme Explorer und Details
             {
-                case Anygeneral.Workstatus.Explorer:
-                case Anygeneral.Workstatus.Details:
+                case General.Workstatus.Explorer:
+                case General.Workstatus.Details:
                     Explorer_Print();
  
                     return;
             }
 
-            viewer.DoAction(Anyviewer.Actions.Print, null);
+            viewer.DoAction(Viewer.Actions.Print, null);
         }
         private void v_Copy_Click(object sender, EventArgs e)           
         {
             switch (workstatus) // Ausnahme Explorer und Details
             {
-                case Anygeneral.Workstatus.Explorer:
-                case Anygeneral.Workstatus.Details:
+                case General.Workstatus.Explorer:
+                case General.Workstatus.Details:
                     Explorer_Copy();
                     return;
             }
 
-            viewer.DoAction(Anyviewer.Actions.Copy, null); 
+            viewer.DoAction(Viewer.Actions.Copy, null); 
         }
-        private void v_ShowTrackbar_Click(object sender, System.EventArgs e) { viewer.DoAction(Anyviewer.Actions.ShowTrackbar, null); }
-        private void v_Stretch(object sender, EventArgs e)              { viewer.DoAction(Anyviewer.Actions.Stretch, null); }
-        private void v_ShapeCurve_New(object sender, EventArgs e)       { viewer.DoAction(Anyviewer.Actions.ShapeCurveNew, null); }
-        private void v_ShapeCurve_Select(object sender, EventArgs e)    { viewer.DoAction(Anyviewer.Actions.ShapeCurveSelect, null); }
-        private void v_ClearContent_Click(object sender, EventArgs e)   { viewer.DoAction(Anyviewer.Actions.ClearContent, null); }
-        private void v_Help_Click(object sender, EventArgs e)           { viewer.DoAction(Anyviewer.Actions.Help, null); }
+        private void v_ShowTrackbar_Click(object sender, System.EventArgs e) { viewer.DoAction(Viewer.Actions.ShowTrackbar, null); }
+        private void v_Stretch(object sender, EventArgs e)              { viewer.DoAction(Viewer.Actions.Stretch, null); }
+        private void v_ShapeCurve_New(object sender, EventArgs e)       { viewer.DoAction(Viewer.Actions.ShapeCurveNew, null); }
+        private void v_ShapeCurve_Select(object sender, EventArgs e)    { viewer.DoAction(Viewer.Actions.ShapeCurveSelect, null); }
+        private void v_ClearContent_Click(object sender, EventArgs e)   { viewer.DoAction(Viewer.Actions.ClearContent, null); }
+        private void v_Help_Click(object sender, EventArgs e)           { viewer.DoAction(Viewer.Actions.Help, null); }
 
         /// <summary>
         /// In the table view the statistic uses the selected measurement, or the measurement above
@@ -469,7 +463,7 @@ namespace Hydrocom6.Forms
         /// </summary>
         private void v_Statistic_Click(object sender, EventArgs e)      
         { 
-            if (workstatus == Anygeneral.Workstatus.Table)
+            if (workstatus == General.Workstatus.Table)
             {
                 if (currentNode is MeasurementNode || currentNode is ChannelNode)
                 {
@@ -479,51 +473,51 @@ namespace Hydrocom6.Forms
                     if (mn != null)
                     {
                         if (mn.Measurement == null) mn.LoadMeasurement();
-                        viewer.DoAction(Anyviewer.Actions.Statistic, mn.Measurement);
+                        viewer.DoAction(Viewer.Actions.Statistic, mn.Measurement);
                     }
                 }
             }
-            if (workstatus == Anygeneral.Workstatus.Text)
+            if (workstatus == General.Workstatus.Text)
             {
                 // The sender's name decides which list is evaluated: the toolbar button and the
                 // text menu item use the statistics list, all other senders use the detail list.
                 ToolStripItem tsi = (ToolStripItem)sender;
 
                 if (tsi.Name == "tbuStatistic" || tsi.Name == "mitText_Statistics")
-                    viewer.DoAction(Anyviewer.Actions.Statistic, this.livStatistics); 
+                    viewer.DoAction(Viewer.Actions.Statistic, this.livStatistics); 
                 else
-                    viewer.DoAction(Anyviewer.Actions.Statistic, this.livDetail); 
+                    viewer.DoAction(Viewer.Actions.Statistic, this.livDetail); 
             }
         }
         private void v_Spot_Click(object sender, EventArgs e)           
         {
             SpotList sl = viewer.GetSpots();
-            viewer.DoAction(Anyviewer.Actions.Spot, sl);
+            viewer.DoAction(Viewer.Actions.Spot, sl);
         }
-        private void v_Compacttable_Click(object sender, EventArgs e)   { viewer.DoAction(Anyviewer.Actions.Compacttable, null); }
-        private void v_Filteroptions_Click(object sender, EventArgs e)  { viewer.DoAction(Anyviewer.Actions.Filteroptions, null); }
-        private void v_Font_Click(object sender, EventArgs e)           { viewer.DoAction(Anyviewer.Actions.Font, null); }
-        private void v_Original_Click(object sender, EventArgs e)       { viewer.DoAction(Anyviewer.Actions.Original, null); }
-        private void v_ResetScale_Click(object sender, EventArgs e)     { viewer.DoAction(Anyviewer.Actions.ResetScale, null); }
-        private void v_ScaleManual_Click(object sender, EventArgs e)    { viewer.DoAction(Anyviewer.Actions.ScaleManual, null); }
-        private void v_Position_Click(object sender, EventArgs e)       { viewer.DoAction(Anyviewer.Actions.Link, null); }
-        private void v_AddArrow_Click(object sender, EventArgs e)       { viewer.DoAction(Anyviewer.Actions.AddArrow, null); }
+        private void v_Compacttable_Click(object sender, EventArgs e)   { viewer.DoAction(Viewer.Actions.Compacttable, null); }
+        private void v_Filteroptions_Click(object sender, EventArgs e)  { viewer.DoAction(Viewer.Actions.Filteroptions, null); }
+        private void v_Font_Click(object sender, EventArgs e)           { viewer.DoAction(Viewer.Actions.Font, null); }
+        private void v_Original_Click(object sender, EventArgs e)       { viewer.DoAction(Viewer.Actions.Original, null); }
+        private void v_ResetScale_Click(object sender, EventArgs e)     { viewer.DoAction(Viewer.Actions.ResetScale, null); }
+        private void v_ScaleManual_Click(object sender, EventArgs e)    { viewer.DoAction(Viewer.Actions.ScaleManual, null); }
+        private void v_Position_Click(object sender, EventArgs e)       { viewer.DoAction(Viewer.Actions.Link, null); }
+        private void v_AddArrow_Click(object sender, EventArgs e)       { viewer.DoAction(Viewer.Actions.AddArrow, null); }
 
-        private void v_AddPicture_Click(object sender, EventArgs e)     { viewer.DoAction(Anyviewer.Actions.AddPicture, null); }
-        private void v_AddText_Click(object sender, EventArgs e)        { viewer.DoAction(Anyviewer.Actions.AddText, null); }
-        private void v_AddFrame_Click(object sender, System.EventArgs e){ viewer.DoAction(Anyviewer.Actions.AddFrame, null); }
-        private void v_ZoomFunction_Click(object sender, EventArgs e)   { viewer.DoAction(Anyviewer.Actions.ZoomFunction, null); }
+        private void v_AddPicture_Click(object sender, EventArgs e)     { viewer.DoAction(Viewer.Actions.AddPicture, null); }
+        private void v_AddText_Click(object sender, EventArgs e)        { viewer.DoAction(Viewer.Actions.AddText, null); }
+        private void v_AddFrame_Click(object sender, System.EventArgs e){ viewer.DoAction(Viewer.Actions.AddFrame, null); }
+        private void v_ZoomFunction_Click(object sender, EventArgs e)   { viewer.DoAction(Viewer.Actions.ZoomFunction, null); }
         /// <summary>
         /// Uses the same action as the zoom function, with "Undo" as its argument.
         /// </summary>
-        private void v_ZoomUndo_Click(object sender, EventArgs e)       { viewer.DoAction(Anyviewer.Actions.ZoomFunction, "Undo"); }
+        private void v_ZoomUndo_Click(object sender, EventArgs e)       { viewer.DoAction(Viewer.Actions.ZoomFunction, "Undo"); }
 
-        private void v_DeleteElement_Click(object sender, EventArgs e)  { viewer.DoAction(Anyviewer.Actions.DeleteElement, null); }
+        private void v_DeleteElement_Click(object sender, EventArgs e)  { viewer.DoAction(Viewer.Actions.DeleteElement, null); }
 
-        private void v_Planing_Click(object sender, EventArgs e)        { viewer.DoAction(Anyviewer.Actions.Planing, null); }
-        private void v_Move_Click(object sender, EventArgs e)           { viewer.DoAction(Anyviewer.Actions.Move, null); }
-        private void v_DifferenceSpot_Click(object sender, EventArgs e) { viewer.DoAction(Anyviewer.Actions.DifferenceSpot, null); }
-        private void v_Difference_Click(object sender, EventArgs e)     { viewer.DoAction(Anyviewer.Actions.Difference, null); }
+        private void v_Planing_Click(object sender, EventArgs e)        { viewer.DoAction(Viewer.Actions.Planing, null); }
+        private void v_Move_Click(object sender, EventArgs e)           { viewer.DoAction(Viewer.Actions.Move, null); }
+        private void v_DifferenceSpot_Click(object sender, EventArgs e) { viewer.DoAction(Viewer.Actions.DifferenceSpot, null); }
+        private void v_Difference_Click(object sender, EventArgs e)     { viewer.DoAction(Viewer.Actions.Difference, null); }
         /// <summary>
         /// Checking one alignment unchecks the other two; unchecking the current one turns Left
         /// back on, so exactly one stays checked and the viewer then gets Left.
@@ -545,9 +539,9 @@ namespace Hydrocom6.Forms
                 mitText_AlignLeft.Checked = true;
                 mitText_AlignMiddle.Checked = mitText_AlignRight.Checked = false;
             }
-            viewer.DoAction(Anyviewer.Actions.Align, ha);
+            viewer.DoAction(Viewer.Actions.Align, ha);
         }
-        private void v_FilterCheckedChanged(object sender, EventArgs e) { viewer.DoAction(Anyviewer.Actions.FilterOn, mitLine_FilterOn.Checked); }
+        private void v_FilterCheckedChanged(object sender, EventArgs e) { viewer.DoAction(Viewer.Actions.FilterOn, mitLine_FilterOn.Checked); }
 
         #endregion
 
@@ -581,10 +575,10 @@ namespace Hydrocom6.Forms
             // The same topic id is used for the language-specific file and for the default file;
             // the default is used only when no file exists for the current language.
             string helptopicId = "10020";
-            if (!File.Exists(Application.StartupPath + "\\Help\\Hydrocom6" + Anygeneral.Language + ".chm"))
+            if (!File.Exists(Application.StartupPath + "\\Help\\Hydrocom6" + General.Language + ".chm"))
                 Help.ShowHelp(this, "Help\\Hydrocom6.chm", HelpNavigator.TopicId, helptopicId);
             else
-                Help.ShowHelp(this, "Help\\Hydrocom6" + Anygeneral.Language + ".chm", HelpNavigator.TopicId, helptopicId);
+                Help.ShowHelp(this, "Help\\Hydrocom6" + General.Language + ".chm", HelpNavigator.TopicId, helptopicId);
         }
         #endregion
 
