@@ -51,7 +51,7 @@ namespace CanCSharp.Usb2CanCSharp
             else
             {
                 // Any failure code from the scan is replaced with this single error code.
-                return 251658245;
+                return ErrorCode.FINDDEVICES_ERROR_FIND_DEVICES;
             }
             return result;
         }
@@ -70,7 +70,7 @@ namespace CanCSharp.Usb2CanCSharp
             // collection.
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             return usb2CanCollection.OpenDevice(device, baudrate, onReceiveCallback, onErrorCallback);
         }
@@ -84,7 +84,7 @@ namespace CanCSharp.Usb2CanCSharp
         {
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             return usb2CanCollection.CloseDevice(device);
         }
@@ -100,7 +100,7 @@ namespace CanCSharp.Usb2CanCSharp
             version = 0U;
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             int result = usb2CanCollection.GetDeviceVersion(device, out version);
             return result;
@@ -117,7 +117,7 @@ namespace CanCSharp.Usb2CanCSharp
         {
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             int result = usb2CanCollection.SendCanFrames(device, canFrames);
             return result;
@@ -133,7 +133,7 @@ namespace CanCSharp.Usb2CanCSharp
         {
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             // Wraps the single frame in a one-element array, so both overloads share the same
             // packing path.
@@ -152,7 +152,7 @@ namespace CanCSharp.Usb2CanCSharp
         {
             if (usb2CanCollection == null)
             {
-                return 251658241;
+                return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
             return usb2CanCollection.ResetDevice(device);
         }
