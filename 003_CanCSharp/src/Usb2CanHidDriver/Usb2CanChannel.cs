@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Usb2CanDevices;
+using CanCSharp.Usb2CanCSharp;
 
 namespace Usb2CanHidDriver
 {
@@ -87,70 +88,65 @@ namespace Usb2CanHidDriver
         }
 
         [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
-        protected internal static extern IntPtr CreateFile([MarshalAs(UnmanagedType.LPStr)] string p0, uint p1, uint p2, IntPtr p3, uint p4, uint p5, IntPtr p6);
+        protected internal static extern IntPtr CreateFile([MarshalAs(UnmanagedType.LPStr)] string fileName, uint desiredAccess, uint shareMode, IntPtr securityAttributes, uint creationDisposition, uint flagsAndAttributes, IntPtr templateFile);
 
         [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
-        protected internal static extern bool CloseHandle(IntPtr p0);
+        protected internal static extern bool CloseHandle(IntPtr handle);
 
         [DllImport("hid.dll", EntryPoint = "HidP_GetCaps", SetLastError = true)]
-        protected internal static extern int HidP_GetCaps(IntPtr p0, out HidCapabilities p1);
+        protected internal static extern int HidP_GetCaps(IntPtr preparsedData, out HidCapabilities capabilities);
 
         [DllImport("hid.dll", EntryPoint = "HidD_GetPreparsedData", SetLastError = true)]
-        protected internal static extern bool HidD_GetPreparsedData(IntPtr p0, out IntPtr p1);
+        protected internal static extern bool HidD_GetPreparsedData(IntPtr device, out IntPtr preparsedData);
 
         [DllImport("hid.dll", EntryPoint = "HidD_SetNumInputBuffers", SetLastError = true)]
-        protected internal static extern bool HidD_SetNumInputBuffers(IntPtr p0, uint p1);
+        protected internal static extern bool HidD_SetNumInputBuffers(IntPtr device, uint numberBuffers);
 
         public event ChannelEventHandler ErrorOccurred;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetDeviceId(out uint o)
+        public int GetDeviceId(out uint id)
         {
             // Set to 0 up front, so a caller gets a defined value even when the error code is
             // returned.
-            o = 0U;
+            id = 0U;
             // Received is set only when the parser sees a device ID reply, so this fails until
             // Open has had that reply.
             if (this.deviceId.Received)
             {
-                o = this.deviceId.Value;
+                id = this.deviceId.Value;
             }
             else
             {
-                return 251658243;
+                return ErrorCode.ERROR_NOT_SUPPORTED;
             }
             return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int Open(Baudrate o, OnReceivceEventHandler @as, OnErrorEventHandler ba)
+        public int Open(Baudrate baudrate, OnReceivceEventHandler onReceiveCallback, OnErrorEventHandler onErrorCallback)
         {
-            bool flag = this.isOpen;
             int result;
-            if (flag)
+            if (this.isOpen)
             {
-                result = 251658250;
+                result = ErrorCode.OPENDEVICE_DEVICE_ALREADY_OPEN;
             }
             else
             {
-                bool flag2 = this.deviceHandle == Usb2CanCollection.InvalidHandleValue;
-                if (flag2)
+                if (this.deviceHandle == Usb2CanCollection.InvalidHandleValue)
                 {
-                    result = 251658247;
+                    result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                 }
                 else
                 {
-                    // Firmware below 104 is refused; the same limit is
-                    // CAN_MIN_SUPPORTED_FIRMWARE_VERSION in Usb2Can.
-                    bool flag3 = !this.firmwareVersion.Received || this.firmwareVersion.Value < 104U;
-                    if (flag3)
+                    // Firmware below 104 is refused.
+                    if (!this.firmwareVersion.Received || this.firmwareVersion.Value < Usb2Can.CAN_MIN_SUPPORTED_FIRMWARE_VERSION)
                     {
-                        result = 251658249;
+                        result = ErrorCode.OPENDEVICE_UNSUPPORTED_FIRMWARE_VERSION;
                     }
                     else
                     {
-                        bool flag4 = this.deviceStream == null;
-                        if (flag4)
+                        if (this.deviceStream == null)
                         {
                             // Opens the device for read and write, with read and write sharing and
                             // overlapped I/O, so the FileStream below can read asynchronously.
@@ -158,8 +154,7 @@ namespace Usb2CanHidDriver
                             // Asks the HID driver to queue up to 256 input reports, so reports
                             // arriving between reads are not dropped.
                             Usb2CanChannel.HidD_SetNumInputBuffers(this.deviceHandle, 256U);
-                            bool flag5 = this.deviceHandle != Usb2CanCollection.InvalidHandleValue;
-                            if (flag5)
+                            if (this.deviceHandle != Usb2CanCollection.InvalidHandleValue)
                             {
                                 // Both flags are cleared so the loop below waits for fresh replies
                                 // on this handle, not for values left from discovery.
@@ -188,30 +183,29 @@ namespace Usb2CanHidDriver
                                 }
                                 // A different ID means another adapter now sits on this path, so
                                 // the channel is closed and the open fails.
-                                bool flag6 = previousDeviceId != this.deviceId.Value;
-                                if (flag6)
+                                if (previousDeviceId != this.deviceId.Value)
                                 {
                                     this.Close();
-                                    result = 251658247;
+                                    result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                                     return result;
                                 }
                             }
                             else
                             {
-                                result = 251658247;
+                                result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                                 return result;
                             }
                         }
                         // onReceive and onError are set before the first async read starts, so the
                         // first report already reaches the callbacks.
                         this.isOpen = true;
-                        this.onReceive = @as;
-                        this.onError = ba;
+                        this.onReceive = onReceiveCallback;
+                        this.onError = onErrorCallback;
                         this.sendBuffer.Initialize();
                         // Command 3 sets the bit rate, and the Baudrate value is sent as a single
                         // byte.
                         this.sendBuffer[1] = 3;
-                        this.sendBuffer[2] = (byte)o;
+                        this.sendBuffer[2] = (byte)baudrate;
                         this.sendBuffer[3] = byte.MaxValue;
                         try
                         {
@@ -220,7 +214,7 @@ namespace Usb2CanHidDriver
                         }
                         catch (Exception)
                         {
-                            result = 251658247;
+                            result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                             return result;
                         }
                         result = 0;
@@ -243,14 +237,14 @@ namespace Usb2CanHidDriver
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void OnReadCompleted(IAsyncResult o)
+        protected void OnReadCompleted(IAsyncResult result)
         {
-            byte[] buffer = (byte[])o.AsyncState;
+            byte[] buffer = (byte[])result.AsyncState;
             try
             {
                 if (this.deviceStream != null)
                 {
-                    this.deviceStream.EndRead(o);
+                    this.deviceStream.EndRead(result);
                 }
                 else
                 {
@@ -273,10 +267,10 @@ namespace Usb2CanHidDriver
             {
                 // A read failure goes to both onError and ErrorOccurred and then closes the
                 // channel. No further reads are queued after that.
-                this.RaiseError(251658272);
+                this.RaiseError(ErrorCode.ONERROR_DEVICE_NOT_CONNECTED);
                 if (this.ErrorOccurred != null)
                 {
-                    this.ErrorOccurred(this.deviceId.Value, 251658272);
+                    this.ErrorOccurred(this.deviceId.Value, ErrorCode.ONERROR_DEVICE_NOT_CONNECTED);
                 }
                 this.Close();
             }
@@ -300,7 +294,7 @@ namespace Usb2CanHidDriver
             {
                 if (this.deviceHandle == Usb2CanCollection.InvalidHandleValue)
                 {
-                    return 251658251;
+                    return ErrorCode.CLOSEDEVICE_ERROR_CLOSING_DEVICE;
                 }
                 this.isOpen = false;
                 FileStream stream = this.deviceStream;
@@ -325,61 +319,61 @@ namespace Usb2CanHidDriver
             }
             catch (Exception)
             {
-                return 251658251;
+                return ErrorCode.CLOSEDEVICE_ERROR_CLOSING_DEVICE;
             }
             return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int SendFrames(CANFrame[] o)
+        public int SendFrames(CANFrame[] frames)
         {
             try
             {
                 this.sendBuffer.Initialize();
                 // Index 0 is the report ID, so frames are packed from byte 1 onward.
                 uint index = 1U;
-                for (uint frameIndex = 0U; frameIndex < o.Length; frameIndex++)
+                for (uint frameIndex = 0U; frameIndex < frames.Length; frameIndex++)
                 {
                     // Tag 0 marks a CAN frame record, the same tag the parser reads as case 0.
                     this.sendBuffer[index++] = 0;
-                    if (o[frameIndex].ExtendedId)
+                    if (frames[frameIndex].ExtendedId)
                     {
                         // Extended ID layout: byte 1 holds ID bits 28 to 21. Byte 2 holds bits 20
                         // to 18 in its top three bits, the extended flag 0x08, and bits 17 to 16
                         // in its low two bits. Bytes 3 and 4 hold bits 15 to 0.
-                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 21 & 255);
-                        this.sendBuffer[index] = Convert.ToByte(o[frameIndex].Id >> 13 & 224);
+                        this.sendBuffer[index++] = Convert.ToByte(frames[frameIndex].Id >> 21 & 255);
+                        this.sendBuffer[index] = Convert.ToByte(frames[frameIndex].Id >> 13 & 224);
                         this.sendBuffer[index] += 8;
-                        this.sendBuffer[index++] += Convert.ToByte(o[frameIndex].Id >> 16 & 3);
-                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 8 & 255);
-                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id & 255);
+                        this.sendBuffer[index++] += Convert.ToByte(frames[frameIndex].Id >> 16 & 3);
+                        this.sendBuffer[index++] = Convert.ToByte(frames[frameIndex].Id >> 8 & 255);
+                        this.sendBuffer[index++] = Convert.ToByte(frames[frameIndex].Id & 255);
                     }
                     else
                     {
                         // Standard ID layout: ID bits 10 to 3 go in byte 1 and bits 2 to 0 in the
                         // top of byte 2. For example, 0x123 gives 0x24 and 0x60.
-                        this.sendBuffer[index++] = Convert.ToByte(o[frameIndex].Id >> 3 & 255);
-                        this.sendBuffer[index++] = Convert.ToByte((o[frameIndex].Id & 7) << 5);
+                        this.sendBuffer[index++] = Convert.ToByte(frames[frameIndex].Id >> 3 & 255);
+                        this.sendBuffer[index++] = Convert.ToByte((frames[frameIndex].Id & 7) << 5);
                     }
-                    this.sendBuffer[index++] = o[frameIndex].Dlc;
-                    for (uint dataIndex = 0U; dataIndex < o[frameIndex].Dlc; dataIndex++)
+                    this.sendBuffer[index++] = frames[frameIndex].Dlc;
+                    for (uint dataIndex = 0U; dataIndex < frames[frameIndex].Dlc; dataIndex++)
                     {
-                        this.sendBuffer[index++] = o[frameIndex].Data[dataIndex];
+                        this.sendBuffer[index++] = frames[frameIndex].Data[dataIndex];
                     }
                     // One byte is kept back for the 0xFF end marker. For example, after one
                     // standard frame with 8 data bytes, index is 13 and 65 - 13 - 1 leaves 51
                     // free.
                     uint freeBytes = (uint)Usb2CanChannel.ReportLength - index - 1U;
-                    if (frameIndex + 1U < o.Length)
+                    if (frameIndex + 1U < frames.Length)
                     {
                         // A frame needs a tag, two ID bytes and the DLC, which is 4 bytes, plus 2
                         // more for an extended ID, plus its data.
                         uint neededBytes = 4U;
-                        if (o[frameIndex + 1U].ExtendedId)
+                        if (frames[frameIndex + 1U].ExtendedId)
                         {
                             neededBytes += 2U;
                         }
-                        neededBytes += o[frameIndex + 1U].Dlc;
+                        neededBytes += frames[frameIndex + 1U].Dlc;
                         if (freeBytes < neededBytes)
                         {
                             // If the next frame will not fit, this report is ended and sent, and
@@ -400,7 +394,7 @@ namespace Usb2CanHidDriver
             }
             catch (Exception)
             {
-                return 251658253;
+                return ErrorCode.SENDCANFRAMES_ERROR_SENDING_FRAMES;
             }
         }
 
@@ -409,32 +403,31 @@ namespace Usb2CanHidDriver
         {
             if (this.deviceHandle == Usb2CanCollection.InvalidHandleValue)
             {
-                return 251658253;
+                return ErrorCode.SENDCANFRAMES_ERROR_SENDING_FRAMES;
             }
-            int result = 0;
             this.deviceStream.Write(this.sendBuffer, 0, Usb2CanChannel.ReportLength);
-            return result;
+            return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetFirmwareVersion(out uint o)
+        public int GetFirmwareVersion(out uint version)
         {
-            o = 0U;
+            version = 0U;
             if (this.firmwareVersion.Received)
             {
-                o = this.firmwareVersion.Value;
+                version = this.firmwareVersion.Value;
             }
             else
             {
-                return 251658252;
+                return ErrorCode.GETDEVICEVERSION_ERROR_READING_DEVICE_VERSION;
             }
             return 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetSerialNumber(out string o)
+        public int GetSerialNumber(out string serialNumber)
         {
-            o = "";
+            serialNumber = "";
             return 0;
         }
 
@@ -455,12 +448,12 @@ namespace Usb2CanHidDriver
                 this.heartbeatEvent.Reset();
                 if (!answered)
                 {
-                    return 251658254;
+                    return ErrorCode.ERROR_RESETING_DEVICE;
                 }
             }
             catch (Exception)
             {
-                return 251658254;
+                return ErrorCode.ERROR_RESETING_DEVICE;
             }
             return 0;
         }
