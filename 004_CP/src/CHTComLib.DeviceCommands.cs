@@ -1246,7 +1246,7 @@ if (Name == null)
 {
     // A null name is rejected with the code 0xE0000000 before any native call, and that code is
     // stored in _LastError. Unlike the file-name methods, this one does not throw on null.
-    Err = unchecked((int)0xE0000000);
+    Err = unchecked((int)HTCLCodes.ERROR);
     _LastError = Err;
     return(Err);
 }
@@ -1674,7 +1674,7 @@ return(Err);
     }
     else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
     {
-        Err = unchecked((int)0xE0000012);
+        Err = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE;
         _LastError = Err;
         return(Err);
     }
@@ -2204,7 +2204,7 @@ public int CanTraceStart(Int16 DevIdx, Int16 BusMask)
     }
     else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
     {
-        Err = unchecked((int)0xE0000012);
+        Err = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE;
     }
     else
     {
@@ -2238,7 +2238,7 @@ public int CanTraceStop(Int16 DevIdx)
     }
     else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
     {
-        Err = unchecked((int)0xE0000012);
+        Err = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE;
     }
     else
     {
@@ -2273,7 +2273,7 @@ public int CanTraceAskSize(Int16 DevIdx)
     }
     else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
     {
-        Err = unchecked((int)0xE0000012);
+        Err = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE;
     }
     else
     {
@@ -2313,7 +2313,7 @@ public string CanTraceTransferAsString(Int16 DevIdx, UInt32 Offset, UInt16 Numbe
     }
     else if (_InterfaceType == HTCL_TYP_INTERFACE.TCPint)
     {
-        Err = unchecked((int)0xE0000012);
+        Err = (int)CHTCL_ERR.HTCL_ERR_NO_DEVICE;
     }
     else
     {

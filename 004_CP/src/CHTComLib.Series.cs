@@ -113,7 +113,7 @@ public partial class CHTComLib
 					// this stays positive here. The (Int32) cast below turns it into a negative
 					// value, so the name parsing is skipped.
 					if (_size < 5)
-						_size = 0xe0000008;
+						_size = (Int64)HTCLCodes.ERR_INVALID_PARAMETER;
 				}
 				// The cast to Int32 maps error codes with the top bit set to negative numbers. The
 				// check iRet >= 0 below depends on this.
@@ -134,7 +134,7 @@ public partial class CHTComLib
 						}
 					}
 					if (_size < 5)
-						_size = 0xe0000008;
+						_size = (Int64)HTCLCodes.ERR_INVALID_PARAMETER;
 				}
 				iRet = (Int32)_size;
 			}
@@ -421,7 +421,7 @@ public partial class CHTComLib
 		// returns "" with 0xE0000002 as the error.
 		if (DevIdx >= _DeviceCounter)
 		{
-			UInt32 ulError = 0xE0000002;
+			UInt32 ulError = (UInt32)HTCLCodes.ERR_INVALID_DEVINDEX;
 			_LastError = iRet = (Int32)ulError;
 			return (sRet);
 		}
@@ -862,7 +862,7 @@ public partial class CHTComLib
 		// A null format is refused with 0xE0000300 before any native call, and nothing is changed.
 		if (Format == null)
 		{
-			UInt32 ulErr = 0xE0000300;
+			UInt32 ulErr = (UInt32)HTCLCodes.ERR_PROGRAMMING;
 			_LastError = iRet = (Int32)ulErr;
 			return (iRet);
 		}
@@ -893,7 +893,7 @@ public partial class CHTComLib
 		char[] _Format= new char[256];
 		if (Format == null)
 		{
-			UInt32 ulErr = 0xE0000300;
+			UInt32 ulErr = (UInt32)HTCLCodes.ERR_PROGRAMMING;
 			_LastError = iRet = (Int32)ulErr;
 			return (iRet);
 		}
@@ -922,7 +922,7 @@ public partial class CHTComLib
 		if (_Device == null)
 		{
 			// When no device list exists, 0xE0000017 is returned without updating _LastError.
-			UInt32 ulErr = 0xE0000017;
+			UInt32 ulErr = (UInt32)HTCLCodes.ERR_DEVICE_PARA_UNKNOWN;
 			return ((Int32)ulErr);
 		}
 
