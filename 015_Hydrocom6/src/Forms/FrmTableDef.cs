@@ -538,8 +538,8 @@ namespace Hydrocom6.Forms
                 switch (this.cobTimeunit.SelectedIndex)
                 {
                     case 0: // msec.
-                        this.tableDef.SectionBegin = (double)this.numBegin.Value / (double)1000.0;
-                        this.tableDef.SectionEnd = (double)this.numEnd.Value / (double)1000.0;
+                        this.tableDef.SectionBegin = (double)this.numBegin.Value / 1000.0;
+                        this.tableDef.SectionEnd = (double)this.numEnd.Value / 1000.0;
                         break;
                     case 1: // sec.
                         this.tableDef.SectionBegin = (double)this.numBegin.Value;

@@ -417,7 +417,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 p.DashStyle = style;
                 // A width of 0 draws no preview line. Text that does not parse as a number is
                 // swallowed and leaves the preview empty.
-                if (f > 0)gr.DrawLine(p, (int)1, (int)10, (int)picLine.Width - 1, (int)10);
+                if (f > 0)gr.DrawLine(p, 1, 10, picLine.Width - 1, 10);
                 p.Dispose();
             }
             catch
