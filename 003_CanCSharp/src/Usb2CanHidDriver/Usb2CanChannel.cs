@@ -84,7 +84,7 @@ namespace Usb2CanHidDriver
             this.deviceStatus = new DeviceStatusState();
             this.deviceId = deviceId;
             this.firmwareVersion = firmwareVersion;
-            this.frameParser = new FrameParser((uint)Usb2CanChannel.ReportLength, this.baseTime, this.RaiseError, this.deviceStatus, this.deviceId, this.firmwareVersion, this.heartbeatEvent);
+            this.frameParser = new FrameParser(Usb2CanChannel.ReportLength, this.baseTime, this.RaiseError, this.deviceStatus, this.deviceId, this.firmwareVersion, this.heartbeatEvent);
         }
 
         [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
@@ -186,14 +186,12 @@ namespace Usb2CanHidDriver
                                 if (previousDeviceId != this.deviceId.Value)
                                 {
                                     this.Close();
-                                    result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
-                                    return result;
+                                    return ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                                 }
                             }
                             else
                             {
-                                result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
-                                return result;
+                                return ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                             }
                         }
                         // onReceive and onError are set before the first async read starts, so the
@@ -214,8 +212,7 @@ namespace Usb2CanHidDriver
                         }
                         catch (Exception)
                         {
-                            result = ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
-                            return result;
+                            return ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
                         }
                         result = 0;
                     }

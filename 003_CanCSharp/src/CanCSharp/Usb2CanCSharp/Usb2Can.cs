@@ -102,8 +102,7 @@ namespace CanCSharp.Usb2CanCSharp
             {
                 return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
-            int result = usb2CanCollection.GetDeviceVersion(device, out version);
-            return result;
+            return usb2CanCollection.GetDeviceVersion(device, out version);
         }
 
         /// <summary>
@@ -119,8 +118,7 @@ namespace CanCSharp.Usb2CanCSharp
             {
                 return ErrorCode.ERROR_USE_FIND_DEVICE_FIRST;
             }
-            int result = usb2CanCollection.SendCanFrames(device, canFrames);
-            return result;
+            return usb2CanCollection.SendCanFrames(device, canFrames);
         }
 
         /// <summary>
@@ -139,8 +137,7 @@ namespace CanCSharp.Usb2CanCSharp
             // packing path.
             CANFrame[] canFrames = new CANFrame[1];
             canFrames[0] = canFrame;
-            int result = usb2CanCollection.SendCanFrames(device, canFrames);
-            return result;
+            return usb2CanCollection.SendCanFrames(device, canFrames);
         }
 
         /// <summary>
