@@ -186,5 +186,6 @@ public class DisplayControlsTests
         Assert.Equal(300f, clone.BarMin);
         Assert.Equal(400, clone.BarDownValue, 3);
         Assert.Equal(480, clone.BarUpValue, 3);
+        foreach (Control c in new Control[] { bar, loaded, clone }) c.Dispose();
     }
 }

@@ -588,7 +588,8 @@ public class ViewerTests : IDisposable
             Find<Button>(f, "butSave").PerformClick();
             Find<Button>(f, "butOK").PerformClick();
         });
-        new Hydrocom6.Forms.ViewerZGraph.FrmAxisProperties(t1, pane).ShowDialog();
+        using (var dlg = new Hydrocom6.Forms.ViewerZGraph.FrmAxisProperties(t1, pane))
+            dlg.ShowDialog();
         Assert.Equal(left - 1, pane.YAxisList.Count);
         Assert.Equal(right + 1, pane.Y2AxisList.Count);
         Assert.Same(pane.Y2AxisList.Last(), pane.CurveList[1].GetYAxis(pane));
@@ -611,7 +612,7 @@ public class ViewerTests : IDisposable
             Invoke(f, "trbSmooth_KeyUp", level, new KeyEventArgs(Keys.Right));   // any key on the level smooths again
             busy = Field<bool>(f, "isSmoothing");
             ok = Find<Button>(f, "butOK").Enabled;
-            f.Dispose();
+            f.Close();
         });
         Click("v_Planing_Click");
         Assert.False(busy);
