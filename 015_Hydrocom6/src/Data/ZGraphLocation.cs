@@ -13,7 +13,7 @@ namespace Hydrocom6.Data
     {
         internal static Location ToLocation(double x, double y, LineItem line, GraphPane gPane)
         {
-            Axis fromAxis = line.IsY2Axis ? (Axis)gPane.Y2AxisList[line.YAxisIndex] : gPane.YAxisList[line.YAxisIndex];
+            Axis fromAxis = line.GetYAxis(gPane);
             Axis toAxis = gPane.YAxisList[0];
             return ToLocation(x, y, fromAxis, toAxis);
         }

@@ -388,7 +388,7 @@ namespace Hydrocom6.Intern
                         ZGraphLine zl = l as ZGraphLine;
                         if (General.Mainoptions.ShowFullChannelDescription)
                         {
-                            ZedGraph.Axis y = zl.IsY2Axis ? (ZedGraph.Axis)GraphPane.Y2AxisList[zl.YAxisIndex] : GraphPane.YAxisList[zl.YAxisIndex];
+                            ZedGraph.Axis y = zl.GetYAxis(GraphPane);
                             zl.Label.Text = zl.Channel.Title 
                                 + " " + y.Scale.Min.ToString(General.Mainoptions.DecimalsFormat) + " - " + y.Scale.Max.ToString(General.Mainoptions.DecimalsFormat) ;
                         }
@@ -428,7 +428,7 @@ namespace Hydrocom6.Intern
                     }
                     if (General.Mainoptions.ShowFullChannelDescription)
                     {
-                        ZedGraph.Axis y = zl.IsY2Axis ? (ZedGraph.Axis)GraphPane.Y2AxisList[zl.YAxisIndex] : GraphPane.YAxisList[zl.YAxisIndex];
+                        ZedGraph.Axis y = zl.GetYAxis(GraphPane);
                         zl.Label.Text = zl.Channel.Title + " " 
                             + y.Scale.Min.ToString(General.Mainoptions.DecimalsFormat)
                             + " - " + y.Scale.Max.ToString(General.Mainoptions.DecimalsFormat);
