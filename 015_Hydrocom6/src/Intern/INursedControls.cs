@@ -298,10 +298,17 @@ namespace Hydrocom6.Intern
 			else g.DrawImage(Image,rect);
 		}
 		/// <summary>
+		/// True when the context menu, shared by every picture, was opened on another one.
+		/// </summary>
+		private bool MenuOpenedOnOther
+		{	get { return ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this; }
+		}
+
+		/// <summary>
 		/// Event on checking menu item 'center'.
 		/// </summary>
 		private void mitCenter_CheckedChanged(object sender, System.EventArgs e)
-		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+		{	if(MenuOpenedOnOther) return;
 			if(mitCenter.Checked)
 			{	SizeMode = PictureBoxSizeMode.CenterImage;
 				// Center, Stretch and Zoom act as a radio group: checking one clears the other
@@ -314,7 +321,7 @@ namespace Hydrocom6.Intern
 		/// Event on checking menu item 'stretch'.
 		/// </summary>
 		private void mitStretch_CheckedChanged(object sender, System.EventArgs e)
-		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+		{	if(MenuOpenedOnOther) return;
 			if(mitStretch.Checked)
 			{	SizeMode = PictureBoxSizeMode.StretchImage;
 				mitCenter.Checked = mitZoom.Checked = false;
@@ -325,7 +332,7 @@ namespace Hydrocom6.Intern
 		/// Event on checking menu item 'zoom'.
 		/// </summary>
 		private void mitZoom_CheckedChanged(object sender, System.EventArgs e)
-		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+		{	if(MenuOpenedOnOther) return;
 			if(mitZoom.Checked)
 			{	SizeMode = PictureBoxSizeMode.Zoom;
 				mitCenter.Checked = mitStretch.Checked = false;
@@ -336,7 +343,7 @@ namespace Hydrocom6.Intern
 		/// Event on 'paste' menu item.
 		/// </summary>
 		private void mitPaste_Click(object sender, System.EventArgs e)
-		{	if(ContextMenuStrip.SourceControl != null && ContextMenuStrip.SourceControl != this) return;
+		{	if(MenuOpenedOnOther) return;
 			if(Clipboard.ContainsImage())
 			{	Image = Clipboard.GetImage();
 			}
