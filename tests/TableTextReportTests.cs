@@ -95,6 +95,17 @@ public class TableTextReportTests : IDisposable
         Invoke(main, handler, Field<ToolStripItem>(main, item), EventArgs.Empty);
     }
 
+    // The next save dialog gets this file name and is saved.
+    void AnswerSave(string file)
+    {
+        answers.Add(f =>
+        {
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+            f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            return true;
+        });
+    }
+
     // The element type chosen in the viewer menu, then placed beside the current one.
     T AddElement<T>(string menuItem, string position) where T : Control
     {
@@ -338,12 +349,7 @@ public class TableTextReportTests : IDisposable
             Assert.Contains("%%Pages: 1", ps);
 
             string pdf = Path.Combine(folder, "Report.PDF");
-            answers.Add(f =>
-            {
-                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = pdf;
-                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                return true;
-            });
+            AnswerSave(pdf);
             Invoke(report, "mitFile_SavePDF_Click", report, EventArgs.Empty);
             var page = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
             Assert.Equal(3, page.Resources.Elements.GetDictionary("/XObject").Elements.Count);  // chart, table and text
@@ -410,12 +416,7 @@ public class TableTextReportTests : IDisposable
             Field<ToolStripMenuItem>(report, "mitShow_Landscape").Checked = true;
             Invoke(report, "tbuLandscape_Click", report, EventArgs.Empty);
             string pdf = Path.Combine(folder, "Landscape.PDF");
-            answers.Add(f =>
-            {
-                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = pdf;
-                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                return true;
-            });
+            AnswerSave(pdf);
             Invoke(report, "mitFile_SavePDF_Click", report, EventArgs.Empty);
             var page = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).Pages[0];
             Assert.True(page.MediaBox.Width > page.MediaBox.Height);
