@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 public class CHTComLibTests
@@ -14,5 +15,27 @@ public class CHTComLibTests
     public void ValueToTextShowsADigitalChannelsBitsInHex()
     {
         Assert.Equal("~1A", CHTComLib.ValueToText(26f, (short)CHTComLib.MNG.MNG_BIT));
+    }
+
+    [Fact]
+    public void GetNamesOfSeriesOfADeviceIndexBeyondTheListGivesTheErrorCode()
+    {
+        string presence = Environment.GetEnvironmentVariable("HTSIM_INSTRUMENT");
+        Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", "1");
+        CHTComLib comLib = new CHTComLib();
+        try
+        {
+            Assert.Equal(1, comLib.OpenInterface((short)CHTComLib.HTCL_TYP_INTERFACE.USB, 0, 0));
+            Assert.Equal(0, comLib.DetectInstrument(0));
+            int error = 0;
+            Assert.Equal(3, Array.FindAll(comLib.GetNamesOfSeries(0, ref error), n => n.Trim() != "").Length);
+            comLib.GetNamesOfSeries(1, ref error);
+            Assert.Equal(unchecked((int)0xE0000017), error);
+        }
+        finally
+        {
+            comLib.CloseInterface();
+            Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
+        }
     }
 }

@@ -84,7 +84,8 @@ public partial class CHTComLib
 		// The slot width comes from the native library even on TCP paths, so both interfaces split
 		// names into slots of the same width.
 		iSize = HT_DeviceLib_GetSeriesNameSize(DevIdx);
-		_pNamesOfSeries = new string[_Device[DevIdx].MaxMem];
+		// A DevIdx beyond the device list gets one slot here and the +7 code below.
+		_pNamesOfSeries = new string[_Device.Length > DevIdx ? _Device[DevIdx].MaxMem : 1];
 		// The receive buffer is sized for the largest possible name list, independent of this
 		// device's MaxMem.
 		_Names = new byte[MAX_SERIESNAMESIZE * TCP_MAX_SERIESFILES];
