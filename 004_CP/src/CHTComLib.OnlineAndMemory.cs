@@ -812,15 +812,15 @@ public partial class CHTComLib
 			if(Res1>0)
 			{
 				// Each word takes four bytes, most significant byte first, starting after the
-				// first reply byte; byte j of word i sits at 1 + j*4 + i, so the words are
-				// interleaved in the reply rather than stored one after another.
+				// first reply byte; byte j of word i sits at 1 + i*4 + j, so the words are
+				// stored one after another in the reply.
 				for(int i=0;i<Res;i++)
 				{
 					UInt32 Dummy=0;
 					for(int j=0;j<4;j++)
 					{
 						Dummy <<= 8;
-						Dummy +=buf[1+j*4+i];
+						Dummy +=buf[1+i*4+j];
 					}
 					Buffer[i]=Dummy;
 				}
@@ -854,7 +854,7 @@ public partial class CHTComLib
 					for(int j=0;j<4;j++)
 					{
 						Dummy <<= 8;
-						Dummy +=buf[1+j*4+i];
+						Dummy +=buf[1+i*4+j];
 					}
 					Buffer[i]=Dummy;
 				}
