@@ -202,8 +202,11 @@ public partial class CHTComLib
 
 		}
 
-                // Results of the DIO and analogue frames are overwritten here, because lRetVal is
-                // reassigned for the PKW frame. Only the PKW result reaches the final check.
+                // A CAN, DIO or analogue frame that failed leaves an error code (below 0) in
+                // lRetVal; it ends the method here, before lRetVal is reassigned for the PKW frame.
+                if(lRetVal < 0)
+                { _LastError = lRetVal; return lRetVal; }
+
                 SendBufferTCP[0] = HTC_CMD_CON;
                 SendBufferTCP[1] = HTC_CMD_PKW;
                 SendBufferTCP[2] = 0;
@@ -378,6 +381,9 @@ public partial class CHTComLib
                         }
                     }
                 }
+
+                if(lRetVal < 0)
+                { _LastError = lRetVal; return lRetVal; }
 
                 SendBufferTCP[0] = HTC_CMD_CON;
                 SendBufferTCP[1] = HTC_CMD_PKW;
