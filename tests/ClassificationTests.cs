@@ -121,6 +121,7 @@ public class ClassificationTests : IDisposable
         typeof(FrmClassificationDefinition).GetMethod("butOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
         Assert.Equal(DialogResult.OK, f.DialogResult);
         Assert.Equal("p1", f.Definition.XVariables[0]);
+        Assert.Equal(" ", def.XAxis.Title);   // the dialog labels its own copy
         Assert.Equal(50, f.Values.Length);
         Assert.Equal(new PointF((float)Q1(3), (float)P1(3)), f.Values[3]);
         f.Dispose();

@@ -328,6 +328,7 @@ namespace Hydrocom6.Data
         internal Classifications Clone()
         {
             Classifications clone = new Classifications();
+            Copy(this, clone);
 
             clone.Bar = this.Bar.Clone();
             clone.bottomPanel = this.bottomPanel.Clone();
@@ -338,7 +339,6 @@ namespace Hydrocom6.Data
             clone.yAxis = this.yAxis.Clone();
             clone.zAxis = this.zAxis.Clone();
             clone.tAxis = this.tAxis.Clone();
-            Copy(this, clone);
             return clone;
             
             
