@@ -87,6 +87,7 @@ public class ClassificationTests : IDisposable
         // as SaveAsMWC writes it
         var reader = new MWCReader();
         reader.Definition = (Classifications)typeof(ViewerClassifikation).GetField("definition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc);
+        reader.Definition.ZNumberClass = 7;
         Assert.True(reader.Save(file));
 
         // as the explorer lists and opens it
@@ -99,6 +100,7 @@ public class ClassificationTests : IDisposable
         node.LoadClassification();
         node.Classification.CreateControlmatrix();
         Assert.Equal(vc.GetMatrix(), node.Classification.ControlMatrix);
+        Assert.Equal(7, node.Classification.ZNumberClass);
     }
 
     [Fact]

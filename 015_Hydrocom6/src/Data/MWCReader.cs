@@ -416,6 +416,7 @@ namespace Hydrocom6.Data
                 definition.YStartvalue = (float)wrapper.GetClassYStartVal();
                 definition.YEndvalue = (float)wrapper.GetClassYEndVal();
 
+                definition.ZNumberClass = wrapper.GetClassZNumber();
                 if (wrapper.GetClassZVar(ref strVal))
                     definition.ZAxis.Title = strVal;
                 if (wrapper.GetClassZUnit(ref strVal))
