@@ -101,6 +101,13 @@ public class ClassificationTests : IDisposable
         node.Classification.CreateControlmatrix();
         Assert.Equal(vc.GetMatrix(), node.Classification.ControlMatrix);
         Assert.Equal(7, node.Classification.ZNumberClass);
+
+        // the opened classification saved as .MWC again
+        string again = Path.Combine(folder, "Again.MWC");
+        Assert.True(node.Classification.SaveAsMWC(again));
+        var copy = new Classifications(again);
+        copy.CreateControlmatrix();
+        Assert.Equal(vc.GetMatrix(), copy.ControlMatrix);
     }
 
     [Fact]

@@ -156,8 +156,8 @@ namespace Hydrocom6.Data
         internal bool SaveAsMWC(string filename)
         {
             MWCReader readerMwc = new MWCReader();
-            readerMwc.Save(filename);
-            return true;
+            readerMwc.Definition = this;
+            return readerMwc.Save(filename);
         }
         internal bool Save(string filename)
         {
