@@ -87,6 +87,7 @@ public class ClassificationTests : IDisposable
         // as SaveAsMWC writes it
         var reader = new MWCReader();
         reader.Definition = (Classifications)typeof(ViewerClassifikation).GetField("definition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc);
+        reader.Definition.ZNumberClass = 7;
         Assert.True(reader.Save(file));
 
         // as the explorer lists and opens it
@@ -99,6 +100,14 @@ public class ClassificationTests : IDisposable
         node.LoadClassification();
         node.Classification.CreateControlmatrix();
         Assert.Equal(vc.GetMatrix(), node.Classification.ControlMatrix);
+        Assert.Equal(7, node.Classification.ZNumberClass);
+
+        // the opened classification saved as .MWC again
+        string again = Path.Combine(folder, "Again.MWC");
+        Assert.True(node.Classification.SaveAsMWC(again));
+        var copy = new Classifications(again);
+        copy.CreateControlmatrix();
+        Assert.Equal(vc.GetMatrix(), copy.ControlMatrix);
     }
 
     [Fact]
@@ -121,6 +130,7 @@ public class ClassificationTests : IDisposable
         typeof(FrmClassificationDefinition).GetMethod("butOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
         Assert.Equal(DialogResult.OK, f.DialogResult);
         Assert.Equal("p1", f.Definition.XVariables[0]);
+        Assert.Equal(" ", def.XAxis.Title);   // the dialog labels its own copy
         Assert.Equal(50, f.Values.Length);
         Assert.Equal(new PointF((float)Q1(3), (float)P1(3)), f.Values[3]);
         f.Dispose();
