@@ -2668,7 +2668,11 @@ namespace Hydrocom6.Data
 						}
 						else
 						{
+							// The failed block read has closed the file, so it is opened again
+							// for the record reads.
 							wrapper.CloseRead();
+							if (wrapper.OpenRead(fi.FullName) != 0)
+								throw new Exception(RExceptionsIO.MWF_Open + " " + name);
 						}
 					}
 						
