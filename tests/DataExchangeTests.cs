@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Hydrocom6.Data;
@@ -67,6 +68,15 @@ public class DataExchangeTests : IDisposable
     public void XmlExportImportsWithSameChannelsUnitsAndValues()
     {
         Assert.Equal("Pump", RoundTrip(Measurement.SaveFormat.XML, ".XML").Name.Trim());
+
+        // a curve left unsorted (f(x) without sorting) keeps its points in the list
+        Measurement m = Source();
+        m.Channels[2].Sort(false);
+        string file = Path.Combine(folder, "Unsorted.XML");
+        m.Save(file, Measurement.SaveFormat.XML, true);
+        var back = new Measurement(file);
+        back.Load(file, Measurement.SaveFormat.XML, new DataExchange());
+        Assert.Equal(m.Channels[2].Measurepoints.Select(p => p.Y), back.Channels[2].Measurepoints.Select(p => p.Y));
     }
 
     [Fact]

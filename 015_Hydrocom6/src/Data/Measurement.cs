@@ -1516,12 +1516,15 @@ namespace Hydrocom6.Data
                 if (!useListOnly)
 				{
 					// Index 0 is skipped because the first channel element is treated as the time
-					// channel.
+					// channel. Unsorted channels have no arrays; their points stay in the list.
 					for (int i = 1; i < channels.Count; i++)
 					{
 						channel = channels[i];
-						channel.FilteredPoints = new FilteredPointList(channel.XValues, channel.YValues);
-						channel.FilteredPoints.SetBounds(channel.XValues[0], channel.XValues[channel.XValues.Length-1], Hydrocom6.Intern.General.Mainoptions.NoFilterPoints);
+						if (channel.SortedX)
+						{
+							channel.FilteredPoints = new FilteredPointList(channel.XValues, channel.YValues);
+							channel.FilteredPoints.SetBounds(channel.XValues[0], channel.XValues[channel.XValues.Length-1], Hydrocom6.Intern.General.Mainoptions.NoFilterPoints);
+						}
 					}
 				}
 				
