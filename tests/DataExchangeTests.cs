@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Hydrocom6.Data;
+using Hydrocom6.Resources;
 using Xunit;
 
 public class DataExchangeTests : IDisposable
@@ -77,6 +78,17 @@ public class DataExchangeTests : IDisposable
         var back = new Measurement(file);
         back.Load(file, Measurement.SaveFormat.XML, new DataExchange());
         Assert.Equal(m.Channels[2].Measurepoints.Select(p => p.Y), back.Channels[2].Measurepoints.Select(p => p.Y));
+    }
+
+    [Fact]
+    public void TextExportWritesTheCommentOverTheFourInformationLines()
+    {
+        Measurement m = Source();
+        m.Coment = new string('c', 73) + "pump run";
+        string file = Path.Combine(folder, "Pump.TXT");
+        m.Save(file, Measurement.SaveFormat.Text, true);
+        var info = File.ReadAllLines(file).Where(l => l.Contains(RMeasurement.Information));
+        Assert.Equal(new[] { ": " + new string('c', 73), ": pump run", ": ", ": " }, info.Select(l => l.Substring(l.IndexOf(':'))));
     }
 
     [Fact]

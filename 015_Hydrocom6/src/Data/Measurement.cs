@@ -1172,9 +1172,12 @@ namespace Hydrocom6.Data
 						sw.WriteLine(de.Headerprefix.ToString() + RMeasurement.Internal_mark + ": " + General.Versionnumber);
 						try
 						{
+							// Each line takes the next 73 characters of the comment; lines past its
+							// end stay empty.
 							for (int i = 0; i <= 3; i++)
 							{
-								comentArray[i] = coment.Substring(0, 73);
+								if (coment.Length > i * 73)
+									comentArray[i] = coment.Substring(i * 73, Math.Min(73, coment.Length - i * 73));
 							}
 						}
 						catch {}
