@@ -1172,9 +1172,12 @@ namespace Hydrocom6.Data
 						sw.WriteLine(de.Headerprefix.ToString() + RMeasurement.Internal_mark + ": " + General.Versionnumber);
 						try
 						{
+							// Each line takes the next 73 characters of the comment; lines past its
+							// end stay empty.
 							for (int i = 0; i <= 3; i++)
 							{
-								comentArray[i] = coment.Substring(0, 73);
+								if (coment.Length > i * 73)
+									comentArray[i] = coment.Substring(i * 73, Math.Min(73, coment.Length - i * 73));
 							}
 						}
 						catch {}
@@ -1516,12 +1519,15 @@ namespace Hydrocom6.Data
                 if (!useListOnly)
 				{
 					// Index 0 is skipped because the first channel element is treated as the time
-					// channel.
+					// channel. Unsorted channels have no arrays; their points stay in the list.
 					for (int i = 1; i < channels.Count; i++)
 					{
 						channel = channels[i];
-						channel.FilteredPoints = new FilteredPointList(channel.XValues, channel.YValues);
-						channel.FilteredPoints.SetBounds(channel.XValues[0], channel.XValues[channel.XValues.Length-1], Hydrocom6.Intern.General.Mainoptions.NoFilterPoints);
+						if (channel.SortedX)
+						{
+							channel.FilteredPoints = new FilteredPointList(channel.XValues, channel.YValues);
+							channel.FilteredPoints.SetBounds(channel.XValues[0], channel.XValues[channel.XValues.Length-1], Hydrocom6.Intern.General.Mainoptions.NoFilterPoints);
+						}
 					}
 				}
 				
@@ -2668,7 +2674,11 @@ namespace Hydrocom6.Data
 						}
 						else
 						{
+							// The failed block read has closed the file, so it is opened again
+							// for the record reads.
 							wrapper.CloseRead();
+							if (wrapper.OpenRead(fi.FullName) != 0)
+								throw new Exception(RExceptionsIO.MWF_Open + " " + name);
 						}
 					}
 						
