@@ -1111,7 +1111,12 @@ public class CHTTcpLib
             return (Ret);
 
         if (stcTcpCon[DeviceIndex].kzOnlineAktiv) StopOnlineMode(DeviceIndex);
-        if (stcTcpCon[DeviceIndex].kzMeasuringAktiv) StopMeasuring(DeviceIndex);
+        if (stcTcpCon[DeviceIndex].kzMeasuringAktiv)
+        {
+            stcTcpCon[DeviceIndex].kzLibFunctionActive = false;     /*------- StopMeasuring synchronises itself -------*/
+            StopMeasuring(DeviceIndex);
+            stcTcpCon[DeviceIndex].kzLibFunctionActive = true;
+        }
         try
         {
             stcTcpCon[DeviceIndex].sock.Shutdown(SocketShutdown.Both);
