@@ -1145,9 +1145,9 @@ public class CHTTcpLib
         if (stcTcpCon[DeviceIndex].kzThreadAktiv)
         {
             if ((DebugMask & (int)DEBUGMASK.INTERNAL) != 0) System.Diagnostics.Trace.WriteLine("CHTTcpLib.DLL-> TCP/IP: Thread[" + DeviceIndex.ToString() + "] still active");
-            stcTcpCon[DeviceIndex].MeasuringThread.Abort();
-            stcTcpCon[DeviceIndex].OnlineThread.Abort();
-            stcTcpCon[DeviceIndex].TransferThread.Abort();
+            if (stcTcpCon[DeviceIndex].MeasuringThread != null) stcTcpCon[DeviceIndex].MeasuringThread.Abort();
+            if (stcTcpCon[DeviceIndex].OnlineThread != null) stcTcpCon[DeviceIndex].OnlineThread.Abort();
+            if (stcTcpCon[DeviceIndex].TransferThread != null) stcTcpCon[DeviceIndex].TransferThread.Abort();
             stcTcpCon[DeviceIndex].kzMeasuringThreadIsFinished = true;
             stcTcpCon[DeviceIndex].kzThreadAktiv = false;
         }
