@@ -1882,7 +1882,7 @@ public class CHTTcpLib
                         {
                             fixed (byte* pBuf = stcTcpCon[DeviceIndex].ReceiveBuffer)
                             {
-                                Ret = HT_DeviceLib_Analyze_Command_MIKk((short)0, MemIdx, (short)act, pBuf, (short)Ret);
+                                Ret = HT_DeviceLib_Analyze_Command_MIKk((short)DevIdx, MemIdx, (short)act, pBuf, (short)Ret);
                             }
                         }
                         act++;
