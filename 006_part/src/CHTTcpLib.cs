@@ -1111,7 +1111,12 @@ public class CHTTcpLib
             return (Ret);
 
         if (stcTcpCon[DeviceIndex].kzOnlineAktiv) StopOnlineMode(DeviceIndex);
-        if (stcTcpCon[DeviceIndex].kzMeasuringAktiv) StopMeasuring(DeviceIndex);
+        if (stcTcpCon[DeviceIndex].kzMeasuringAktiv)
+        {
+            stcTcpCon[DeviceIndex].kzLibFunctionActive = false;     /*------- StopMeasuring synchronises itself -------*/
+            StopMeasuring(DeviceIndex);
+            stcTcpCon[DeviceIndex].kzLibFunctionActive = true;
+        }
         try
         {
             stcTcpCon[DeviceIndex].sock.Shutdown(SocketShutdown.Both);
@@ -1140,9 +1145,9 @@ public class CHTTcpLib
         if (stcTcpCon[DeviceIndex].kzThreadAktiv)
         {
             if ((DebugMask & (int)DEBUGMASK.INTERNAL) != 0) System.Diagnostics.Trace.WriteLine("CHTTcpLib.DLL-> TCP/IP: Thread[" + DeviceIndex.ToString() + "] still active");
-            stcTcpCon[DeviceIndex].MeasuringThread.Abort();
-            stcTcpCon[DeviceIndex].OnlineThread.Abort();
-            stcTcpCon[DeviceIndex].TransferThread.Abort();
+            if (stcTcpCon[DeviceIndex].MeasuringThread != null) stcTcpCon[DeviceIndex].MeasuringThread.Abort();
+            if (stcTcpCon[DeviceIndex].OnlineThread != null) stcTcpCon[DeviceIndex].OnlineThread.Abort();
+            if (stcTcpCon[DeviceIndex].TransferThread != null) stcTcpCon[DeviceIndex].TransferThread.Abort();
             stcTcpCon[DeviceIndex].kzMeasuringThreadIsFinished = true;
             stcTcpCon[DeviceIndex].kzThreadAktiv = false;
         }
@@ -1877,7 +1882,7 @@ public class CHTTcpLib
                         {
                             fixed (byte* pBuf = stcTcpCon[DeviceIndex].ReceiveBuffer)
                             {
-                                Ret = HT_DeviceLib_Analyze_Command_MIKk((short)0, MemIdx, (short)act, pBuf, (short)Ret);
+                                Ret = HT_DeviceLib_Analyze_Command_MIKk((short)DevIdx, MemIdx, (short)act, pBuf, (short)Ret);
                             }
                         }
                         act++;
