@@ -1784,7 +1784,7 @@ public class CHTTcpIntLib
                         {
                             fixed (byte* pRec = stcTcpIntCon[Index].ReceiveBuffer)
                             {
-                                result = HT_DeviceLib_Analyze_Command_MIKk(0, MemIdx,
+                                result = HT_DeviceLib_Analyze_Command_MIKk((short)DevIdx, MemIdx,
                                    (Int16)MaxCh, pRec, (Int16)result);
                             }
                         }
