@@ -17,6 +17,8 @@ public class SolnoNexTests
         // as FrmCalculatedChannel turns an input channel's value into the base unit
         Unit f = UnitManager.Items.Find(x => x.Name == "°F");
         Assert.Equal(100.0, UnitManager.Items.Find(x => x.Name == "°C").ConvertFrom(f, 212.0), 2);
+        // pressure and torque alike: 1 bar is 750.06 mmHg, 1500 Nm are 1.5 kNm
+        Assert.Equal(750.06, UnitManager.Find("mmHg").ConvertFrom(UnitManager.Find("bar"), 1.0), 2);
     }
 
     [Fact]

@@ -65,7 +65,7 @@ namespace SolnoNex
       Items.Add(new Unit("p", "mbar", 0.01, 0.0));
       Items.Add(new Unit("p", "psi", 0.000145038, 0.0));
       Items.Add(new Unit("p", "mmH20", 0.1, 0.0));
-      Items.Add(new Unit("p", "mmHg", 0.007050062, 0.0));
+      Items.Add(new Unit("p", "mmHg", 0.00750062, 0.0));
       Items.Add(new Unit("α", "rd", 1.0, 0.0));
       Items.Add(new Unit("M", "Nm", 1.0, 0.0));
       Items.Add(new Unit("M", "kNm", 1000.0, 0.0));
