@@ -19,6 +19,7 @@ public class SolnoNexTests
         Assert.Equal(100.0, UnitManager.Items.Find(x => x.Name == "°C").ConvertFrom(f, 212.0), 2);
         // pressure and torque alike: 1 bar is 750.06 mmHg, 1500 Nm are 1.5 kNm
         Assert.Equal(750.06, UnitManager.Find("mmHg").ConvertFrom(UnitManager.Find("bar"), 1.0), 2);
+        Assert.Equal(1.5, UnitManager.Find("kNm").ConvertFrom(UnitManager.Find("Nm"), 1500.0), 5);
     }
 
     [Fact]

@@ -68,7 +68,7 @@ namespace SolnoNex
       Items.Add(new Unit("p", "mmHg", 0.00750062, 0.0));
       Items.Add(new Unit("α", "rd", 1.0, 0.0));
       Items.Add(new Unit("M", "Nm", 1.0, 0.0));
-      Items.Add(new Unit("M", "kNm", 1000.0, 0.0));
+      Items.Add(new Unit("M", "kNm", 0.001, 0.0));
       Items.Add(new Unit("G", "S", 1.0, 0.0));
       Items.Add(new Unit("?", "sr", 1.0, 0.0));
       Items.Add(new Unit("H", "Sv", 1.0, 0.0));
