@@ -9,6 +9,8 @@ public class SolnoNexTests
         // a channel's unit found by its name and a value in the base unit converted into it, as
         // FrmCalculatedChannel converts a calculated channel's result
         Assert.Equal(80.33, UnitManager.Items.Find(x => x.Name == "°F").CalculateValueFromBase(300.0), 2);
+        Assert.Equal(80.33, UnitManager.GetValueFromBase(UnitManager.Find("°F"), 300.0), 2);
+        Assert.Equal(300.0, UnitManager.GetBaseValue(UnitManager.Find("°F"), 80.33), 2);
     }
 
     [Fact]

@@ -148,14 +148,15 @@ namespace SolnoNex
 
     /// <summary>
     /// This is the inverse of GetBaseValue. For °C (factor 1, offset -273.15), 300 in the base unit
-    /// gives 300 / 1 + (-273.15) = 26.85. A Factor of 0 would divide by zero.
+    /// gives 300 * 1 + (-273.15) = 26.85.
     /// </summary>
-    public static double GetValueFromBase(Unit ui, double value) => value / ui.Factor + ui.OffSet;
+    public static double GetValueFromBase(Unit ui, double value) => value * ui.Factor + ui.OffSet;
 
     /// <summary>
-    /// This reverses GetValueFromBase. For °C, 26.85 * 1 - (-273.15) = 300.
+    /// This reverses GetValueFromBase. For °C, (26.85 - (-273.15)) / 1 = 300. A Factor of 0 would
+    /// divide by zero.
     /// </summary>
-    public static double GetBaseValue(Unit ui, double value) => value * ui.Factor - ui.OffSet;
+    public static double GetBaseValue(Unit ui, double value) => (value - ui.OffSet) / ui.Factor;
 
     /// <summary>
     /// A channel variable is a letter-led symbol of one or two characters followed by one or two
