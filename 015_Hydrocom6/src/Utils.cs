@@ -261,9 +261,9 @@ public static class Utils
             dValue = Convert.ToDouble(value);
 
             if (dValue < Convert.ToDouble(begin))
-                err = NumericError.IsOversized;
-            if (dValue > Convert.ToDouble(end))
                 err = NumericError.IsUndersized;
+            if (dValue > Convert.ToDouble(end))
+                err = NumericError.IsOversized;
         }
         catch (Exception e)
         {
