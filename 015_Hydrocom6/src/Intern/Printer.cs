@@ -223,11 +223,13 @@ namespace Hydrocom6.Intern
             //First check, if there is user logo
             if (File.Exists(Path.Combine(General.DefFolder, "PrintLogo.png")))
             {
-                g.DrawImage(Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")), rect);
+                using (Image img = Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")))
+                    g.DrawImage(img, rect);
             }
             else if (File.Exists(General.DefCompanyFolder + "PrintLogo.png"))
             {
-                g.DrawImage(Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"), rect);
+                using (Image img = Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"))
+                    g.DrawImage(img, rect);
             }
             else
             {
@@ -266,11 +268,13 @@ namespace Hydrocom6.Intern
             //First check, if there is user logo
             if (File.Exists(Path.Combine(General.DefFolder, "PrintLogo.png")))
             {
-                gfx.DrawImage(Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")), rect);
+                using (Image img = Image.FromFile(Path.Combine(General.DefFolder, "PrintLogo.png")))
+                    gfx.DrawImage(img, rect);
             }
             else if (File.Exists(General.DefCompanyFolder + "PrintLogo.png"))
             {
-                gfx.DrawImage(Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"), rect);
+                using (Image img = Image.FromFile(General.DefCompanyFolder + "PrintLogo.png"))
+                    gfx.DrawImage(img, rect);
             }
             else
             {
