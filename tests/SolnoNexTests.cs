@@ -9,6 +9,8 @@ public class SolnoNexTests
         // a channel's unit found by its name and a value in the base unit converted into it, as
         // FrmCalculatedChannel converts a calculated channel's result
         Assert.Equal(80.33, UnitManager.Items.Find(x => x.Name == "°F").CalculateValueFromBase(300.0), 2);
+        Assert.Equal(80.33, UnitManager.GetValueFromBase(UnitManager.Find("°F"), 300.0), 2);
+        Assert.Equal(300.0, UnitManager.GetBaseValue(UnitManager.Find("°F"), 80.33), 2);
     }
 
     [Fact]
@@ -17,6 +19,9 @@ public class SolnoNexTests
         // as FrmCalculatedChannel turns an input channel's value into the base unit
         Unit f = UnitManager.Items.Find(x => x.Name == "°F");
         Assert.Equal(100.0, UnitManager.Items.Find(x => x.Name == "°C").ConvertFrom(f, 212.0), 2);
+        // pressure and torque alike: 1 bar is 750.06 mmHg, 1500 Nm are 1.5 kNm
+        Assert.Equal(750.06, UnitManager.Find("mmHg").ConvertFrom(UnitManager.Find("bar"), 1.0), 2);
+        Assert.Equal(1.5, UnitManager.Find("kNm").ConvertFrom(UnitManager.Find("Nm"), 1500.0), 5);
     }
 
     [Fact]

@@ -65,10 +65,10 @@ namespace SolnoNex
       Items.Add(new Unit("p", "mbar", 0.01, 0.0));
       Items.Add(new Unit("p", "psi", 0.000145038, 0.0));
       Items.Add(new Unit("p", "mmH20", 0.1, 0.0));
-      Items.Add(new Unit("p", "mmHg", 0.007050062, 0.0));
+      Items.Add(new Unit("p", "mmHg", 0.00750062, 0.0));
       Items.Add(new Unit("α", "rd", 1.0, 0.0));
       Items.Add(new Unit("M", "Nm", 1.0, 0.0));
-      Items.Add(new Unit("M", "kNm", 1000.0, 0.0));
+      Items.Add(new Unit("M", "kNm", 0.001, 0.0));
       Items.Add(new Unit("G", "S", 1.0, 0.0));
       Items.Add(new Unit("?", "sr", 1.0, 0.0));
       Items.Add(new Unit("H", "Sv", 1.0, 0.0));
@@ -148,14 +148,15 @@ namespace SolnoNex
 
     /// <summary>
     /// This is the inverse of GetBaseValue. For °C (factor 1, offset -273.15), 300 in the base unit
-    /// gives 300 / 1 + (-273.15) = 26.85. A Factor of 0 would divide by zero.
+    /// gives 300 * 1 + (-273.15) = 26.85.
     /// </summary>
-    public static double GetValueFromBase(Unit ui, double value) => value / ui.Factor + ui.OffSet;
+    public static double GetValueFromBase(Unit ui, double value) => value * ui.Factor + ui.OffSet;
 
     /// <summary>
-    /// This reverses GetValueFromBase. For °C, 26.85 * 1 - (-273.15) = 300.
+    /// This reverses GetValueFromBase. For °C, (26.85 - (-273.15)) / 1 = 300. A Factor of 0 would
+    /// divide by zero.
     /// </summary>
-    public static double GetBaseValue(Unit ui, double value) => value * ui.Factor - ui.OffSet;
+    public static double GetBaseValue(Unit ui, double value) => (value - ui.OffSet) / ui.Factor;
 
     /// <summary>
     /// A channel variable is a letter-led symbol of one or two characters followed by one or two
