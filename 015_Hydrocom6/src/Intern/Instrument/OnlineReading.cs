@@ -192,50 +192,53 @@ namespace Hydrocom6.Intern.Instrument
 							// Scanrate 50 and record 10 give 0.5.
 							time = oParameter.Measurement.Scanrate / 1000.0 * recordsCount;
 						}
-						for (int i = 0; i < buffer.Length; i++)
+						lock (this)
 						{
-							// to write the values in the measurement object only if online display honstructed and there's the right time
-							if (!oParameter.OnlyDisplay || oParameter.ShowLinediagram)
+							for (int i = 0; i < buffer.Length; i++)
 							{
-								oParameter.Measurement.Channels[i].AddPoint(time, buffer[i]);
-							}
-							if (float.IsNaN(CurrentMaxValues[i]) || buffer[i] > CurrentMaxValues[i]) CurrentMaxValues[i] = buffer[i];
-							if (float.IsNaN(CurrentMinValues[i]) || buffer[i] < CurrentMinValues[i]) CurrentMinValues[i] = buffer[i];
-							averageSum[i] += buffer[i];
-							if (averageCount >= averageMax)
-							{
-								currentValues[i] = averageSum[i] / averageMax;
-								averageSum[i] = 0;
-							}
-						}
-						for (int calLoop = 0; calLoop < calcIndeces.Length; calLoop++)
-						{
-							// Relies on calculated channels being listed after the measured ones,
-							// in the same order as calcIndeces.
-							calculatedChannel = oParameter.Measurement.Channels[buffer.Length + calLoop];
-							if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
-							{
-								// Measured values are converted to base units in place for the
-								// formula. They were already stored and aggregated above, so this
-								// record's points are not affected.
-								for (int i = 0; i < buffer.Length; i++)
+								// to write the values in the measurement object only if online display honstructed and there's the right time
+								if (!oParameter.OnlyDisplay || oParameter.ShowLinediagram)
 								{
-									buffer[i] = oParameter.Measurement.Channels[i].UnitMatrix.CalculateBaseValue(buffer[i]);
+									oParameter.Measurement.Channels[i].AddPoint(time, buffer[i]);
+								}
+								if (float.IsNaN(CurrentMaxValues[i]) || buffer[i] > CurrentMaxValues[i]) CurrentMaxValues[i] = buffer[i];
+								if (float.IsNaN(CurrentMinValues[i]) || buffer[i] < CurrentMinValues[i]) CurrentMinValues[i] = buffer[i];
+								averageSum[i] += buffer[i];
+								if (averageCount >= averageMax)
+								{
+									currentValues[i] = averageSum[i] / averageMax;
+									averageSum[i] = 0;
 								}
 							}
-							math.DoCalculation(calcIndeces[calLoop], ref buffer, ref calculatedValue);
-							if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
+							for (int calLoop = 0; calLoop < calcIndeces.Length; calLoop++)
 							{
-								calculatedValue = calculatedChannel.UnitMatrix.CalculateValueFromBase(calculatedValue);
-							}
+								// Relies on calculated channels being listed after the measured ones,
+								// in the same order as calcIndeces.
+								calculatedChannel = oParameter.Measurement.Channels[buffer.Length + calLoop];
+								if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
+								{
+									// Measured values are converted to base units in place for the
+									// formula. They were already stored and aggregated above, so this
+									// record's points are not affected.
+									for (int i = 0; i < buffer.Length; i++)
+									{
+										buffer[i] = oParameter.Measurement.Channels[i].UnitMatrix.CalculateBaseValue(buffer[i]);
+									}
+								}
+								math.DoCalculation(calcIndeces[calLoop], ref buffer, ref calculatedValue);
+								if (calculatedChannel.UnitMatrix.Typ != SolnoNex.Unit.UnitType.None)
+								{
+									calculatedValue = calculatedChannel.UnitMatrix.CalculateValueFromBase(calculatedValue);
+								}
 
-							if (!oParameter.OnlyDisplay || oParameter.ShowLinediagram)
-								calculatedChannel.AddPoint(time, calculatedValue);
-							averageSum[buffer.Length + calLoop] += calculatedValue;
-							if (averageCount >= averageMax)
-							{
-								currentValues[buffer.Length + calLoop] = averageSum[buffer.Length + calLoop] / averageMax;
-								averageSum[buffer.Length + calLoop] = 0;
+								if (!oParameter.OnlyDisplay || oParameter.ShowLinediagram)
+									calculatedChannel.AddPoint(time, calculatedValue);
+								averageSum[buffer.Length + calLoop] += calculatedValue;
+								if (averageCount >= averageMax)
+								{
+									currentValues[buffer.Length + calLoop] = averageSum[buffer.Length + calLoop] / averageMax;
+									averageSum[buffer.Length + calLoop] = 0;
+								}
 							}
 						}
 						// Reset only after both loops, because measured and calculated channels
@@ -312,82 +315,87 @@ namespace Hydrocom6.Intern.Instrument
 		/// </summary>
 		private void SaveMeasurement(bool deleteValues)
 		{
-			// In case of the function is used in a pure online display, return
-			// No saving of reading is necessary.
-			if (oParameter.OnlyDisplay) return;
-
-			HTErrorHandler.Writeln("SaveMeasurment : Start");
-			isSaving = true;
-			// The first save creates the file and later saves append to it.
-			if (!System.IO.File.Exists(oParameter.Measurement.Folder))
+			// The stop from outside (IsReading) saves on its own thread, so a save takes the lock that
+			// ReadRecords holds while it adds a record: no two saves at once, and none of half a record.
+			lock (this)
 			{
-				// The value of the scanrate will be changed to ms
-				double scanrate = oParameter.Measurement.Scanrate;
-				double xScaleMax = oParameter.Measurement.XScaleMax;
-				// The scanrate is set now in ms
-				oParameter.Measurement.Scanrate *= 1000;
-				// The XScale max is set to a high value to avoid problems.
-				oParameter.Measurement.XScaleMax = 999999999999;
-				oParameter.Measurement.NoRecords = oParameter.NoRecords;
+				// In case of the function is used in a pure online display, return
+				// No saving of reading is necessary.
+				if (oParameter.OnlyDisplay) return;
 
-				oParameter.Measurement.IsOriginal = true;
-
-				// time axis
-				if (oParameter.Isfx)
+				HTErrorHandler.Writeln("SaveMeasurment : Start");
+				isSaving = true;
+				// The first save creates the file and later saves append to it.
+				if (!System.IO.File.Exists(oParameter.Measurement.Folder))
 				{
-					Hydrocom6.Data.Channel chT = oParameter.Measurement.CreateTimeChannel();
-					foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
-						chT.Swap(ch, 1);
-				}
+					// The value of the scanrate will be changed to ms
+					double scanrate = oParameter.Measurement.Scanrate;
+					double xScaleMax = oParameter.Measurement.XScaleMax;
+					// The scanrate is set now in ms
+					oParameter.Measurement.Scanrate *= 1000;
+					// The XScale max is set to a high value to avoid problems.
+					oParameter.Measurement.XScaleMax = 999999999999;
+					oParameter.Measurement.NoRecords = oParameter.NoRecords;
 
-				bool resultSave = oParameter.Measurement.Save(oParameter.Measurement.Folder, Hydrocom6.Data.Measurement.SaveFormat.MWFMultichannel, true);
+					oParameter.Measurement.IsOriginal = true;
 
-				if (resultSave)
-				{
-					oParameter.Measurement.Scanrate = scanrate;
-					oParameter.Measurement.XScaleMax = xScaleMax;
-					if (deleteValues)
+					// time axis
+					if (oParameter.Isfx)
 					{
+						Hydrocom6.Data.Channel chT = oParameter.Measurement.CreateTimeChannel();
 						foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
-							ch.Measurepoints.Clear();
+							chT.Swap(ch, 1);
+					}
+
+					bool resultSave = oParameter.Measurement.Save(oParameter.Measurement.Folder, Hydrocom6.Data.Measurement.SaveFormat.MWFMultichannel, true);
+
+					if (resultSave)
+					{
+						oParameter.Measurement.Scanrate = scanrate;
+						oParameter.Measurement.XScaleMax = xScaleMax;
+						if (deleteValues)
+						{
+							foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
+								ch.Measurepoints.Clear();
+						}
+					}
+					else
+					{
+						// A failed write ends the reading loop.
+						errorMessage = "Error by creating \r\n" + oParameter.Measurement.Folder;
+						isReading = false;
 					}
 				}
 				else
 				{
-					// A failed write ends the reading loop.
-					errorMessage = "Error by creating \r\n" + oParameter.Measurement.Folder;
-					isReading = false;
-				}
-			}
-			else
-			{
-				// time axis
-				if (oParameter.Isfx)
-				{
-					Hydrocom6.Data.Channel chT = oParameter.Measurement.CreateTimeChannel();
-					foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
-						chT.Swap(ch, 1);
-				}
-
-				bool resultSave = oParameter.Measurement.AppendMWF(oParameter.Measurement.Folder);
-
-				if (resultSave)
-				{
-					if (deleteValues)
+					// time axis
+					if (oParameter.Isfx)
 					{
+						Hydrocom6.Data.Channel chT = oParameter.Measurement.CreateTimeChannel();
 						foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
-							ch.Measurepoints.Clear();
+							chT.Swap(ch, 1);
+					}
+
+					bool resultSave = oParameter.Measurement.AppendMWF(oParameter.Measurement.Folder);
+
+					if (resultSave)
+					{
+						if (deleteValues)
+						{
+							foreach (Hydrocom6.Data.Channel ch in oParameter.Measurement.Channels)
+								ch.Measurepoints.Clear();
+						}
+					}
+					else
+					{
+						errorMessage = "Error by appending \r\n" + oParameter.Measurement.Folder;
+						isReading = false;
 					}
 				}
-				else
-				{
-					errorMessage = "Error by appending \r\n" + oParameter.Measurement.Folder;
-					isReading = false;
-				}
-			}
-			isSaving = false;
+				isSaving = false;
 
-			HTErrorHandler.Writeln("SaveMeasurment : Stop");
+				HTErrorHandler.Writeln("SaveMeasurment : Stop");
+			}
 		}
 		#endregion
 	}
