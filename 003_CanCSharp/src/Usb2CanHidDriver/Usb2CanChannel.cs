@@ -172,11 +172,18 @@ namespace Usb2CanHidDriver
                                 this.sendBuffer[3] = 7;
                                 this.sendBuffer[4] = byte.MaxValue;
                                 this.deviceStream.Write(this.sendBuffer, 0, Usb2CanChannel.ReportLength);
-                                // This blocks until both replies arrive and has no timeout, so a
-                                // device that never answers hangs Open here.
+                                // Both replies must arrive within 2 seconds, as in the device search;
+                                // a device that does not answer is closed and the open fails.
+                                DateTime end = DateTime.Now.AddMilliseconds(2000);
                                 while (!this.deviceId.Received || !this.firmwareVersion.Received)
                                 {
-                                    this.deviceStream.Read(this.receiveBuffer, 0, Usb2CanChannel.ReportLength);
+                                    IAsyncResult read = this.deviceStream.BeginRead(this.receiveBuffer, 0, Usb2CanChannel.ReportLength, null, null);
+                                    if (!read.AsyncWaitHandle.WaitOne((int)Math.Max(0, (end - DateTime.Now).TotalMilliseconds)))
+                                    {
+                                        this.Close();
+                                        return ErrorCode.OPENDEVICE_ERROR_OPENING_DEVICE;
+                                    }
+                                    this.deviceStream.EndRead(read);
                                     // The parser sets deviceId and firmwareVersion through the
                                     // shared state objects, which is what ends this loop.
                                     this.frameParser.ParseFrames(this.receiveBuffer, DriverType.Hid);
