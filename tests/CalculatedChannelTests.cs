@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Hydrocom6.Data;
@@ -92,11 +93,26 @@ public class CalculatedChannelTests : IDisposable
         Measurement m = Pump();
         Ok(Fill(m, "p1*Q1"));
         Channel c = m.Channels[m.Channels.Count - 1];
+        double mean = c.ArithMeans;
         var f = new FrmCalculatedChannel(m, c);
         Assert.Equal("W", Field<TextBox>(f, "txtUnit").Text);
         Ok(f);
         Assert.Equal(4, m.Channels.Count);
         AssertPower(c);
+        Assert.Equal(mean, c.ArithMeans, 6);
+
+        // A formula failing at the last record (p1 = 0) leaves the values and statistics as they were.
+        f = new FrmCalculatedChannel(m, c);
+        Field<TextBox>(f, "txtFormula").Text = "Q1/p1";
+        using (var boxes = new Timer { Interval = 100 })
+        {
+            boxes.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+            boxes.Start();
+            Ok(f);
+        }
+        for (int i = 0; i < p1.Length; i++)
+            Assert.Equal(p1[i] * 1e5 * q1[i] / 60000.0, c.YValues[i], 2);
+        Assert.Equal(mean, c.ArithMeans, 6);
     }
 
     [Theory]

@@ -186,6 +186,9 @@ namespace Hydrocom6.Forms
         // One slot per channel index. Smooth channels are skipped, so their slots keep their
         // earlier value, zero at first.
         float[] aktvalues = new float[m.NoChannels + 1];
+        // An edited channel is calculated into a new one and takes its values only once every
+        // record is calculated, so a formula failing partway leaves it as it was.
+        Channel calculated = edit ? new Channel(m.NoRecords) : c;
 
         if (OnBeginAddMeasurement != null)
           OnBeginAddMeasurement(m, new EventArgs());
@@ -240,9 +243,9 @@ namespace Hydrocom6.Forms
               }
 
               //Set value
-              c.XValues[pos] = aktvalues[0];
-              c.YValues[pos] = result;
-              c.SetStatistic(result);
+              calculated.XValues[pos] = aktvalues[0];
+              calculated.YValues[pos] = result;
+              calculated.SetStatistic(result);
 
               // Progress is reported only after a point has been calculated successfully.
               SetProcent(pos, m.Channels[0].XValues.Length,
@@ -254,19 +257,31 @@ namespace Hydrocom6.Forms
 
           // Formulas containing f'( can leave the first point infinite or NaN. It then takes the
           // second point's value, which needs at least two points.
-          if (double.IsInfinity(c.YValues[0]) || double.IsNaN(c.YValues[0]))
+          if (double.IsInfinity(calculated.YValues[0]) || double.IsNaN(calculated.YValues[0]))
           {
             if (txtFormula.Text.Contains("f\'(")
-              && (c.YValues.Length > 1))
+              && (calculated.YValues.Length > 1))
             {
-              c.YValues[0] = c.YValues[1];
+              calculated.YValues[0] = calculated.YValues[1];
             }
           }
-          // Only a new channel is appended. An edited one is already in the list.
+          // Only a new channel is appended. An edited one is already in the list and takes the
+          // new values and their statistics.
           if (!edit)
           {
             m.Channels.Add(c);
             m.ChannelsDescr += " " + c.Variable;
+          }
+          else
+          {
+            c.XValues = calculated.XValues;
+            c.YValues = calculated.YValues;
+            c.Min = calculated.Min;
+            c.Max = calculated.Max;
+            c.TotalY = calculated.TotalY;
+            c.ArithMeans = calculated.ArithMeans;
+            c.SquareMeans = calculated.SquareMeans;
+            c.StandardDeviation = calculated.StandardDeviation;
           }
           c.Parent = m;
           c.IsCalculated = true;
