@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Hydrocom6.Data;
 using Hydrocom6.Forms;
 using Hydrocom6.Resources;
+using SolnoNex;
 using Xunit;
 using MWFWrapper = ElroVio.MWFWrapper;
 
@@ -113,6 +114,15 @@ public class CalculatedChannelTests : IDisposable
         for (int i = 0; i < p1.Length; i++)
             Assert.Equal(p1[i] * 1e5 * q1[i] / 60000.0, c.YValues[i], 2);
         Assert.Equal(mean, c.ArithMeans, 6);
+
+        // kW picked in the list stays picked when the channel is edited again.
+        f = new FrmCalculatedChannel(m, c);
+        Field<TextBox>(f, "txtFormula").Text = "p1*Q1";
+        Field<ComboBox>(f, "comboBoxUnitItems").SelectedItem = UnitManager.Items.Find(u => u.Name == "kW");
+        Ok(f);
+        Ok(new FrmCalculatedChannel(m, c));
+        Assert.Equal("kW", c.Unit);
+        Assert.Equal(mean / 1000, c.ArithMeans, 6);
     }
 
     [Theory]

@@ -92,6 +92,9 @@ namespace Hydrocom6.Forms
       }
       int errorCode = math.DefineDataRecord(txtChannelvariables.Text);
       CheckValues(this, new EventArgs());
+      // The unit picked from the list before stays picked, so its conversion is kept on save.
+      foreach (Unit unit in comboBoxUnitItems.Items)
+        if (unit.Name == c.Unit) comboBoxUnitItems.SelectedItem = unit;
     }
 
     private void FrmCalculatedChannel_Load(object sender, EventArgs e)
