@@ -333,6 +333,20 @@ public class ViewerTests : IDisposable
         Assert.Equal(90, shape.Points[5].Y, 4);
         Undo();
         Assert.Empty(Line.GraphPane.GraphObjList.OfType<ZGraphShape>());
+
+        // A range away from zero counts its own points: 100 to 110 at 0.125 is 81 x.
+        int rows = 0;
+        answers.Add(f =>
+        {
+            Find<RadioButton>(f, "radManual").Checked = true;
+            Find<NumericUpDown>(f, "numEnd").Value = 110;
+            Find<NumericUpDown>(f, "numStart").Value = 100;
+            Find<NumericUpDown>(f, "numScanrate").Value = 0.125m;
+            f.BeginInvoke((Action)(() => Find<Button>(f, "butCalculate").PerformClick()));  // a refusal's message box is closed from the modal loop
+        });
+        answers.Add(f => { rows = Find<DataGridView>(f, "dagValues").RowCount; Find<Button>(f, "butCancel").PerformClick(); });
+        Click("v_ShapeCurve_New", "mitLine_ShapeCurve_New");
+        Assert.Equal(81, rows);
     }
 
     // The shape curve's formulas as FrmShapeCurve checks them, with x registered: rules the shape

@@ -297,11 +297,11 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 {
                         if (radManual.Checked || radFormula.Checked)
                         {
-                                // Point count is (|end| + |start|) / scan rate, and anything over
+                                // Point count is |end - start| / scan rate, and anything over
                                 // 1000 is refused. Start -10, end 40, rate 0.05 gives 50 / 0.05 =
-                                // 1000 and passes. Start 10, end 20, rate 0.02 gives 30 / 0.02 =
-                                // 1500 and is refused. Channel mode skips this check.
-                                decimal diff = Math.Abs(numEnd.Value) + Math.Abs(numStart.Value);
+                                // 1000 and passes. Start 10, end 20, rate 0.005 gives 10 / 0.005 =
+                                // 2000 and is refused. Channel mode skips this check.
+                                decimal diff = Math.Abs(numEnd.Value - numStart.Value);
                                 int points = (int) (diff / numScanrate.Value);
                                 if (points > 1000)
                                 {
@@ -541,9 +541,9 @@ namespace Hydrocom6.Forms.ViewerZGraph
                 private void numScanrate_Validating(object sender, CancelEventArgs e)
                 {
                         butCalculate.Enabled = butOK.Enabled = true;
-                        // The scan rate may not exceed the same |end| + |start| span used for the
+                        // The scan rate may not exceed the same |end - start| span used for the
                         // point count in Calculate.
-                        if (numScanrate.Value > (Math.Abs(numEnd.Value) + Math.Abs(numStart.Value)))
+                        if (numScanrate.Value > Math.Abs(numEnd.Value - numStart.Value))
                         {
                                 butCalculate.Enabled = butOK.Enabled = false;
                                 errShape.SetError((Control) sender, Resources.RErrorProvider.numInputOversized);
