@@ -655,5 +655,13 @@ public class ViewerTests : IDisposable
         Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
         Assert.Equal("Peak 2", label().Text);
         Assert.Empty(messageBoxes);
+
+        // Over T1 as x (a channel dropped on the x axis), the x value takes T1's unit.
+        Invoke(Line, "AddNewTimechannel", Line.GraphPane.CurveList.OfType<ZGraphLine>().First().Channel.Parent.Channels.Single(c => c.Variable == "T1"));
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<CheckBox>(dlg, "chkConnectWith").Checked = true;
+        Find<CheckBox>(dlg, "chkShowXValues").Checked = true;
+        Assert.EndsWith(" °C", label().Text.Split('\n')[1]);
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
     }
 }

@@ -575,8 +575,8 @@ namespace Hydrocom6.Forms.ViewerZGraph
                         if (chkShowXValues.Checked)
                         {
                             // A channel that is not an fx channel shows its x value as time, "t".
-                            // Otherwise the x-axis title is used, with the unit appended for each
-                            // curve whose variable matches that title.
+                            // Otherwise the x-axis title is used, with the unit of each curve
+                            // whose variable matches that title appended.
                             Channel ch = (Channel)selectedLine.Tag;
                             if (!ch.IsFx)
                            
@@ -591,7 +591,7 @@ namespace Hydrocom6.Forms.ViewerZGraph
                                         ZGraphLine l2 = (ZGraphLine)li;
                                         if (l2.Channel != null )
                                             if (l2.Channel.Variable.Trim() == gPane.XAxis.Title.Text)
-                                                tString = tString + " " + ch.Unit;
+                                                tString = tString + " " + l2.Channel.Unit;
                                     }
                                 }
                             }
