@@ -333,6 +333,20 @@ public class ViewerTests : IDisposable
         Assert.Equal(90, shape.Points[5].Y, 4);
         Undo();
         Assert.Empty(Line.GraphPane.GraphObjList.OfType<ZGraphShape>());
+
+        // A range away from zero counts its own points: 100 to 110 at 0.125 is 81 x.
+        int rows = 0;
+        answers.Add(f =>
+        {
+            Find<RadioButton>(f, "radManual").Checked = true;
+            Find<NumericUpDown>(f, "numEnd").Value = 110;
+            Find<NumericUpDown>(f, "numStart").Value = 100;
+            Find<NumericUpDown>(f, "numScanrate").Value = 0.125m;
+            f.BeginInvoke((Action)(() => Find<Button>(f, "butCalculate").PerformClick()));  // a refusal's message box is closed from the modal loop
+        });
+        answers.Add(f => { rows = Find<DataGridView>(f, "dagValues").RowCount; Find<Button>(f, "butCancel").PerformClick(); });
+        Click("v_ShapeCurve_New", "mitLine_ShapeCurve_New");
+        Assert.Equal(81, rows);
     }
 
     // The shape curve's formulas as FrmShapeCurve checks them, with x registered: rules the shape
@@ -641,5 +655,13 @@ public class ViewerTests : IDisposable
         Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
         Assert.Equal("Peak 2", label().Text);
         Assert.Empty(messageBoxes);
+
+        // Over T1 as x (a channel dropped on the x axis), the x value takes T1's unit.
+        Invoke(Line, "AddNewTimechannel", Line.GraphPane.CurveList.OfType<ZGraphLine>().First().Channel.Parent.Channels.Single(c => c.Variable == "T1"));
+        dlg = new Hydrocom6.Forms.ViewerZGraph.FrmText(label(), Line);
+        Find<CheckBox>(dlg, "chkConnectWith").Checked = true;
+        Find<CheckBox>(dlg, "chkShowXValues").Checked = true;
+        Assert.EndsWith(" °C", label().Text.Split('\n')[1]);
+        Invoke(dlg, "butOK_Click", dlg, EventArgs.Empty);
     }
 }
