@@ -515,6 +515,10 @@ public class ViewerTests : IDisposable
             Assert.Equal(2, ((ViewerHisto)Viewer.CurControl).GraphPane.CurveList.Count);
         }
         Assert.Empty(messageBoxes);
+        // the range check of the histogram configuration's scale cells
+        string error = "";
+        Assert.Equal(Utils.NumericError.IsOversized, Utils.CheckNumeric("2000000000", "-999999999", "999999999", ref error));
+        Assert.Equal(Utils.NumericError.IsUndersized, Utils.CheckNumeric("-2000000000", "-999999999", "999999999", ref error));
     }
 
     // Layouts keep colours by name; a colour without one (e.g. from a number) is saved as its

@@ -487,10 +487,13 @@ namespace Hydrocom6.Forms.ViewerZGraph
                     // Check input
                     switch (Utils.CheckNumeric(value, "-999999999", "999999999", ref whichErr))
                     {
-                        // Oversized values get an error text but are not counted, so on their own
-                        // they do not keep OK disabled.
+                        // Oversized and undersized values get an error text but are not counted, so
+                        // on their own they do not keep OK disabled.
                         case Utils.NumericError.IsOversized:
                             dgvCell.ErrorText = RErrorProvider.numInputOversized;
+                            break;
+                        case Utils.NumericError.IsUndersized:
+                            dgvCell.ErrorText = RErrorProvider.numInputUndersized;
                             break;
                         case Utils.NumericError.IsNotNumeric:
                             dgvCell.ErrorText = whichErr;
