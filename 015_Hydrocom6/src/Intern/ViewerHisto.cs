@@ -758,8 +758,7 @@ namespace Hydrocom6.Intern
 						sPlaatsing += "\r\n" + o.Variable.PadRight(maxRec) + " : " + som.ToString().PadLeft(maxCount);
 					}
 
-					// This text object is created and configured, but the code here never adds it
-					// to GraphObjList.
+					// The text object adds itself to the pane's GraphObjList as it is created.
 					this.ztNoRecords = new ZGraphText(new PointD(0, 0), this.GraphPane);
 					ztNoRecords.Text = ztNoRecords.BaseText = sPlaatsing;
 					ztNoRecords.Location.CoordinateFrame = CoordType.AxisXYScale;
