@@ -38,4 +38,24 @@ public class CHTComLibTests
             Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
         }
     }
+
+    [Fact]
+    public void GetSeriesChannelVariableEndsAtTheVariablesLastCharacter()
+    {
+        string presence = Environment.GetEnvironmentVariable("HTSIM_INSTRUMENT");
+        Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", "1");
+        CHTComLib comLib = new CHTComLib();
+        try
+        {
+            Assert.Equal(1, comLib.OpenInterface((short)CHTComLib.HTCL_TYP_INTERFACE.USB, 0, 0));
+            Assert.Equal(0, comLib.DetectInstrument(0));
+            // The first channel of the first stored series is P1, a pressure: its variable is "p".
+            Assert.Equal("p", comLib.GetSeriesChannelVariable(0, 0, 0));
+        }
+        finally
+        {
+            comLib.CloseInterface();
+            Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
+        }
+    }
 }

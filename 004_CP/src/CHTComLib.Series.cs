@@ -513,9 +513,11 @@ public partial class CHTComLib
 		}
 		if (iRet == 0)
 		{
-			// The whole 50-byte buffer is decoded as UTF-8. Any trailing zero bytes are kept in
-			// the string as '\0' characters.
+			// The whole 50-byte buffer is decoded as UTF-8, then the text is cut at the first '\0'.
 			sRet = System.Text.Encoding.UTF8.GetString(_S);
+			int i = sRet.IndexOf('\0');
+			if (i >= 0)
+				sRet = sRet.Substring(0, i);
 		}
 		_LastError = iRet;
 		return (sRet);
