@@ -58,4 +58,15 @@ public class CHTComLibTests
             Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
         }
     }
+
+    [Fact]
+    public void TcpIntSendAndWaitOnAnswerGivesAFailedSendAsFailure()
+    {
+        // The TCPint stand-in library has no send function, so each send fails. Connect sets up
+        // slot 0 before it refuses the address.
+        CHTTcpIntLib tcpInt = new CHTTcpIntLib();
+        Assert.Equal(unchecked((long)0xE0000009), tcpInt.Connect(0, "no address", "", 4000));
+        byte[] p = { (byte)'Z' };
+        Assert.InRange(tcpInt.SendAndWaitOnAnswer(0, ref p, 1, 100), long.MinValue, 0);
+    }
 }

@@ -844,7 +844,7 @@ public class CHTTcpIntLib
         }// wait until not locked
         result = Send(DevIdx, ref p, length);
 
-        if (result != 0) return result;
+        if (result != 0) return -1;
         Thread.Sleep(20);
         tmpTime = Environment.TickCount;
         while ((System.Environment.TickCount - tmpTime) < maxtimeout)
