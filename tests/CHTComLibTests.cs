@@ -38,4 +38,35 @@ public class CHTComLibTests
             Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
         }
     }
+
+    [Fact]
+    public void GetSeriesChannelVariableEndsAtTheVariablesLastCharacter()
+    {
+        string presence = Environment.GetEnvironmentVariable("HTSIM_INSTRUMENT");
+        Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", "1");
+        CHTComLib comLib = new CHTComLib();
+        try
+        {
+            Assert.Equal(1, comLib.OpenInterface((short)CHTComLib.HTCL_TYP_INTERFACE.USB, 0, 0));
+            Assert.Equal(0, comLib.DetectInstrument(0));
+            // The first channel of the first stored series is P1, a pressure: its variable is "p".
+            Assert.Equal("p", comLib.GetSeriesChannelVariable(0, 0, 0));
+        }
+        finally
+        {
+            comLib.CloseInterface();
+            Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
+        }
+    }
+
+    [Fact]
+    public void TcpIntSendAndWaitOnAnswerGivesAFailedSendAsFailure()
+    {
+        // The TCPint stand-in library has no send function, so each send fails. Connect sets up
+        // slot 0 before it refuses the address.
+        CHTTcpIntLib tcpInt = new CHTTcpIntLib();
+        Assert.Equal(unchecked((long)0xE0000009), tcpInt.Connect(0, "no address", "", 4000));
+        byte[] p = { (byte)'Z' };
+        Assert.InRange(tcpInt.SendAndWaitOnAnswer(0, ref p, 1, 100), long.MinValue, 0);
+    }
 }
