@@ -118,6 +118,13 @@ public class MeasurementFileTests : IDisposable
         Assert.Contains(RMeasurement.Name + " : Pump Run.MWF", hits);
         Assert.Contains(RMeasurement.Comment + " : pump run", hits);
         Assert.Empty(m.Search("valve"));
+
+        // the header of an xMWF copy is read too, and the file is let go afterwards
+        string copy = Path.Combine(folder, "Run.xMWF");
+        m.Save(copy, Measurement.SaveFormat.XML, false);
+        string error = "";
+        Assert.Equal(0, new Measurement(copy).LoadHeader(ref error));
+        using (new FileStream(copy, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
     }
 
     // The viewer's cursor, table and difference tools read a curve at an X through Find and

@@ -2247,6 +2247,7 @@ namespace Hydrocom6.Data
 					channels.Add(channel);
 				}
 				isxMWF = true;
+				rd.Close();
 			}
 			catch (Exception ex)
 			{
