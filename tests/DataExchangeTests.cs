@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using MWFWrapper = ElroVio.MWFWrapper;
 using Hydrocom6.Data;
@@ -63,6 +64,19 @@ public class DataExchangeTests : IDisposable
     public void CsvExportImportsWithSameChannelsUnitsAndValues()
     {
         Assert.Equal(2000, RoundTrip(Measurement.SaveFormat.CSV, ".CSV").Scanrate, 6);
+
+        // a header without "(unit)" fails the import: the error goes to the caller, which shows it
+        // once, and the measurement does not count as loaded (a box shown meanwhile is closed)
+        string file = Path.Combine(folder, "Plain.CSV");
+        File.WriteAllText(file, "t;p;\n0;1.5;\n0.002;2.5;\n");
+        var plain = new Measurement(file);
+        using (var boxes = new Timer { Interval = 100 })
+        {
+            boxes.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+            boxes.Start();
+            Assert.Throws<Exception>(() => plain.Load(file, Measurement.SaveFormat.CSV, new DataExchange()));
+        }
+        Assert.False(plain.PointsLoaded);
     }
 
     [Fact]

@@ -1675,7 +1675,7 @@ namespace Hydrocom6.Data
             }
             catch (Exception ex)
             {
-				HTErrorHandler.Show(ex);
+				throw new Exception(RExceptionsIO.TXT_Read + "\n" + ex.Message, ex);
             }
         }
         
@@ -3183,8 +3183,8 @@ namespace Hydrocom6.Data
             string asd = "";
             switch (sf)
             {
-                // The XML and text loaders throw on failure, so the flag is set only after they
-                // succeed.
+                // The XML, text and CSV loaders throw on failure, so the flag is set only after
+                // they succeed.
                 case SaveFormat.XML:
                     LoadXML(filename);
                     PointsLoaded = true;
