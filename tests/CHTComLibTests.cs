@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using Xunit;
 
 public class CHTComLibTests
@@ -36,6 +38,36 @@ public class CHTComLibTests
         {
             comLib.CloseInterface();
             Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
+        }
+    }
+
+    [Fact]
+    public void MemoryStatusOverTcpAfterTheInstrumentIsGoneGivesTheErrorCode()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "htinstserver"), "-a 127.0.0.1 -p " + port) { UseShellExecute = false, RedirectStandardError = true });
+        server.StandardError.ReadLine();
+        CHTTcpLib tcp = new CHTTcpLib();
+        try
+        {
+            Assert.Equal((long)CHTTcpLib.HTCLCodes.YES, tcp.Connect(0, "127.0.0.1", "", port));
+            byte[] v = { (byte)'V' };
+            Assert.True(tcp.SendAndWaitOnAnswer(0, ref v, 1, 2000) > 0);      // the answer stays in the receive buffer
+            server.Kill();
+            server.WaitForExit(5000);
+            tcp.Send(0, ref v, 1);                                             // the instrument's side resets the connection
+            System.Threading.Thread.Sleep(200);
+            // the send of the status command fails: that is no answer, and no status is read from the old one
+            short state = 0, progress = 0;
+            Assert.Equal(unchecked((int)CHTTcpLib.HTCLCodes.ERR_COMMUNICATION), tcp.GetMemoryStatus(0, ref state, ref progress));
+        }
+        finally
+        {
+            tcp.Disconnect(0);
+            if (!server.HasExited) server.Kill();
         }
     }
 }

@@ -850,7 +850,7 @@ public class CHTTcpLib
         Ret = Send(DevIdx, ref p, length);
         if (Ret != 0)
         {
-            return (Ret);
+            return (-1);
         }
         System.Threading.Thread.Sleep(20);
         Int32 StartTime = System.Environment.TickCount;
