@@ -116,6 +116,7 @@ public class CHTTcpLib
     [return: MarshalAs(UnmanagedType.I1)]
     public static extern bool HT_DeviceLib_IfSupportCommand_PGX(short DevIdx);
     [System.Runtime.InteropServices.DllImport("HT_DeviceLib.dll")]
+    [return: MarshalAs(UnmanagedType.I1)]
     public static extern bool HT_DeviceLib_IfSupportCommand_PGM(short DevIdx);
     [System.Runtime.InteropServices.DllImport("HT_DeviceLib.dll")]
     [return: MarshalAs(UnmanagedType.I1)]
