@@ -2003,7 +2003,7 @@ public class CHTTcpLib
                 }
 
                 char[] Name = new char[256];
-                Name = stcTcpCon[DeviceIndex].FileName.ToCharArray(0, stcTcpCon[DeviceIndex].FileName.Length);
+                Name = (stcTcpCon[DeviceIndex].FileName + "\0").ToCharArray();
                 fixed (char* fName = Name)
                 {
                     Ret = HT_DeviceLib_OpenMwfForFileTransfer(stcTcpCon[DeviceIndex].MemSlct[stcTcpCon[DeviceIndex].SlctIndex], fName);
@@ -2062,7 +2062,7 @@ public class CHTTcpLib
             if (Ret == (Int32)HTCLCodes.SUCCESS)
             {
                 char[] Name = new char[256];
-                Name = stcTcpCon[DeviceIndex].FileName.ToCharArray(0, stcTcpCon[DeviceIndex].FileName.Length);
+                Name = (stcTcpCon[DeviceIndex].FileName + "\0").ToCharArray();
                 fixed (char* fName = Name)
                 {
                     Ret = HT_DeviceLib_OpenMwfForFileTransfer(stcTcpCon[DeviceIndex].MemSlct[stcTcpCon[DeviceIndex].SlctIndex], fName);
