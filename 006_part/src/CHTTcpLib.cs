@@ -547,7 +547,7 @@ public class CHTTcpLib
         stcTcpCon[TcpIdx]._MemStartMask[1] = 0;
         stcTcpCon[TcpIdx]._MemStartMask[2] = 0;
         /*------- BlackBox-Mode -------*/
-        stcTcpCon[TcpIdx]._kzBlackboxMode = new Int16[6];
+        stcTcpCon[TcpIdx]._kzBlackboxMode = new Int16[(Int32)HTCL_TCP_CONSTANTS.MAX_CONNECTIONS];
         stcTcpCon[TcpIdx]._kzBlackboxMode[0] = 0;
         stcTcpCon[TcpIdx]._kzBlackboxMode[1] = 0;
         stcTcpCon[TcpIdx]._kzBlackboxMode[2] = 0;
