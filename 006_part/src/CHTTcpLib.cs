@@ -116,6 +116,7 @@ public class CHTTcpLib
     [return: MarshalAs(UnmanagedType.I1)]
     public static extern bool HT_DeviceLib_IfSupportCommand_PGX(short DevIdx);
     [System.Runtime.InteropServices.DllImport("HT_DeviceLib.dll")]
+    [return: MarshalAs(UnmanagedType.I1)]
     public static extern bool HT_DeviceLib_IfSupportCommand_PGM(short DevIdx);
     [System.Runtime.InteropServices.DllImport("HT_DeviceLib.dll")]
     [return: MarshalAs(UnmanagedType.I1)]
@@ -546,7 +547,7 @@ public class CHTTcpLib
         stcTcpCon[TcpIdx]._MemStartMask[1] = 0;
         stcTcpCon[TcpIdx]._MemStartMask[2] = 0;
         /*------- BlackBox-Mode -------*/
-        stcTcpCon[TcpIdx]._kzBlackboxMode = new Int16[6];
+        stcTcpCon[TcpIdx]._kzBlackboxMode = new Int16[(Int32)HTCL_TCP_CONSTANTS.MAX_CONNECTIONS];
         stcTcpCon[TcpIdx]._kzBlackboxMode[0] = 0;
         stcTcpCon[TcpIdx]._kzBlackboxMode[1] = 0;
         stcTcpCon[TcpIdx]._kzBlackboxMode[2] = 0;
@@ -850,7 +851,7 @@ public class CHTTcpLib
         Ret = Send(DevIdx, ref p, length);
         if (Ret != 0)
         {
-            return (Ret);
+            return (-1);
         }
         System.Threading.Thread.Sleep(20);
         Int32 StartTime = System.Environment.TickCount;
@@ -2002,7 +2003,7 @@ public class CHTTcpLib
                 }
 
                 char[] Name = new char[256];
-                Name = stcTcpCon[DeviceIndex].FileName.ToCharArray(0, stcTcpCon[DeviceIndex].FileName.Length);
+                Name = (stcTcpCon[DeviceIndex].FileName + "\0").ToCharArray();
                 fixed (char* fName = Name)
                 {
                     Ret = HT_DeviceLib_OpenMwfForFileTransfer(stcTcpCon[DeviceIndex].MemSlct[stcTcpCon[DeviceIndex].SlctIndex], fName);
@@ -2061,7 +2062,7 @@ public class CHTTcpLib
             if (Ret == (Int32)HTCLCodes.SUCCESS)
             {
                 char[] Name = new char[256];
-                Name = stcTcpCon[DeviceIndex].FileName.ToCharArray(0, stcTcpCon[DeviceIndex].FileName.Length);
+                Name = (stcTcpCon[DeviceIndex].FileName + "\0").ToCharArray();
                 fixed (char* fName = Name)
                 {
                     Ret = HT_DeviceLib_OpenMwfForFileTransfer(stcTcpCon[DeviceIndex].MemSlct[stcTcpCon[DeviceIndex].SlctIndex], fName);
