@@ -2569,7 +2569,7 @@ public class CHTTcpIntLib
             if (tmp < 0)
             {
                 stcTcpIntCon[Index].kzLibFunctionActive = false;
-                return result;
+                return (long)HTCLCodes.ERR_FUNCTION_REJECTED;
             }
         }
         if (HT_DeviceLib_IfSupportCommand_PGW(DevIdx))

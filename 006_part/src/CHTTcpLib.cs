@@ -2665,7 +2665,7 @@ public class CHTTcpLib
             if (l < 0)
             {
                 stcTcpCon[DeviceIndex].kzLibFunctionActive = false;
-                return (Ret);
+                return ((Int64)HTCLCodes.ERR_FUNCTION_REJECTED);
             }
         }
 
