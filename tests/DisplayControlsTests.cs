@@ -91,6 +91,41 @@ public class DisplayControlsTests
     }
 
     [Fact]
+    public void DigitalmeterLoadedWithMarkersAndTitleAtTopLaysThemOut()
+    {
+        var meter = new Digitalmeter();
+        meter.DigitMarkerShow = true;
+        meter.DigitShowTitle = true;
+        meter.DigitTitleBottom = false;
+        var sw = new StringWriter();
+        using (var xw = new XmlTextWriter(sw))
+            meter.Save(xw);
+
+        // as OnlineParameter reads the digital template of an online configuration
+        var loaded = new Digitalmeter();
+        loaded.LoadFromXmlReader(XmlReader.Create(new StringReader(sw.ToString())));
+        var doc = new XmlDocument();
+        doc.LoadXml(sw.ToString());
+        var fromNode = new Digitalmeter();
+        fromNode.LoadFromXMLNode(doc.DocumentElement);
+
+        foreach (Digitalmeter m in new[] { loaded, fromNode })
+        {
+            Assert.True(m.DigitMarkerShow);
+            Assert.False(m.DigitTitleBottom);
+            var values = FormAccess.Field<TableLayoutPanel>(m, "tlpValues");
+            var main = FormAccess.Field<TableLayoutPanel>(m, "tlpMain");
+            // the min and max rows get 25 % each, and the title sits in the top row with 20 %
+            Assert.Equal(25f, values.RowStyles[0].Height);
+            Assert.Equal(25f, values.RowStyles[2].Height);
+            Assert.Equal(0, main.GetRow(FormAccess.Field<Panel>(m, "panTitle")));
+            Assert.Equal(1, main.GetRow(values));
+            Assert.Equal(20f, main.RowStyles[0].Height);
+        }
+        foreach (Control c in new Control[] { meter, loaded, fromNode }) c.Dispose();
+    }
+
+    [Fact]
     public void HTOnOffSwitchesOnForNonZeroValueAndOffForZero()
     {
         var onOff = new HTOnOff();

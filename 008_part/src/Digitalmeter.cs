@@ -762,12 +762,12 @@ public partial class Digitalmeter: UserControl
 					break;
 			}
 			this.digitMarkerColor = Color.FromName(xr.ReadElementString("MarkerColor"));
-			this.digitMarkerShow = Convert.ToBoolean(xr.ReadElementString("MarkerShow"));
+			this.DigitMarkerShow = Convert.ToBoolean(xr.ReadElementString("MarkerShow"));
 			this.digitMaxValue = Convert.ToDouble(xr.ReadElementString("MaxValue"));
 			this.digitMinValue = Convert.ToDouble(xr.ReadElementString("MinValue"));
 			this.digitNachkomma = Convert.ToByte(xr.ReadElementString("Nachkomma"));
 			this.digitShowFrame = Convert.ToBoolean(xr.ReadElementString("ShowFrame"));
-			this.digitShowTitle = Convert.ToBoolean(xr.ReadElementString("ShowTitle"));
+			this.DigitShowTitle = Convert.ToBoolean(xr.ReadElementString("ShowTitle"));
 			this.digitSplitvalue = Convert.ToSingle(xr.ReadElementString("SplitValue"));
 			this.digitTitle = xr.ReadElementString("Title");
 			switch (xr.ReadElementString("TitleAlignement")) {
@@ -781,7 +781,7 @@ public partial class Digitalmeter: UserControl
 					this.digitTitleAlignement = DigitAlignement.Left;
 					break;
 			}
-			this.digitTitleBottom = Convert.ToBoolean(xr.ReadElementString("TitleBottom"));
+			this.DigitTitleBottom = Convert.ToBoolean(xr.ReadElementString("TitleBottom"));
 			this.digitTitleSize = Convert.ToInt32(xr.ReadElementString("TitleSize"));
 			this.digitVorkomma = Convert.ToByte(xr.ReadElementString("Vorkomma"));
 			this.Font = new Font(xr.ReadElementString("Font"), 8);
@@ -823,12 +823,12 @@ public partial class Digitalmeter: UserControl
 					break;
 			}
 			this.digitMarkerColor = Color.FromName(xNode.ChildNodes[5].InnerText);
-			this.digitMarkerShow = Convert.ToBoolean(xNode.ChildNodes[6].InnerText);
+			this.DigitMarkerShow = Convert.ToBoolean(xNode.ChildNodes[6].InnerText);
 			this.digitMaxValue = Convert.ToDouble(xNode.ChildNodes[7].InnerText);
 			this.digitMinValue = Convert.ToDouble(xNode.ChildNodes[8].InnerText);
 			this.digitNachkomma = Convert.ToByte(xNode.ChildNodes[9].InnerText);
 			this.digitShowFrame = Convert.ToBoolean(xNode.ChildNodes[10].InnerText);
-			this.digitShowTitle = Convert.ToBoolean(xNode.ChildNodes[11].InnerText);
+			this.DigitShowTitle = Convert.ToBoolean(xNode.ChildNodes[11].InnerText);
 			this.digitSplitvalue = Convert.ToSingle(xNode.ChildNodes[12].InnerText);
 			this.digitTitle = xNode.ChildNodes[13].InnerText;
 			switch (xNode.ChildNodes[14].InnerText) {
@@ -842,7 +842,7 @@ public partial class Digitalmeter: UserControl
 					this.digitTitleAlignement = DigitAlignement.Left;
 					break;
 			}
-			this.digitTitleBottom = Convert.ToBoolean(xNode.ChildNodes[15].InnerText);
+			this.DigitTitleBottom = Convert.ToBoolean(xNode.ChildNodes[15].InnerText);
 			this.digitTitleSize = Convert.ToInt32(xNode.ChildNodes[16].InnerText);
 			this.digitVorkomma = Convert.ToByte(xNode.ChildNodes[17].InnerText);
 			this.Font = new Font(xNode.ChildNodes[18].InnerText, 8);
