@@ -31,28 +31,10 @@ public class CHTComLibTests
             Assert.Equal(0, comLib.DetectInstrument(0));
             int error = 0;
             Assert.Equal(3, Array.FindAll(comLib.GetNamesOfSeries(0, ref error), n => n.Trim() != "").Length);
+            // The first channel of the first stored series is P1, a pressure: its variable is "p", cut at the first NUL.
+            Assert.Equal("p", comLib.GetSeriesChannelVariable(0, 0, 0));
             comLib.GetNamesOfSeries(1, ref error);
             Assert.Equal(unchecked((int)0xE0000017), error);
-        }
-        finally
-        {
-            comLib.CloseInterface();
-            Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", presence);
-        }
-    }
-
-    [Fact]
-    public void GetSeriesChannelVariableEndsAtTheVariablesLastCharacter()
-    {
-        string presence = Environment.GetEnvironmentVariable("HTSIM_INSTRUMENT");
-        Environment.SetEnvironmentVariable("HTSIM_INSTRUMENT", "1");
-        CHTComLib comLib = new CHTComLib();
-        try
-        {
-            Assert.Equal(1, comLib.OpenInterface((short)CHTComLib.HTCL_TYP_INTERFACE.USB, 0, 0));
-            Assert.Equal(0, comLib.DetectInstrument(0));
-            // The first channel of the first stored series is P1, a pressure: its variable is "p".
-            Assert.Equal("p", comLib.GetSeriesChannelVariable(0, 0, 0));
         }
         finally
         {
